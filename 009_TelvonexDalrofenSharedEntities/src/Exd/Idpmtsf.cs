@@ -1,0 +1,29 @@
+namespace Telvonex.Dalrofen.Shared.Entities.Exd;
+
+using Telvonex.Dalrofen.Shared.Metadata;
+
+/// <summary>
+/// Record for one row of PUB.idpmtsf, a code and its description.
+/// </summary>
+[TableMetadata("PUB.idpmtsf", "exd", Description = "NT MTSF")]
+internal class Idpmtsf
+{
+    /// <summary>
+    /// Code MTSF
+    /// </summary>
+    public int code { get; set; }
+
+    /// <summary>
+    /// Description
+    /// </summary>
+    public string description { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Quoted column names for SQL.
+    /// </summary>
+    internal static class Columns
+    {
+        public const string code = "\"code\"";
+        public const string description = "\"description\"";
+    }
+}

@@ -1,0 +1,27 @@
+using Telvonex.Dalrofen.Contracts.Errors;
+
+namespace Telvonex.Dalrofen.Contracts.Exceptions;
+
+/// <summary>
+/// Exception when machine is not found.
+/// </summary>
+public class MachineNotFoundException : DalrofenSdkException
+{
+    public int MachineNumber { get; }
+    
+    /// <summary>
+    /// The message is stored as given. The machine number is kept apart so handlers need not parse
+    /// the text.
+    /// </summary>
+    public MachineNotFoundException(int machineNumber, string message) 
+        : base(DalrofenErrorCode.ReceiptingMachineNotFound, message)
+    {
+        MachineNumber = machineNumber;
+    }
+
+    public MachineNotFoundException(int machineNumber, string message, Exception innerException) 
+        : base(DalrofenErrorCode.ReceiptingMachineNotFound, message, innerException)
+    {
+        MachineNumber = machineNumber;
+    }
+}

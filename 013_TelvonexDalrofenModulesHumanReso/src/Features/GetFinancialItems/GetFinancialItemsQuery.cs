@@ -1,0 +1,4 @@
+namespace Telvonex.Dalrofen.Modules.HumanResources.Features.GetFinancialItems;
+
+// No parameters needed - returns all financial items
+internal record GetFinancialItemsQuery;

@@ -1,0 +1,1 @@
+namespace Telvonex.Dalrofen.Modules.Creditors.Features.AddTransaction;
