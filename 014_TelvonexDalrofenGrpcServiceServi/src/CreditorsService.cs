@@ -83,7 +83,8 @@ public class CreditorsService : ProtoCreditorsService.CreditorsServiceBase
         {
             _logger.LogDebug("Getting batch: BatchNumber={BatchNumber}", request.BatchNumber);
 
-            var batch = await request.BatchNumber.GetBatchAsync(
+            var batch = await CreditorsDomain.GetBatchAsync(
+                request.BatchNumber,
                 _serviceProvider,
                 context.CancellationToken);
 
@@ -122,7 +123,8 @@ public class CreditorsService : ProtoCreditorsService.CreditorsServiceBase
                 "Finalizing batch: BatchNumber={BatchNumber}",
                 request.BatchNumber);
 
-            var result = await request.BatchNumber.FinalizeBatchAsync(
+            var result = await CreditorsDomain.FinalizeBatchAsync(
+                request.BatchNumber,
                 _serviceProvider,
                 context.CancellationToken);
 
@@ -162,8 +164,8 @@ public class CreditorsService : ProtoCreditorsService.CreditorsServiceBase
 
             // The same date is passed as start and end, so the search covers a single batch date.
             var batches = await CreditorsDomain.SearchBatchesAsync(
-                startDate: TimestampMapper.FromProto(request.BatchDate),
-                endDate: TimestampMapper.FromProto(request.BatchDate),
+                fromDate: TimestampMapper.FromProto(request.BatchDate),
+                toDate: TimestampMapper.FromProto(request.BatchDate),
                 serviceProvider: _serviceProvider,
                 branchCode: request.BranchCode > 0 ? request.BranchCode : null,
                 batchType: batchType,
@@ -402,7 +404,7 @@ public class CreditorsService : ProtoCreditorsService.CreditorsServiceBase
             var creditorAccount = decimal.Parse(request.CreditorAccount);
 
             var purchaseOrders = await CreditorsDomain.SearchPurchaseOrdersAsync(
-                creditorNumber: creditorAccount,
+                creditorAccount: creditorAccount,
                 _serviceProvider,
                 orderType: string.IsNullOrWhiteSpace(request.OrderType) ? null : request.OrderType,
                 branchCode: request.BranchCode > 0 ? request.BranchCode : null,
