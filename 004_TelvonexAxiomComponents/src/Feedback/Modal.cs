@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using Telvonex.Axiom.Components.Primitives;
-using Telvonex.Axiom.Components.Primitives.Button;
+using static Telvonex.Axiom.Components.Primitives.Button;
 
 namespace Telvonex.Axiom.Components.Feedback;
 

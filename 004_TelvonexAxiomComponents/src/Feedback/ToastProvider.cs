@@ -1,7 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using Telvonex.Axiom.Components;
 using Telvonex.Axiom.Components.Primitives;
-using Telvonex.Axiom.Components.Primitives.Button;
+using static Telvonex.Axiom.Components.Primitives.Button;
 using Timer = System.Timers.Timer;
 
 namespace Telvonex.Axiom.Components.Feedback;

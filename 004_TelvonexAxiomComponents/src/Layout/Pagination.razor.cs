@@ -1,5 +1,5 @@
 using Telvonex.Axiom.Components.Primitives;
-using Telvonex.Axiom.Components.Primitives.Button;
+using static Telvonex.Axiom.Components.Primitives.Button;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

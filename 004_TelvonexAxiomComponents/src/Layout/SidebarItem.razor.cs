@@ -1,5 +1,5 @@
 using Telvonex.Axiom.Components.Primitives;
-using Telvonex.Axiom.Components.Primitives.Badge;
+using static Telvonex.Axiom.Components.Layout.Badge;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

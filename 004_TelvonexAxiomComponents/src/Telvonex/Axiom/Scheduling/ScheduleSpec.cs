@@ -8,7 +8,7 @@ namespace Telvonex.Axiom.Scheduling;
 /// </summary>
 public sealed record ScheduleSpec
 {
-    public ScheduleKind Kind { get; init; } = ScheduleKind.Interval;
+    public ScheduleKind Kind { get; init; } = ScheduleKind.EveryMinutes;
 
     // Component fields
     public int Interval { get; init; } = 5;
@@ -18,6 +18,7 @@ public sealed record ScheduleSpec
     public int? WindowStartHour { get; init; }
     public int? WindowEndHour { get; init; }
     public bool WeekdaysOnly { get; init; }
+    public bool HasWindow => WindowStartHour.HasValue || WindowEndHour.HasValue;
 
     // Escape hatch
     public string? CustomCron { get; init; }
