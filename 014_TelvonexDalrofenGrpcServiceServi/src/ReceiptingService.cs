@@ -6,6 +6,7 @@ using Telvonex.Dalrofen.Modules.Receipting.Configuration;
 using Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting;
 using Telvonex.Dalrofen.Modules.Receipting.Extensions;
 using Telvonex.Dalrofen.Shared.Configuration;
+using ReceiptLine = Telvonex.Dalrofen.GrpcService.Receipting.ReceiptLine;
 
 namespace Telvonex.Dalrofen.GrpcService.Services
 {

@@ -4,6 +4,7 @@ using Telvonex.Dalrofen.GrpcService.HumanResources;
 using Telvonex.Dalrofen.GrpcService.MeterReading;
 using Telvonex.Dalrofen.GrpcService.Receipting;
 using Google.Protobuf.Reflection;
+using ServiceDescriptor = Google.Protobuf.Reflection.ServiceDescriptor;
 
 namespace Telvonex.Dalrofen.GrpcService.Services.Interceptors;
 
@@ -39,27 +40,27 @@ public static class WriteMethods
     /// </summary>
     private static readonly HashSet<string> Methods = new(StringComparer.Ordinal)
     {
-        FullName(ReceiptingService.Descriptor, "CreateCashPayment"),
-        FullName(ReceiptingService.Descriptor, "CreateCardPayment"),
-        FullName(ReceiptingService.Descriptor, "CreateChequePayment"),
-        FullName(ReceiptingService.Descriptor, "CreateBankPayment"),
-        FullName(ReceiptingService.Descriptor, "CreateOnlinePayment"),
+        FullName(Receipting.ReceiptingService.Descriptor, "CreateCashPayment"),
+        FullName(Receipting.ReceiptingService.Descriptor, "CreateCardPayment"),
+        FullName(Receipting.ReceiptingService.Descriptor, "CreateChequePayment"),
+        FullName(Receipting.ReceiptingService.Descriptor, "CreateBankPayment"),
+        FullName(Receipting.ReceiptingService.Descriptor, "CreateOnlinePayment"),
 
-        FullName(ConfigurationService.Descriptor, "SetAllocationStrategy"),
-        FullName(ConfigurationService.Descriptor, "UpsertBalanceTypeWeight"),
-        FullName(ConfigurationService.Descriptor, "DeleteBalanceTypeWeight"),
+        FullName(Configuration.ConfigurationService.Descriptor, "SetAllocationStrategy"),
+        FullName(Configuration.ConfigurationService.Descriptor, "UpsertBalanceTypeWeight"),
+        FullName(Configuration.ConfigurationService.Descriptor, "DeleteBalanceTypeWeight"),
 
-        FullName(MeterReadingService.Descriptor, "SubmitReading"),
-        FullName(MeterReadingService.Descriptor, "SubmitBulkReadings"),
+        FullName(MeterReading.MeterReadingService.Descriptor, "SubmitReading"),
+        FullName(MeterReading.MeterReadingService.Descriptor, "SubmitBulkReadings"),
 
-        FullName(CreditorsService.Descriptor, "CreateBatch"),
-        FullName(CreditorsService.Descriptor, "FinalizeBatch"),
-        FullName(CreditorsService.Descriptor, "AddTransaction"),
+        FullName(Creditors.CreditorsService.Descriptor, "CreateBatch"),
+        FullName(Creditors.CreditorsService.Descriptor, "FinalizeBatch"),
+        FullName(Creditors.CreditorsService.Descriptor, "AddTransaction"),
 
-        FullName(HumanResourcesService.Descriptor, "SetStandardAmount"),
-        FullName(HumanResourcesService.Descriptor, "AddFinancialItem"),
-        FullName(HumanResourcesService.Descriptor, "UpdateFinancialItem"),
-        FullName(HumanResourcesService.Descriptor, "DeleteFinancialItem"),
+        FullName(HumanResources.HumanResourcesService.Descriptor, "SetStandardAmount"),
+        FullName(HumanResources.HumanResourcesService.Descriptor, "AddFinancialItem"),
+        FullName(HumanResources.HumanResourcesService.Descriptor, "UpdateFinancialItem"),
+        FullName(HumanResources.HumanResourcesService.Descriptor, "DeleteFinancialItem"),
     };
 
     public static IReadOnlyCollection<string> All => Methods;

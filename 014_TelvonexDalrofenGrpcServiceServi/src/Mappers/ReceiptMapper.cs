@@ -1,6 +1,7 @@
 using Telvonex.Dalrofen.GrpcService.Common;
 using Telvonex.Dalrofen.GrpcService.Receipting;
 using Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting;
+using ReceiptLine = Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting.ReceiptLine;
 
 namespace Telvonex.Dalrofen.GrpcService.Services.Mappers;
 

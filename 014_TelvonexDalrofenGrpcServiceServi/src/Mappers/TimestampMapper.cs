@@ -28,7 +28,7 @@ public static class TimestampMapper
     /// <summary>
     /// Converts a proto Timestamp to .NET DateTime.
     /// </summary>
-    public static DateTime FromProto(Timestamp timestamp)
+    public static DateTime FromProto(this Timestamp timestamp)
     {
         ArgumentNullException.ThrowIfNull(timestamp);
 
