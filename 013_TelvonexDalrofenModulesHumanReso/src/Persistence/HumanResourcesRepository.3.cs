@@ -1,9 +1,7 @@
 using System.Text.Json;
 using Telvonex.Dalrofen.Modules.HumanResources.Domain.HumanResources;
-using Telvonex.Dalrofen.Modules.HumanResources.Services;
 using Telvonex.Dalrofen.Shared.Connection;
 using Telvonex.Dalrofen.Shared.Entities.Hrs;
-using Telvonex.Dalrofen.Shared.Repository;
 using Dapper;
 
 namespace Telvonex.Dalrofen.Modules.HumanResources.Persistence;

@@ -173,14 +173,18 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
 
         var rows = await connection.QueryAsync<dynamic>(sql);
 
-        // A null costing value is mapped to "N"; the other columns are cast directly and fail on
-        // null.
-        return rows.Select(row => new FinancialItemSummary(
-            ItemCode: (int)row.item_code,
-            Descrip: (string)row.descrip,
-            ItemType: (string)row.item_type,
-            CostingInd: (string?)row.costing ?? "N"
-        )).ToList();
+        // Each row is read through RowReader, so a null column gives the type's default.
+        return rows.Select(row =>
+        {
+            var r = new RowReader(row);
+            return new FinancialItemSummary
+            {
+                ItemCode = r.Int("item_code"),
+                Description = r.Str("descrip").Trim(),
+                ItemType = MapItemType(r.Int("item_type")),
+                Costing = r.Bool("costing")
+            };
+        }).ToList();
     }
 
     public async Task<FinancialItemDetail?> GetFinancialItemDetailAsync(
@@ -193,22 +197,22 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
         var sql =
             $"""
              SELECT
-                 "item-code",   "cat",          "h-loan",
-                 "descrip",     "item-type",    "pair-code",
-                 "ye-clear",    "std-amt",      "low-limit",
-                 "up-limit",    "payslip",      "payslip-seq",
-                 "recon",       "cond-type",    "cond-pr-code",
-                 "cond-low-lim","cond-up-lim",  "costing",
-                 "loan",        "cost-d-or-c",  "multi-ref",
-                 "budget",      "budget-calc",  "gl-prefix",
-                 "gl-suffix",   "m2-suffix",    "std-gl",
-                 "fhist",       "calc-hol-pds", "cheque",
-                 "chq-grp",     "comm",         "vatable",
-                 "comm-acc",    "accum-code",   "prog-name",
-                 "prog-code1",  "prog-code2",   "operand",
-                 "gl-acc",      "rsc-levy",     "tolerance",
-                 "tolerance-amt","block-std",   "mun-cont",
-                 "asc-drcr",    "asc-icfs"
+                 "item-code" AS item_code,   "cat",          "h-loan" AS h_loan,
+                 "descrip",     "item-type" AS item_type,    "pair-code" AS pair_code,
+                 "ye-clear" AS ye_clear,    "std-amt" AS std_amt,      "low-limit" AS low_limit,
+                 "up-limit" AS up_limit,    "payslip",      "payslip-seq" AS payslip_seq,
+                 "recon",       "cond-type" AS cond_type,    "cond-pr-code" AS cond_pr_code,
+                 "cond-low-lim" AS cond_low_lim,"cond-up-lim" AS cond_up_lim,  "costing",
+                 "loan",        "cost-d-or-c" AS cost_d_or_c,  "multi-ref" AS multi_ref,
+                 "budget",      "budget-calc" AS budget_calc,  "gl-prefix" AS gl_prefix,
+                 "gl-suffix" AS gl_suffix,   "m2-suffix" AS m2_suffix,    "std-gl" AS std_gl,
+                 "fhist",       "calc-hol-pds" AS calc_hol_pds, "cheque",
+                 "chq-grp" AS chq_grp,     "comm",         "vatable",
+                 "comm-acc" AS comm_acc,    "accum-code" AS accum_code,   "prog-name" AS prog_name,
+                 "prog-code1" AS prog_code1,  "prog-code2" AS prog_code2,   "operand",
+                 "gl-acc" AS gl_acc,      "rsc-levy" AS rsc_levy,     "tolerance",
+                 "tolerance-amt" AS tolerance_amt,"block-std" AS block_std,   "mun-cont" AS mun_cont,
+                 "asc-drcr" AS asc_drcr,    "asc-icfs" AS asc_icfs
              FROM {TableMetadataExtensions.GetTableName<Payicf>()}
              WHERE "item-code" = ?
              """;

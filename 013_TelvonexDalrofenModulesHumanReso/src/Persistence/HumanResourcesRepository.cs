@@ -143,7 +143,7 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
     }
 
     /// <inheritdoc />
-    public async Task<List<Employee>> SearchEmployeesByPayrollSystemAsync(string payrollSystem, bool includeLeavers = false, CancellationToken cancellationToken = default)
+    public async Task<List<Employee>> SearchEmployeesByPayrollSystemAsync(string? payrollSystem, bool includeLeavers = false, CancellationToken cancellationToken = default)
     {
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Paypmf>());
 

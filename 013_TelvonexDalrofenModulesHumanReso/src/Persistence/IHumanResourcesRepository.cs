@@ -13,7 +13,7 @@ interface IHumanResourcesRepository
     /// <param name="empCode">The employee number stored in the human resources tables.</param>
     /// <param name="includeLeavers">Specifies whether employees with a recorded leaving date can be returned.</param>
     /// <param name="cancellationToken">Allows the caller to stop the data access operation.</param>
-    Task<Employee> GetEmployeeByCodeAsync(int empCode, bool includeLeavers = false, CancellationToken cancellationToken = default);
+    Task<Employee?> GetEmployeeByCodeAsync(int empCode, bool includeLeavers = false, CancellationToken cancellationToken = default);
 
     /// <summary>
     /// Retrieves the employee identified by identity document number.
@@ -21,7 +21,7 @@ interface IHumanResourcesRepository
     /// <param name="idNumber">The identity document number to search for.</param>
     /// <param name="includeLeavers">Specifies whether employees with a recorded leaving date can be returned.</param>
     /// <param name="cancellationToken">Allows the caller to stop the data access operation.</param>
-    Task<Employee> GetEmployeeByIdNumberAsync(string idNumber, bool includeLeavers = false, CancellationToken cancellationToken = default);
+    Task<Employee?> GetEmployeeByIdNumberAsync(string idNumber, bool includeLeavers = false, CancellationToken cancellationToken = default);
 
     /// <summary>
     /// Retrieves payslip lines for an employee and pay frequency for the supplied date.
@@ -30,7 +30,7 @@ interface IHumanResourcesRepository
     /// <param name="payFreq">The payroll frequency to match.</param>
     /// <param name="targetDate">The date used for period matching.</param>
     /// <param name="cancellationToken">Allows the caller to stop the data access operation.</param>
-    Task<(List<PayslipLine> records, bool found)> GetPayslipLinesAsync(int empCode, string payFreq, DateTime targetDate, CancellationToken cancellationToken = default);
+    Task<(List<PayslipLine> Lines, bool IsFirstPayroll)> GetPayslipLinesAsync(int empCode, string payFreq, DateTime targetDate, CancellationToken cancellationToken = default);
 
     /// <summary>
     /// Retrieves employee records for a selected payroll system.
@@ -189,7 +189,7 @@ interface IHumanResourcesRepository
     /// <param name="stdAmt">The new standard amount.</param>
     /// <param name="glAccount">The GL account to store for the amendment.</param>
     /// <param name="cancellationToken">Allows the caller to stop the data access operation.</param>
-    Task<(decimal? oldValue, bool found)> SetStandardAmountAsync(int empCode, string payFreq, int itemCode, string @ref, decimal stdAmt, string glAccount, CancellationToken cancellationToken = default);
+    Task<(decimal? existingStdAmt, bool isNew)> SetStandardAmountAsync(int empCode, string payFreq, int itemCode, string @ref, decimal stdAmt, string? glAccount, CancellationToken cancellationToken = default);
 
     /// <summary>
     /// Retrieves all financial item summaries.

@@ -1,7 +1,6 @@
 using Telvonex.Dalrofen.Modules.HumanResources.Features.ItemCodeMaintenance;
 using Telvonex.Dalrofen.Modules.HumanResources.Persistence;
 using Telvonex.Dalrofen.Shared.Handlers;
-using Telvonex.Dalrofen.Shared.Telemetry;
 using Microsoft.Extensions.Logging;
 
 namespace Telvonex.Dalrofen.Modules.HumanResources.Features.AddFinancialItem;
@@ -25,14 +24,14 @@ internal class AddFinancialItemHandler : IHandler<AddFinancialItemCommand, AddFi
 
         // Field rules and defaults come first, so validation and the duplicate check see the
         // completed item rather than the raw request.
-        var detail = _validator.ApplyFieldRulesAndDefaults(request.Detail, isCreate: true);
+        var detail = _validator.ApplyFieldRulesAndDefaults(request.Detail, isAdd: true);
 
         _validator.Validate(detail);
         // Runs after Validate, so an invalid item never triggers a storage lookup or reaches the
         // upsert.
         await _validator.CheckDuplicateAsync(detail.ItemCode, cancellationToken);
 
-        await _repository.UpsertFinancialItemAsync(detail, isCreate: true, cancellationToken);
+        await _repository.UpsertFinancialItemAsync(detail, isAdd: true, cancellationToken);
 
         _logger.LogDebug("Financial item {ItemCode} added successfully", detail.ItemCode);
         // Returns the code from the processed detail, not from the request.

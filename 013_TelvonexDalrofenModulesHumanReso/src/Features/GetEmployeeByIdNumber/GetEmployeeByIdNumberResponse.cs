@@ -5,4 +5,4 @@ namespace Telvonex.Dalrofen.Modules.HumanResources.Features.GetEmployeeByIdNumbe
 /// <summary>
 /// Response model wrapping the Employee directly.
 /// </summary>
-internal record GetEmployeeByIdNumberResponse(Employee Employee);
+internal record GetEmployeeByIdNumberResponse(Employee? Employee);

@@ -104,7 +104,7 @@ internal sealed class FinancialItemValidator
         }
 
         // Rule: Reconciliation type validation
-        if (detail.ReconciliationType < ReconciliationType.Basic || detail.ReconciliationType > ReconciliationType.Prorata)
+        if (detail.ReconciliationType < ReconciliationType.DoNotPrint || detail.ReconciliationType > ReconciliationType.Accrual)
         {
             throw new HumanResourcesValidationException("Reconciliation type must be 0–3");
         }

@@ -29,7 +29,7 @@ internal class UpdateFinancialItemHandler(
 
         // Field rules run before validation, so the defaults they fill in are validated too.
         // Passing false applies the update rules instead of the create rules.
-        var detail = _validator.ApplyFieldRulesAndDefaults(request.Detail, isCreate: false);
+        var detail = _validator.ApplyFieldRulesAndDefaults(request.Detail, isAdd: false);
         _validator.Validate(detail);
         // Existence is checked last so that invalid input fails without a database round trip.
         await _validator.CheckExistsAsync(detail.ItemCode, cancellationToken);
