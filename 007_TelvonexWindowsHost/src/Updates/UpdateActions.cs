@@ -58,7 +58,7 @@ public sealed class UpdateActions : IUpdateActions
         var hold = await HoldReasonAsync(cancellationToken);
 
         return new UpdateStatusView(
-            Running: running,
+            RunningVersion: running,
             Channel: channel,
             Status: status,
             AvailableVersion: available,
@@ -66,8 +66,8 @@ public sealed class UpdateActions : IUpdateActions
             LastAttemptAt: attemptedAt,
             LastFailure: failure,
             AutoApply: autoApply,
-            StagedVersion: stagedVersion,
-            StagedAt: stagedAt,
+            PendingVersion: stagedVersion,
+            PendingStagedAt: stagedAt,
             HoldReason: hold);
     }
 
