@@ -22,7 +22,7 @@ public static class TelvonexObservabilityExtensions
     {
         var options = TelvonexObservabilityResolver.Resolve(
             builder.Configuration,
-            defaultServiceName: string.Empty,
+            product: string.Empty,
             builder.Environment.ApplicationName,
             builder.Environment.EnvironmentName,
             configure);

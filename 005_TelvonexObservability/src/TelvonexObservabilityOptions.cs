@@ -46,6 +46,12 @@ public sealed class TelvonexObservabilityOptions
     /// <summary>The TELVONEX product key the resource attributes carry.</summary>
     public string Product { get; set; } = string.Empty;
 
+    /// <summary>Let the agent's per-product feature file (<see cref="AgentFeatureFile"/>) switch the signals.</summary>
+    public bool FollowAgentFeatures { get; set; }
+
+    /// <summary>The agent's folder; null means <see cref="AgentFeatureFile.DefaultRoot"/>.</summary>
+    public string? AgentRoot { get; set; }
+
     /// <summary>The service version. Resolution fills it from the entry assembly when unset.</summary>
     public string? ServiceVersion { get; set; }
 
