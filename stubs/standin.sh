@@ -36,12 +36,17 @@ PGBIN="$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)"
 as_pg() { runuser -u postgres -- "$@"; }
 mkdir -p "$BASE"
 chown postgres:postgres "$BASE"
+exec 9>"$BASE/.lock"
+flock 9   # one setup at a time
 if [ ! -s "$BASE/data/PG_VERSION" ]; then
   as_pg "$PGBIN/initdb" -D "$BASE/data" -U postgres -E UTF8 --locale=C.UTF-8 -A trust >/dev/null
 fi
-if ! as_pg "$PGBIN/pg_ctl" -D "$BASE/data" status >/dev/null 2>&1; then
+if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p "$PG_PORT"; then
+  # a postmaster.pid left by a machine restart may name a pid now used by another process
+  pid="$(head -1 "$BASE/data/postmaster.pid" 2>/dev/null || true)"
+  [ -n "$pid" ] && [ "$(cat "/proc/$pid/comm" 2>/dev/null)" != postgres ] && rm -f "$BASE/data/postmaster.pid"
   as_pg "$PGBIN/pg_ctl" -D "$BASE/data" -l "$BASE/postgres.log" -w -t 60 \
-    -o "-c listen_addresses=127.0.0.1 -p $PG_PORT -k $BASE -c max_connections=300 -c fsync=off" start >/dev/null
+    -o "-c listen_addresses=127.0.0.1 -p $PG_PORT -k $BASE -c max_connections=300 -c fsync=off" start >/dev/null 9>&-
 fi
 psql_() { as_pg psql -h 127.0.0.1 -p "$PG_PORT" -U postgres -X -q -v ON_ERROR_STOP=1 "$@"; }
 
@@ -73,7 +78,7 @@ done
 # 4. SELECT TOP proxy (the product's connection strings point at it)
 port_open() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 if ! port_open "$PROXY_PORT"; then
-  setsid nohup python3 "$HERE/topproxy.py" "$PROXY_PORT" "$PG_PORT" >"$BASE/proxy.log" 2>&1 < /dev/null &
+  setsid nohup python3 "$HERE/topproxy.py" "$PROXY_PORT" "$PG_PORT" >"$BASE/proxy.log" 2>&1 </dev/null 9>&- &
   echo $! > "$BASE/proxy.pid"
   for _ in $(seq 50); do port_open "$PROXY_PORT" && break; sleep 0.1; done
   port_open "$PROXY_PORT" || { echo "standin: proxy did not start, see $BASE/proxy.log" >&2; exit 1; }
