@@ -11,5 +11,5 @@ public class ConfigurationException : MeterReadingException
     /// Initializes a new instance of the <see cref="ConfigurationException"/> class.
     /// </summary>
     public ConfigurationException(string message)
-        : base(DalrofenErrorCode.MeterReadingConfigurationError, message) { }
+        : base(PromunErrorCode.MeterReadingConfigurationError, message) { }
 }

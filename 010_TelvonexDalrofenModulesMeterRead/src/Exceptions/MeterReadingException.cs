@@ -6,12 +6,12 @@ namespace Telvonex.Dalrofen.Modules.MeterReading.Exceptions;
 /// <summary>
 /// Base exception for MeterReading module errors.
 /// </summary>
-public abstract class MeterReadingException : DalrofenSdkException
+public abstract class MeterReadingException : PromunSdkException
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="MeterReadingException"/> class.
     /// </summary>
-    protected MeterReadingException(DalrofenErrorCode errorCode, string message)
+    protected MeterReadingException(PromunErrorCode errorCode, string message)
         : base(errorCode, message)
     {
     }
@@ -19,7 +19,7 @@ public abstract class MeterReadingException : DalrofenSdkException
     /// <summary>
     /// Initializes a new instance of the <see cref="MeterReadingException"/> class with an inner exception.
     /// </summary>
-    protected MeterReadingException(DalrofenErrorCode errorCode, string message, Exception innerException)
+    protected MeterReadingException(PromunErrorCode errorCode, string message, Exception innerException)
         : base(errorCode, message, innerException)
     {
     }
@@ -28,6 +28,6 @@ public abstract class MeterReadingException : DalrofenSdkException
     /// Initializes a new instance of the <see cref="MeterReadingException"/> class with a custom error message.
     /// </summary>
     protected MeterReadingException(string message)
-        : base(default(DalrofenErrorCode), message)
+        : base(default(PromunErrorCode), message)
     {
     }}

@@ -25,11 +25,11 @@ public class SchemaApplyOptions
     public string? Password { get; set; }
 
     /// <summary>
-    /// Database key → 4GL port and schema. Dalrofen default: 50900 dalrofen.
+    /// Database key → 4GL port and schema. Promun default: 50900 promun.
     /// </summary>
     public Dictionary<string, int> FourGLPorts { get; set; } = new(System.StringComparer.OrdinalIgnoreCase)
     {
-        ["dalrofen"] = 50900,
+        ["promun"] = 50900,
         ["inc"] = 50901,
         ["exd"] = 50902,
         ["rec"] = 50903,

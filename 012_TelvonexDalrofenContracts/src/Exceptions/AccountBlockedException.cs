@@ -5,7 +5,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Exception for blocked accounts.
 /// </summary>
-public class AccountBlockedException : DalrofenSdkException
+public class AccountBlockedException : PromunSdkException
 {
     public string AccountNumber { get; }
     public string BlockReason { get; }
@@ -15,7 +15,7 @@ public class AccountBlockedException : DalrofenSdkException
     /// be an account or a meter.
     /// </summary>
     public AccountBlockedException(string accountNumber, string blockReason) 
-        : base(DalrofenErrorCode.ReceiptingAccountBlocked, $"Account/Meter {accountNumber} is blocked: {blockReason}")
+        : base(PromunErrorCode.ReceiptingAccountBlocked, $"Account/Meter {accountNumber} is blocked: {blockReason}")
     {
         AccountNumber = accountNumber;
         BlockReason = blockReason;

@@ -5,14 +5,14 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Thrown when an optimistic concurrency conflict is detected (e.g., row modified by another transaction).
 /// </summary>
-public class ConcurrencyException : DalrofenSdkException
+public class ConcurrencyException : PromunSdkException
 {
     /// <summary>
     /// Creates a new instance of ConcurrencyException.
     /// </summary>
     /// <param name="message">Error message describing the conflict.</param>
     public ConcurrencyException(string message) 
-        : base(DalrofenErrorCode.ConcurrencyConflict, message)
+        : base(PromunErrorCode.ConcurrencyConflict, message)
     {
     }
 
@@ -43,7 +43,7 @@ public class ConcurrencyException : DalrofenSdkException
     /// Creates a new instance of ConcurrencyException with the specified inner exception.
     /// </summary>
     public ConcurrencyException(string message, Exception innerException) 
-        : base(DalrofenErrorCode.ConcurrencyConflict, message, innerException)
+        : base(PromunErrorCode.ConcurrencyConflict, message, innerException)
     {
     }
 }

@@ -5,14 +5,14 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Thrown when configuration is missing or invalid.
 /// </summary>
-public class ConfigurationException : DalrofenSdkException
+public class ConfigurationException : PromunSdkException
 {
     /// <summary>
     /// Creates a new instance of ConfigurationException.
     /// </summary>
     /// <param name="message">Error message.</param>
     public ConfigurationException(string message) 
-        : base(DalrofenErrorCode.ConfigurationError, message)
+        : base(PromunErrorCode.ConfigurationError, message)
     {
     }
 
@@ -20,7 +20,7 @@ public class ConfigurationException : DalrofenSdkException
     /// Creates a new instance of ConfigurationException with inner exception.
     /// </summary>
     public ConfigurationException(string message, Exception innerException) 
-        : base(DalrofenErrorCode.ConfigurationError, message, innerException)
+        : base(PromunErrorCode.ConfigurationError, message, innerException)
     {
     }
 }

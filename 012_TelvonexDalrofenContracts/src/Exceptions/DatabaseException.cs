@@ -5,14 +5,14 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Thrown when database connectivity or operations fail.
 /// </summary>
-public class DatabaseException : DalrofenSdkException
+public class DatabaseException : PromunSdkException
 {
     /// <summary>
     /// Creates a new instance of DatabaseException.
     /// </summary>
     /// <param name="message">Error message.</param>
     public DatabaseException(string message) 
-        : base(DalrofenErrorCode.DatabaseUnavailable, message)
+        : base(PromunErrorCode.DatabaseUnavailable, message)
     {
     }
 
@@ -20,7 +20,7 @@ public class DatabaseException : DalrofenSdkException
     /// Creates a new instance of DatabaseException with inner exception.
     /// </summary>
     public DatabaseException(string message, Exception innerException) 
-        : base(DalrofenErrorCode.DatabaseUnavailable, message, innerException)
+        : base(PromunErrorCode.DatabaseUnavailable, message, innerException)
     {
     }
 }

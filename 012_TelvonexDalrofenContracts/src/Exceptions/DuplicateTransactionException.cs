@@ -6,7 +6,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// Exception for duplicate receipt submissions.
 /// Contains the original receipt ID so callers can return idempotent success.
 /// </summary>
-public class DuplicateTransactionException : DalrofenSdkException
+public class DuplicateTransactionException : PromunSdkException
 {
     public string OriginalReceiptId { get; }
     public string? DuplicateRrn { get; }
@@ -16,7 +16,7 @@ public class DuplicateTransactionException : DalrofenSdkException
     /// RRN duplicates carry DuplicateTransaction (20002), and DuplicateReceiptId stays null.
     /// </summary>
     public DuplicateTransactionException(string rrn, string originalReceiptId) 
-        : base(DalrofenErrorCode.DuplicateTransaction, $"Transaction with RRN '{rrn}' already exists")
+        : base(PromunErrorCode.DuplicateTransaction, $"Transaction with RRN '{rrn}' already exists")
     {
         DuplicateRrn = rrn;
         OriginalReceiptId = originalReceiptId;
@@ -27,7 +27,7 @@ public class DuplicateTransactionException : DalrofenSdkException
     /// repeats the submitted id, so it is never left unset.
     /// </summary>
     public DuplicateTransactionException(string receiptId) 
-        : base(DalrofenErrorCode.ReceiptingDuplicateReceipt, $"Transaction with receipt_id '{receiptId}' already exists")
+        : base(PromunErrorCode.ReceiptingDuplicateReceipt, $"Transaction with receipt_id '{receiptId}' already exists")
     {
         DuplicateReceiptId = receiptId;
         OriginalReceiptId = receiptId;

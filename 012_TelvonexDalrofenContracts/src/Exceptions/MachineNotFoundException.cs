@@ -5,7 +5,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Exception when machine is not found.
 /// </summary>
-public class MachineNotFoundException : DalrofenSdkException
+public class MachineNotFoundException : PromunSdkException
 {
     public int MachineNumber { get; }
     
@@ -14,13 +14,13 @@ public class MachineNotFoundException : DalrofenSdkException
     /// the text.
     /// </summary>
     public MachineNotFoundException(int machineNumber, string message) 
-        : base(DalrofenErrorCode.ReceiptingMachineNotFound, message)
+        : base(PromunErrorCode.ReceiptingMachineNotFound, message)
     {
         MachineNumber = machineNumber;
     }
 
     public MachineNotFoundException(int machineNumber, string message, Exception innerException) 
-        : base(DalrofenErrorCode.ReceiptingMachineNotFound, message, innerException)
+        : base(PromunErrorCode.ReceiptingMachineNotFound, message, innerException)
     {
         MachineNumber = machineNumber;
     }

@@ -5,7 +5,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Exception thrown when attempting to use a disabled module.
 /// </summary>
-public class ModuleDisabledException : DalrofenSdkException
+public class ModuleDisabledException : PromunSdkException
 {
     public string ModuleName { get; }
 
@@ -13,7 +13,7 @@ public class ModuleDisabledException : DalrofenSdkException
     /// Lets a module report its own code, e.g. ReceiptingModuleDisabled (51201). Any 5xxxx code
     /// yields the FeatureGate category.
     /// </summary>
-    public ModuleDisabledException(string moduleName, DalrofenErrorCode errorCode)
+    public ModuleDisabledException(string moduleName, PromunErrorCode errorCode)
         : base(errorCode, $"{moduleName} module is currently disabled")
     {
         ModuleName = moduleName;
@@ -23,7 +23,7 @@ public class ModuleDisabledException : DalrofenSdkException
     /// Constructor using the generic ModuleDisabled error code.
     /// </summary>
     public ModuleDisabledException(string moduleName) 
-        : base(DalrofenErrorCode.ModuleDisabled, $"{moduleName} module is currently disabled")
+        : base(PromunErrorCode.ModuleDisabled, $"{moduleName} module is currently disabled")
     {
         ModuleName = moduleName;
     }

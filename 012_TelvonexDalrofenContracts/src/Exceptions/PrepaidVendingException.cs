@@ -5,7 +5,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Exception for prepaid vending errors.
 /// </summary>
-public class PrepaidVendingException : DalrofenSdkException
+public class PrepaidVendingException : PromunSdkException
 {
     public string MeterNumber { get; }
     public decimal Amount { get; }
@@ -19,7 +19,7 @@ public class PrepaidVendingException : DalrofenSdkException
         decimal amount, 
         string message,
         string? vendorResponseCode = null) 
-        : base(DalrofenErrorCode.ReceiptingPrepaidVendingError, message)
+        : base(PromunErrorCode.ReceiptingPrepaidVendingError, message)
     {
         MeterNumber = meterNumber;
         Amount = amount;
@@ -35,7 +35,7 @@ public class PrepaidVendingException : DalrofenSdkException
         decimal amount, 
         string message,
         Exception innerException) 
-        : base(DalrofenErrorCode.ReceiptingPrepaidVendingError, message, innerException)
+        : base(PromunErrorCode.ReceiptingPrepaidVendingError, message, innerException)
     {
         MeterNumber = meterNumber;
         Amount = amount;

@@ -5,7 +5,7 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Exception for receipt number generation errors.
 /// </summary>
-public class ReceiptNumberException : DalrofenSdkException
+public class ReceiptNumberException : PromunSdkException
 {
     public int MachineNumber { get; }
     
@@ -13,13 +13,13 @@ public class ReceiptNumberException : DalrofenSdkException
     /// All numbering failures share code 21203. MachineNumber records which machine was involved.
     /// </summary>
     public ReceiptNumberException(int machineNumber, string message) 
-        : base(DalrofenErrorCode.ReceiptingReceiptNumberError, message)
+        : base(PromunErrorCode.ReceiptingReceiptNumberError, message)
     {
         MachineNumber = machineNumber;
     }
 
     public ReceiptNumberException(int machineNumber, string message, Exception innerException) 
-        : base(DalrofenErrorCode.ReceiptingReceiptNumberError, message, innerException)
+        : base(PromunErrorCode.ReceiptingReceiptNumberError, message, innerException)
     {
         MachineNumber = machineNumber;
     }

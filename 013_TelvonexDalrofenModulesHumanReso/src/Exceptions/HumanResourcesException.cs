@@ -13,7 +13,7 @@ public class HumanResourcesNotFoundException : PromunSdkException
     /// </summary>
     /// <param name="message">The error message</param>
     public HumanResourcesNotFoundException(string message)
-        : base(PromunErrorCode.HumanResourcesModuleNotFound, message) { }
+        : base(PromunErrorCode.HumanResourcesNotFound, message) { }
 
     /// <summary>
     /// Initializes a new instance of the <see cref="HumanResourcesNotFoundException"/> class
@@ -21,7 +21,7 @@ public class HumanResourcesNotFoundException : PromunSdkException
     /// <param name="message">The error message</param>
     /// <param name="innerException">The inner exception</param>
     public HumanResourcesNotFoundException(string message, Exception innerException)
-        : base(PromunErrorCode.HumanResourcesModuleNotFound, message, innerException) { }
+        : base(PromunErrorCode.HumanResourcesNotFound, message, innerException) { }
 }
 
 /// <summary>
@@ -34,7 +34,7 @@ public class HumanResourcesValidationException : PromunSdkException
     /// </summary>
     /// <param name="message">The error message</param>
     public HumanResourcesValidationException(string message)
-        : base(PromunErrorCode.HumanResourcesModuleValidationFailed, message) { }
+        : base(PromunErrorCode.HumanResourcesValidationError, message) { }
 
     /// <summary>
     /// Initializes a new instance of the <see cref="HumanResourcesValidationException"/> class
@@ -42,5 +42,5 @@ public class HumanResourcesValidationException : PromunSdkException
     /// <param name="message">The error message</param>
     /// <param name="innerException">The inner exception</param>
     public HumanResourcesValidationException(string message, Exception innerException)
-        : base(PromunErrorCode.HumanResourcesModuleValidationFailed, message, innerException) { }
+        : base(PromunErrorCode.HumanResourcesValidationError, message, innerException) { }
 }

@@ -20,7 +20,7 @@ public sealed class CallerRegistry
     private readonly IReadOnlyList<ResolvedCaller> _callers;
 
     public CallerRegistry(
-        IOptions<DalrofenOptions> options,
+        IOptions<PromunOptions> options,
         Microsoft.Extensions.Logging.ILogger<CallerRegistry> logger)
     {
         var configured = options.Value.Receipting.Callers ?? [];

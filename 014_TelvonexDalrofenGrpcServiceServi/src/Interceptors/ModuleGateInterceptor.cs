@@ -14,14 +14,14 @@ public class ModuleGateInterceptor : Interceptor
     private readonly ILogger<ModuleGateInterceptor> _logger;
 
     // Map service names to module identifiers
-    private static readonly Dictionary<string, (string ModuleName, DalrofenErrorCode ErrorCode)> ServiceModuleMap =
+    private static readonly Dictionary<string, (string ModuleName, PromunErrorCode ErrorCode)> ServiceModuleMap =
         new()
         {
-            ["DebtorsService"] = ("Debtors", DalrofenErrorCode.DebtorsModuleDisabled),
-            ["CreditorsService"] = ("Creditors", DalrofenErrorCode.CreditorsModuleDisabled),
-            ["ReceiptingService"] = ("Receipting", DalrofenErrorCode.ReceiptingModuleDisabled),
-            ["MeterReadingService"] = ("MeterReading", DalrofenErrorCode.MeterReadingModuleDisabled),
-            ["HumanResourcesService"] = ("HumanResources", DalrofenErrorCode.HumanResourcesModuleDisabled)
+            ["DebtorsService"] = ("Debtors", PromunErrorCode.DebtorsModuleDisabled),
+            ["CreditorsService"] = ("Creditors", PromunErrorCode.CreditorsModuleDisabled),
+            ["ReceiptingService"] = ("Receipting", PromunErrorCode.ReceiptingModuleDisabled),
+            ["MeterReadingService"] = ("MeterReading", PromunErrorCode.MeterReadingModuleDisabled),
+            ["HumanResourcesService"] = ("HumanResources", PromunErrorCode.HumanResourcesModuleDisabled)
         };
 
     /// <summary>Initializes a new instance of <see cref="ModuleGateInterceptor"/>.</summary>

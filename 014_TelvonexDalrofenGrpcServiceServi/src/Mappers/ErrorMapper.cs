@@ -73,24 +73,24 @@ public static class ErrorMapper {
             // other names, and types from any namespace with a matching name, are classified
             // purely by name. The first match wins, so the order of these checks decides the
             // mapping.
-            return (StatusCode.Unavailable, PromunErrorCode.DatabaseConnectionFailed,
+            return (StatusCode.Unavailable, PromunErrorCode.DatabaseUnavailable,
                 "Database operation failed", ex.Message);
         }
 
         // Handle database concurrency exceptions
         if (ex.GetType().Name == "DbUpdateConcurrencyException") {
-            return (StatusCode.Aborted, PromunErrorCode.ConcurrentUpdateConflict,
+            return (StatusCode.Aborted, PromunErrorCode.ConcurrencyConflict,
                 "Concurrent update detected - please retry", ex.Message);
         }
 
         // Handle authentication/authorization exceptions
         if (ex.GetType().Name == "UnauthorizedAccessException") {
-            return (StatusCode.Unauthenticated, PromunErrorCode.AuthenticationRequired,
+            return (StatusCode.Unauthenticated, PromunErrorCode.Unauthenticated,
                 "Authentication required", ex.Message);
         }
 
         if (ex.GetType().Name == "SecurityException") {
-            return (StatusCode.PermissionDenied, PromunErrorCode.AuthorizationPermissionDenied,
+            return (StatusCode.PermissionDenied, PromunErrorCode.InsufficientPermissions,
                 "Permission denied", ex.Message);
         }
 
@@ -100,44 +100,44 @@ public static class ErrorMapper {
             ex.GetType().Name == "ArgumentNullException") {
             // ArgumentException subclasses are listed by name because a name check does not follow
             // inheritance.
-            return (StatusCode.InvalidArgument, PromunErrorCode.ValidationInvalidArgument,
+            return (StatusCode.InvalidArgument, PromunErrorCode.InvalidArgument,
                 "Invalid argument", ex.Message);
         }
 
         if (ex.GetType().Name == "FormatException") {
-            return (StatusCode.InvalidArgument, PromunErrorCode.ValidationInvalidFormat,
+            return (StatusCode.InvalidArgument, PromunErrorCode.InvalidFormat,
                 "Invalid format", ex.Message);
         }
 
         // Handle timeout exceptions
         if (ex.GetType().Name == "TimeoutException") {
-            return (StatusCode.DeadlineExceeded, PromunErrorCode.DatabaseQueryTimeout,
+            return (StatusCode.DeadlineExceeded, PromunErrorCode.ConnectionTimeout,
                 "Operation timed out", ex.Message);
         }
 
         // Handle cancellation exceptions
         if (ex.GetType().Name == "TaskCanceledException" ||
             ex.GetType().Name == "OperationCanceledException") {
-            // Cancellation maps to PromunErrorCode.None, so its category header reads "Unknown".
-            return (StatusCode.Cancelled, PromunErrorCode.None,
+            // Cancellation maps to PromunErrorCode.Unknown, so its category header reads "Unknown".
+            return (StatusCode.Cancelled, PromunErrorCode.Unknown,
                 "Operation was cancelled", ex.Message);
         }
 
         // Handle not implemented exceptions
         if (ex.GetType().Name == "NotSupportedException" ||
             ex.GetType().Name == "NotImplementedException") {
-            return (StatusCode.Unimplemented, PromunErrorCode.None,
+            return (StatusCode.Unimplemented, PromunErrorCode.Unknown,
                 "Operation not implemented", ex.Message);
         }
 
         // Handle invalid operation exceptions
         if (ex.GetType().Name == "InvalidOperationException") {
-            return (StatusCode.FailedPrecondition, PromunErrorCode.BusinessInvalidOperation,
+            return (StatusCode.FailedPrecondition, PromunErrorCode.InvalidOperationState,
                 "Invalid operation state", ex.Message);
         }
 
         // Default to internal error
-        return (StatusCode.Unknown, PromunErrorCode.None,
+        return (StatusCode.Unknown, PromunErrorCode.Unknown,
             "An internal error occurred", $"{ex.GetType().Name}: {ex.Message}");
     }
 
@@ -151,10 +151,10 @@ public static class ErrorMapper {
         // FailedPrecondition.
         return code switch {
             // Concurrency errors
-            PromunErrorCode.ConcurrentUpdateConflict => StatusCode.Aborted,
+            PromunErrorCode.ConcurrencyConflict => StatusCode.Aborted,
 
             // Duplicate errors
-            PromunErrorCode.OperationConflict or
+            PromunErrorCode.DuplicateTransaction or
             PromunErrorCode.AccountAlreadyExists => StatusCode.AlreadyExists,
 
             _ => ((int)code / 10000) switch {
@@ -165,7 +165,7 @@ public static class ErrorMapper {
                 2 => StatusCode.FailedPrecondition,
 
                 // Authorization errors
-                3 => code == PromunErrorCode.AuthenticationRequired
+                3 => code == PromunErrorCode.Unauthenticated
                     ? StatusCode.Unauthenticated
                     : StatusCode.PermissionDenied,
 

@@ -10,12 +10,12 @@ namespace Telvonex.Dalrofen.Modules.Creditors.Exceptions;
 public class CreditorsNotFoundException : PromunSdkException
 {
     public CreditorsNotFoundException(string message)
-        : base(PromunErrorCode.T_CREDITORS_NOT_FOUND, message)
+        : base(PromunErrorCode.CreditorsNotFound, message)
     {
     }
 
     public CreditorsNotFoundException(string message, Exception innerException)
-        : base(PromunErrorCode.T_CREDITORS_NOT_FOUND, message, innerException)
+        : base(PromunErrorCode.CreditorsNotFound, message, innerException)
     {
     }
 }

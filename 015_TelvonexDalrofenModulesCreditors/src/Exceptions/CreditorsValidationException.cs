@@ -11,12 +11,12 @@ namespace Telvonex.Dalrofen.Modules.Creditors.Exceptions;
 public class CreditorsValidationException : PromunSdkException
 {
     public CreditorsValidationException(string message)
-        : base(PromunErrorCode.C_CREDITORS_VALIDATION_FAILED, message)
+        : base(PromunErrorCode.CreditorsValidationError, message)
     {
     }
 
     public CreditorsValidationException(string message, Exception innerException)
-        : base(PromunErrorCode.C_CREDITORS_VALIDATION_FAILED, message, innerException)
+        : base(PromunErrorCode.CreditorsValidationError, message, innerException)
     {
     }
 }

@@ -48,12 +48,12 @@ internal class ConfigurationRepository : IConfigurationRepository
         // Each column is cut to a fixed width in SQL: 60 for the name and first address line, 50
         // for lines 2-3, 8 for the postal code and 30 for the VAT number.
         var sql = $@"SELECT
-    SUBSTRING({Procof.ColumnConstants.cof_desc}, 1, 60) AS {nameof(Procof.cof_desc)},
-    SUBSTRING({Procof.ColumnConstants.addr1}, 1, 60) AS {nameof(Procof.addr1)},
-    SUBSTRING({Procof.ColumnConstants.addr2}, 1, 50) AS {nameof(Procof.addr2)},
-    SUBSTRING({Procof.ColumnConstants.addr3}, 1, 50) AS {nameof(Procof.addr3)},
-    SUBSTRING({Procof.ColumnConstants.pcode}, 1, 8) AS {nameof(Procof.pcode)},
-    SUBSTRING({Procof.ColumnConstants.vat_reg_no}, 1, 30) AS {nameof(Procof.vat_reg_no)}
+    SUBSTRING({Procof.Columns.cof_desc}, 1, 60) AS {nameof(Procof.cof_desc)},
+    SUBSTRING({Procof.Columns.addr1}, 1, 60) AS {nameof(Procof.addr1)},
+    SUBSTRING({Procof.Columns.addr2}, 1, 50) AS {nameof(Procof.addr2)},
+    SUBSTRING({Procof.Columns.addr3}, 1, 50) AS {nameof(Procof.addr3)},
+    SUBSTRING({Procof.Columns.pcode}, 1, 8) AS {nameof(Procof.pcode)},
+    SUBSTRING({Procof.Columns.vat_reg_no}, 1, 30) AS {nameof(Procof.vat_reg_no)}
 FROM {TableMetadataExtensions.GetTableName<Procof>()}";
 
         _logger.LogDebug("Getting company configuration");
@@ -86,9 +86,9 @@ FROM {TableMetadataExtensions.GetTableName<Procof>()}";
     {
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Incparm>()).ConfigureAwait(false);
         var sql = $@"SELECT
-    {Incparm.ColumnConstants.incvalue} AS {nameof(Incparm.incvalue)}
+    {Incparm.Columns.incvalue} AS {nameof(Incparm.incvalue)}
 FROM {TableMetadataExtensions.GetTableName<Incparm>()}
-WHERE {Incparm.ColumnConstants.inclabel} = ?";
+WHERE {Incparm.Columns.inclabel} = ?";
 
         _logger.LogDebug("Getting parameter value for label: {Label}", label);
         // More than one row with the same label makes QuerySingleOrDefault throw. A missing label
@@ -134,11 +134,11 @@ WHERE {Incparm.ColumnConstants.inclabel} = ?";
     {
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Procur>()).ConfigureAwait(false);
         var sql = $@"SELECT
-    SUBSTRING({Procur.ColumnConstants.cur_code}, 1, 12) AS cur_code,
-    SUBSTRING({Procur.ColumnConstants.description}, 1, 60) AS description,
-    SUBSTRING({Procur.ColumnConstants.@base}, 1, 2) AS base_flag,
-    {Procur.ColumnConstants.rate} AS rate,
-    {Procur.ColumnConstants.date} AS rate_date
+    SUBSTRING({Procur.Columns.cur_code}, 1, 12) AS cur_code,
+    SUBSTRING({Procur.Columns.description}, 1, 60) AS description,
+    SUBSTRING({Procur.Columns.@base}, 1, 2) AS base_flag,
+    {Procur.Columns.rate} AS rate,
+    {Procur.Columns.date} AS rate_date
 FROM {TableMetadataExtensions.GetTableName<Procur>()}";
 
         _logger.LogDebug("Getting all currency rates from procur");
@@ -164,10 +164,10 @@ FROM {TableMetadataExtensions.GetTableName<Procur>()}";
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Munrates>()).ConfigureAwait(false);
         // munrates has no per-currency description, so the description is left blank.
         var sql = $@"SELECT
-    SUBSTRING({Munrates.ColumnConstants.cur_code}, 1, 16) AS cur_code,
-    SUBSTRING({Munrates.ColumnConstants.@base}, 1, 2) AS base_flag,
-    {Munrates.ColumnConstants.rate} AS rate,
-    {Munrates.ColumnConstants.date} AS rate_date
+    SUBSTRING({Munrates.Columns.cur_code}, 1, 16) AS cur_code,
+    SUBSTRING({Munrates.Columns.@base}, 1, 2) AS base_flag,
+    {Munrates.Columns.rate} AS rate,
+    {Munrates.Columns.date} AS rate_date
 FROM {TableMetadataExtensions.GetTableName<Munrates>()}";
 
         _logger.LogDebug("Getting all currency rates from munrates (debtors module on its own rate table)");
@@ -212,10 +212,10 @@ FROM {TableMetadataExtensions.GetTableName<Munrates>()}";
     {
         var companyCode = _configuration.Company;
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Munthf>()).ConfigureAwait(false);
-        var sql = $@"SELECT MAX({Munthf.ColumnConstants.period}) AS {nameof(Munthf.period)}
+        var sql = $@"SELECT MAX({Munthf.Columns.period}) AS {nameof(Munthf.period)}
 FROM {TableMetadataExtensions.GetTableName<Munthf>()}
-WHERE {Munthf.ColumnConstants.company} = ?
-  AND {Munthf.ColumnConstants.period} > 0";
+WHERE {Munthf.Columns.company} = ?
+  AND {Munthf.Columns.period} > 0";
 
         _logger.LogDebug("Getting current billing cycle from munthf for company {Company}", companyCode);
         var latestPeriod = await connection.QueryFirstOrDefaultAsync<int?>(sql, new { Company = companyCode }).ConfigureAwait(false);
@@ -243,10 +243,10 @@ WHERE {Munthf.ColumnConstants.company} = ?
         var companyCode = _configuration.Company;
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Munthf>()).ConfigureAwait(false);
 
-        var maxSql = $@"SELECT MAX({Munthf.ColumnConstants.period}) AS {nameof(Munthf.period)}
+        var maxSql = $@"SELECT MAX({Munthf.Columns.period}) AS {nameof(Munthf.period)}
 FROM {TableMetadataExtensions.GetTableName<Munthf>()}
-WHERE {Munthf.ColumnConstants.company} = ?
-  AND {Munthf.ColumnConstants.period} > 0";
+WHERE {Munthf.Columns.company} = ?
+  AND {Munthf.Columns.period} > 0";
 
         var maxPeriod = await connection.QueryFirstOrDefaultAsync<int?>(maxSql, new { Company = companyCode }).ConfigureAwait(false);
 
@@ -267,11 +267,11 @@ WHERE {Munthf.ColumnConstants.company} = ?
 
         // The lower bound is inclusive, so up to count + 1 distinct periods can come back.
         // Take(count) in the return keeps the newest count.
-        var sql = $@"SELECT DISTINCT {Munthf.ColumnConstants.period} AS {nameof(Munthf.period)}
+        var sql = $@"SELECT DISTINCT {Munthf.Columns.period} AS {nameof(Munthf.period)}
 FROM {TableMetadataExtensions.GetTableName<Munthf>()}
-WHERE {Munthf.ColumnConstants.company} = ?
-  AND {Munthf.ColumnConstants.period} >= ?
-ORDER BY {Munthf.ColumnConstants.period} DESC";
+WHERE {Munthf.Columns.company} = ?
+  AND {Munthf.Columns.period} >= ?
+ORDER BY {Munthf.Columns.period} DESC";
 
         _logger.LogDebug("Getting billing periods from munthf for company {Company} (limit {Count}, lower bound {LowerBound})", companyCode, count, lowerBoundPeriod);
         var periods = await connection.QueryAsync<int>(sql, new { Company = companyCode, LowerBound = lowerBoundPeriod }).ConfigureAwait(false);
@@ -312,9 +312,9 @@ ORDER BY {Munthf.ColumnConstants.period} DESC";
     public async Task<DateTime?> GetDueDateForPeriodAsync(int period, CancellationToken cancellationToken = default)
     {
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Munbcf>()).ConfigureAwait(false);
-        var sql = $@"SELECT {Munbcf.ColumnConstants.due_date} AS {nameof(Munbcf.due_date)}
+        var sql = $@"SELECT {Munbcf.Columns.due_date} AS {nameof(Munbcf.due_date)}
 FROM {TableMetadataExtensions.GetTableName<Munbcf>()}
-WHERE {Munbcf.ColumnConstants.period} = ?";
+WHERE {Munbcf.Columns.period} = ?";
 
         _logger.LogDebug("Getting due date from munbcf for period {Period} (best-effort)", period);
 
@@ -339,10 +339,10 @@ WHERE {Munbcf.ColumnConstants.period} = ?";
     {
         var companyCode = _configuration.Company;
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Munthf>()).ConfigureAwait(false);
-        var sql = $@"SELECT MAX({Munthf.ColumnConstants.period}) AS {nameof(Munthf.period)}
+        var sql = $@"SELECT MAX({Munthf.Columns.period}) AS {nameof(Munthf.period)}
 FROM {TableMetadataExtensions.GetTableName<Munthf>()}
-WHERE {Munthf.ColumnConstants.company} = ?
-  AND {Munthf.ColumnConstants.period} > 0";
+WHERE {Munthf.Columns.company} = ?
+  AND {Munthf.Columns.period} > 0";
 
         _logger.LogDebug("Getting latest billing period from munthf for company {Company}", companyCode);
         var latestPeriod = await connection.QueryFirstOrDefaultAsync<int?>(sql, new { Company = companyCode }).ConfigureAwait(false);

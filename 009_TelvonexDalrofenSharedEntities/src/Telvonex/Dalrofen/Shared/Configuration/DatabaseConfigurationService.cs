@@ -30,7 +30,7 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
     }
 
     private readonly IServiceProvider _serviceProvider;
-    private readonly IOptions<DalrofenOptions> _appSettingsOptions;
+    private readonly IOptions<PromunOptions> _appSettingsOptions;
     private readonly IOptions<DatabaseConfigurationOptions> _configOptions;
     private readonly IConfiguration? _configuration;
     private readonly ILogger<DatabaseConfigurationService> _logger;
@@ -40,7 +40,7 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
 
     public DatabaseConfigurationService(
         IServiceProvider serviceProvider,
-        IOptions<DalrofenOptions> appSettingsOptions,
+        IOptions<PromunOptions> appSettingsOptions,
         IOptions<DatabaseConfigurationOptions> configOptions,
         ILogger<DatabaseConfigurationService> logger,
         IConfiguration? configuration = null)
@@ -279,11 +279,11 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
             BusinessLogicNames.Creditors when typeof(T) == typeof(CreditorsBusinessLogic)
                 => (T)(object)ConfigurationMapper.MapToCreditorsBusinessLogic(dbConfigs, fallback as CreditorsBusinessLogic),
 
-            BusinessLogicNames.System when typeof(T) == typeof(DalrofenOptions)
-                => (T)(object)ConfigurationMapper.MapToDalrofenOptions(dbConfigs, fallback as DalrofenOptions),
+            BusinessLogicNames.System when typeof(T) == typeof(PromunOptions)
+                => (T)(object)ConfigurationMapper.MapToDalrofenOptions(dbConfigs, fallback as PromunOptions),
 
-            BusinessLogicNames.Allocation when typeof(T) == typeof(Telvonex.Dalrofen.Contracts.Configuration.RatioAllocationConfig)
-                => (T)(object)ConfigurationMapper.MapToRatioAllocationConfig(dbConfigs, fallback as Telvonex.Dalrofen.Contracts.Configuration.RatioAllocationConfig),
+            BusinessLogicNames.Allocation when typeof(T) == typeof(RatioAllocationConfig)
+                => (T)(object)ConfigurationMapper.MapToRatioAllocationConfig(dbConfigs, fallback as RatioAllocationConfig),
 
             _ => throw new NotSupportedException(
                 $"Configuration mapping not supported for module '{moduleName}' and type '{typeof(T).Name}'")
@@ -374,7 +374,7 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
                 => (T?)(object?)appSettings.Receipting,
             BusinessLogicNames.Creditors when typeof(T) == typeof(Telvonex.Dalrofen.Contracts.Configuration.CreditorsBusinessLogic)
                 => (T?)(object?)appSettings.Creditors,
-            BusinessLogicNames.System when typeof(T) == typeof(DalrofenOptions)
+            BusinessLogicNames.System when typeof(T) == typeof(PromunOptions)
                 => (T?)(object?)appSettings,
             _ => null
         };

@@ -9,7 +9,7 @@ using Dapper;
 namespace Telvonex.Dalrofen.Shared.Configuration;
 
 /// <summary>
-/// INCPARM 原始行 + DalrofenParameterResolver → DalrofenParameterAudit。
+/// INCPARM 原始行 + PromunParameterResolver → PromunParameterAudit。
 /// </summary>
 public sealed class SiteParameterAuditService
 {
@@ -23,9 +23,9 @@ public sealed class SiteParameterAuditService
 
     /// <summary>
     /// INCPARM 原始行を直接読み、
-    /// 解決器を呼び出して DalrofenParameterAudit を返す。
+    /// 解決器を呼び出して PromunParameterAudit を返す。
     /// </summary>
-    public async System.Threading.Tasks.Task<DalrofenParameterAudit> AuditAsync(
+    public async System.Threading.Tasks.Task<PromunParameterAudit> AuditAsync(
         System.Threading.CancellationToken cancellationToken = default)
     {
         // The connection is disposed when this method returns, so the rows are materialized into
@@ -46,7 +46,7 @@ FROM {TableMetadataExtensions.GetTableName<Incparm>()}
                 cancellationToken: cancellationToken));
 
         // Only label and value pairs reach the resolver; other Incparm fields stay unset.
-        return DalrofenParameterResolver.Audit(
+        return PromunParameterResolver.Audit(
             new IncparmSnapshot(rows.Select(r => (r.inclabel, r.incvalue))));
     }
 }

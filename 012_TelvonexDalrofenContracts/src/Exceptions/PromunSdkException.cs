@@ -6,12 +6,12 @@ namespace Telvonex.Dalrofen.Contracts.Exceptions;
 /// <summary>
 /// Base exception for all Dalrofen SDK exceptions.
 /// </summary>
-public abstract class DalrofenSdkException : Exception
+public abstract class PromunSdkException : Exception
 {
     /// <summary>
     /// The structured error code for this exception.
     /// </summary>
-    public DalrofenErrorCode ErrorCode { get; }
+    public PromunErrorCode ErrorCode { get; }
 
     /// <summary>
     /// The error category (e.g., "Validation", "BusinessLogic").
@@ -37,12 +37,12 @@ public abstract class DalrofenSdkException : Exception
         }
     }
 
-    protected DalrofenSdkException(DalrofenErrorCode errorCode, string message) : base(message)
+    protected PromunSdkException(PromunErrorCode errorCode, string message) : base(message)
     {
         ErrorCode = errorCode;
     }
 
-    protected DalrofenSdkException(DalrofenErrorCode errorCode, string message, Exception innerException) 
+    protected PromunSdkException(PromunErrorCode errorCode, string message, Exception innerException) 
         : base(message, innerException)
     {
         ErrorCode = errorCode;
@@ -51,13 +51,13 @@ public abstract class DalrofenSdkException : Exception
     /// <summary>
     /// These constructors fix the code at Unknown (0), which also makes ErrorCategory "Unknown".
     /// </summary>
-    protected DalrofenSdkException(string message) : base(message) 
+    protected PromunSdkException(string message) : base(message) 
     {
-        ErrorCode = DalrofenErrorCode.Unknown;
+        ErrorCode = PromunErrorCode.Unknown;
     }
 
-    protected DalrofenSdkException(string message, Exception innerException) : base(message, innerException) 
+    protected PromunSdkException(string message, Exception innerException) : base(message, innerException) 
     {
-        ErrorCode = DalrofenErrorCode.Unknown;
+        ErrorCode = PromunErrorCode.Unknown;
     }
 }

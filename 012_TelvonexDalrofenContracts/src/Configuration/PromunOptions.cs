@@ -2,12 +2,12 @@ using System.Collections.Generic;
 
 namespace Telvonex.Dalrofen.Contracts.Configuration;
 
-public class DalrofenOptions
+public class PromunOptions
 {
     /// <summary>
     /// Configuration section these options bind from; renaming it breaks existing settings files.
     /// </summary>
-    public const string SectionName = "Dalrofen";
+    public const string SectionName = "Promun";
     
     /// <summary>
     /// Path to a file that supplies debtors rates per customer.

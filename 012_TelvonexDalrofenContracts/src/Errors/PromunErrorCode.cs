@@ -4,7 +4,7 @@ namespace Telvonex.Dalrofen.Contracts.Errors;
 /// Structured error codes for the Dalrofen SDK.
 /// These codes are stable across versions and independent of message text.
 /// </summary>
-public enum DalrofenErrorCode
+public enum PromunErrorCode
 {
     /// <summary>
     /// Unknown error occurred.
@@ -45,6 +45,11 @@ public enum DalrofenErrorCode
     /// Invalid operation state.
     /// </summary>
     InvalidOperationState = 20003,
+
+    /// <summary>
+    /// The account being created already exists.
+    /// </summary>
+    AccountAlreadyExists = 20004,
     
     // --- Shared - Authorization (30000-39999) ---
     

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Telvonex.Dalrofen.Contracts.Configuration;
 
-public class DalrofenConfiguration
+public class PromunConfiguration
 {
     /// <summary>
     /// Backing store for the named connection-string properties below. Keys are case-sensitive
@@ -24,10 +24,10 @@ public class DalrofenConfiguration
         set => ConnectionStrings["inc"] = value;
     }
 
-    public string DalrofenConnectionString
+    public string PromunConnectionString
     {
-        get => ConnectionStrings.GetValueOrDefault("dalrofen", string.Empty);
-        set => ConnectionStrings["dalrofen"] = value;
+        get => ConnectionStrings.GetValueOrDefault("promun", string.Empty);
+        set => ConnectionStrings["promun"] = value;
     }
 
     public string ExdConnectionString
@@ -57,14 +57,19 @@ public class DalrofenConfiguration
     /// </summary>
     public int MaxConcurrentConnections { get; set; } = 1;
     
-    public int StatementBatchSize { get; set; } = 5000;
+    public int? StatementBatchSize { get; set; } = 5000;
     
     public bool EnableSqlLogging { get; set; }
     
     /// <summary>
-    /// Left at 0 when not configured.
+    /// Left null when not configured.
     /// </summary>
-    public int BatchParallelism { get; set; }
+    public int? BatchParallelism { get; set; }
     
-    public bool EnableParallelBatchFetch { get; set; }
+    public bool? EnableParallelBatchFetch { get; set; }
+
+    /// <summary>
+    /// Cap on concurrent broker sessions per database (DatabaseSessionLimiter); must be at least 1.
+    /// </summary>
+    public int MaxBrokerSessionsPerDatabase { get; set; } = 4;
 }
