@@ -76,12 +76,14 @@ public class Calendar : ComponentBase
 
     private void NavButton(RenderTreeBuilder builder, int seq, string text, int months)
     {
-        builder.OpenElement(seq, "button");
-        builder.AddAttribute(seq + 1, "type", "button");
-        builder.AddAttribute(seq + 2, "class", "px-2 rounded-md text-text-muted hover:bg-surface-sunken");
-        builder.AddAttribute(seq + 3, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _month = _month.AddMonths(months)));
-        builder.AddContent(seq + 4, text);
+        builder.OpenRegion(seq);
+        builder.OpenElement(0, "button");
+        builder.AddAttribute(1, "type", "button");
+        builder.AddAttribute(2, "class", "px-2 rounded-md text-text-muted hover:bg-surface-sunken");
+        builder.AddAttribute(3, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _month = _month.AddMonths(months)));
+        builder.AddContent(4, text);
         builder.CloseElement();
+        builder.CloseRegion();
     }
 
     private async Task Pick(DateOnly day)
