@@ -38,15 +38,21 @@ mkdir -p "$BASE"
 chown postgres:postgres "$BASE"
 exec 9>"$BASE/.lock"
 flock 9   # one setup at a time
-if [ ! -s "$BASE/data/PG_VERSION" ]; then
+init_cluster() {
+  rm -rf "$BASE/data"
   as_pg "$PGBIN/initdb" -D "$BASE/data" -U postgres -E UTF8 --locale=C.UTF-8 -A trust >/dev/null
-fi
+}
+start_cluster() {
+  as_pg "$PGBIN/pg_ctl" -D "$BASE/data" -l "$BASE/postgres.log" -w -t 60 \
+    -o "-c listen_addresses=127.0.0.1 -p $PG_PORT -k $BASE -c max_connections=300 -c fsync=off" start >/dev/null 9>&-
+}
+[ -s "$BASE/data/PG_VERSION" ] || init_cluster
 if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p "$PG_PORT"; then
   # a postmaster.pid left by a machine restart may name a pid now used by another process
   pid="$(head -1 "$BASE/data/postmaster.pid" 2>/dev/null || true)"
   [ -n "$pid" ] && [ "$(cat "/proc/$pid/comm" 2>/dev/null)" != postgres ] && rm -f "$BASE/data/postmaster.pid"
-  as_pg "$PGBIN/pg_ctl" -D "$BASE/data" -l "$BASE/postgres.log" -w -t 60 \
-    -o "-c listen_addresses=127.0.0.1 -p $PG_PORT -k $BASE -c max_connections=300 -c fsync=off" start >/dev/null 9>&-
+  # a cluster that cannot start (e.g. left broken by a machine restart) is made anew: it is only a stand-in
+  start_cluster || { echo "standin: PostgreSQL did not start, re-initialising $BASE/data" >&2; init_cluster; start_cluster; }
 fi
 psql_() { as_pg psql -h 127.0.0.1 -p "$PG_PORT" -U postgres -X -q -v ON_ERROR_STOP=1 "$@"; }
 
