@@ -9,6 +9,8 @@ using Telvonex.Axiom;
 using Telvonex.Dalrofen.DI;
 using Telvonex.Dalrofen.GrpcService.Services;
 using Telvonex.Dalrofen.GrpcService.Services.Interceptors;
+using Telvonex.Dalrofen.GrpcService.Services.Callers;
+using Telvonex.Dalrofen.GrpcService.HealthChecks;
 using Telvonex.Dalrofen.GrpcService.Infrastructure;
 using Telvonex.Dalrofen.Shared.FeatureFlags;
 using Telvonex.Dalrofen.GrpcService.Certificates;
@@ -44,7 +46,7 @@ public class Program
                 Console.WriteLine($"telvonex-promun-grpc {verb}: ensuring HTTPS certificate exists...");
                 Console.WriteLine($"  Elevated:  {CertificateManager.IsElevated()}");
                 Console.WriteLine($"  PFX path:  {(CertificateManager.IsElevated() ? CertificateManager.GetCertificatePath() : CertificateManager.GetUserCertificatePath())}");
-                var info = CertificateManager.EnsureCertificate(forceRotate: rotate, logger: null);
+                var info = CertificateManager.EnsureCertificate(force: rotate, logger: null);
                 Console.WriteLine(info.IsNew
                     ? $"  Generated NEW certificate: thumbprint={info.Thumbprint}, expiry={info.Expiry:u}"
                     : $"  Existing valid certificate retained: thumbprint={info.Thumbprint}, expiry={info.Expiry:u}");
@@ -233,11 +235,17 @@ public class Program
                 options.MaxSendMessageSize = 10 * 1024 * 1024; // 10 MB
                 options.EnableDetailedErrors = builder.Environment.IsDevelopment();
 
-                // Add interceptors
-                options.Interceptors.Add<ModuleGateInterceptor>();
+                // Add interceptors (the first is the outermost: ErrorHandling maps ModuleGate's refusal too)
                 options.Interceptors.Add<ErrorHandlingInterceptor>();
+                options.Interceptors.Add<ModuleGateInterceptor>();
                 options.Interceptors.Add<LoggingInterceptor>();
+                options.Interceptors.Add<CallerIdentityInterceptor>();
             });
+
+            // GalviTia dependency checks, reported by /health/schema with the SDK's own checks.
+            builder.Services.AddHealthChecks()
+                .AddCheck(ServerCertificateTrustCheck.Name, new ServerCertificateTrustCheck())
+                .AddCheck<PromunReceiptingConfigCheck>(PromunReceiptingConfigCheck.Name);
 
             builder.Services.AddSingleton<OutboxBadgeService>();
 
@@ -247,6 +255,9 @@ public class Program
             builder.Services.AddScoped<ModuleGateInterceptor>();
             builder.Services.AddSingleton<ErrorHandlingInterceptor>();
             builder.Services.AddSingleton<LoggingInterceptor>();
+            builder.Services.AddSingleton<CallerIdentityInterceptor>();
+            builder.Services.AddSingleton<CallerRegistry>();
+            builder.Services.AddScoped<ICallerContext, CallerContext>();
 
             // OpenTelemetry: traces + metrics, exported over OTLP when an endpoint is configured.
             var otelConfig = builder.Configuration.GetSection("OpenTelemetry");
@@ -518,7 +529,7 @@ public class Program
                     remote, elevated);
                 try
                 {
-                    var info = CertificateManager.EnsureCertificate(forceRotate: true, logger);
+                    var info = CertificateManager.EnsureCertificate(force: true, logger);
                     logger.LogInformation(
                         "Cert rotated by {RemoteIP}: thumbprint={Thumbprint}, path={Path}, aclApplied={AclApplied}, trustedRootInstalled={TrustedRootInstalled}, warning={Warning}",
                         remote, info.Thumbprint, info.Path, info.AclApplied, info.TrustedRootInstalled, info.Warning);
@@ -603,7 +614,7 @@ public class Program
                         https["Certificate"] = new System.Text.Json.Nodes.JsonObject
                         {
                             ["Path"] = CertificateManager.GetCertificatePath(),
-                            ["Password"] = "<certificate-password>",
+                            ["Password"] = CertificateManager.PfxPassword,
                         };
                     }
                     if (http["Protocols"] is null) http["Protocols"] = "Http1AndHttp2";
@@ -688,5 +699,3 @@ public class Program
     }
 }
 
-/// <summary>Admin endpoint: write new HTTP/HTTPS port numbers (requires service restart to apply).</summary>
-public record EndpointUpdate(int HttpPort, int HttpsPort);
