@@ -52,13 +52,13 @@ public class InvalidReadingDateException : MeterReadingException
     /// give identical text.
     /// </summary>
     public InvalidReadingDateException(DateTime readingDate, string reason)
-        : base(DalrofenErrorCode.MeterReadingInvalidReadingDate, $"Reading date {readingDate:yyyy-MM-dd} is invalid: {reason}")
+        : base(PromunErrorCode.MeterReadingInvalidReadingDate, $"Reading date {readingDate:yyyy-MM-dd} is invalid: {reason}")
     {
         ReadingDate = readingDate;
     }
 
     public InvalidReadingDateException(string message)
-        : base(DalrofenErrorCode.MeterReadingInvalidReadingDate, message)
+        : base(PromunErrorCode.MeterReadingInvalidReadingDate, message)
     {
     }
 }
@@ -94,22 +94,4 @@ public partial class MeterNotFoundException : MeterReadingException
 public partial class InvalidReasonCodeException : MeterReadingException
 {
     public string ReasonCode { get; }
-}
-
-/// <summary>
-/// Exception thrown for concurrency conflicts.
-/// </summary>
-public class ConcurrencyException : MeterReadingException
-{
-    /// <summary>
-    /// Initializes a new instance of the <see cref="ConcurrencyException"/> class.
-    /// </summary>
-    public ConcurrencyException(string message)
-        : base(DalrofenErrorCode.ConcurrencyConflict, message) { }
-
-    /// <summary>
-    /// Initializes a new instance of the <see cref="ConcurrencyException"/> class with an inner exception.
-    /// </summary>
-    public ConcurrencyException(string message, Exception innerException)
-        : base(DalrofenErrorCode.ConcurrencyConflict, message, innerException) { }
 }

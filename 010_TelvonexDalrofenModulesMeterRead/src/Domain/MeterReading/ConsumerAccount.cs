@@ -1,4 +1,3 @@
-using Domain.Common;
 
 namespace Telvonex.Dalrofen.Modules.MeterReading.Domain.MeterReading;
 

@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Logging;
 using Dapper;
+using Telvonex.Dalrofen.Modules.MeterReading.Domain.MeterReading;
 using Telvonex.Dalrofen.Modules.MeterReading.Features.SubmitMeterReadings;
 
 namespace Telvonex.Dalrofen.Modules.MeterReading.Features.SubmitBulkMeterReadings
