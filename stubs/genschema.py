@@ -29,6 +29,26 @@ def coltype(t, col):
         return "timestamp" if re.search(r"time|stamp|_at$|-at$", col) else "date"
     return TYPES[t].split(" DEFAULT")[0] if null else TYPES[t]
 
+def strip_comments(t):
+    """C# source without // and /* */ comments (string literals kept)."""
+    out, i, n = [], 0, len(t)
+    while i < n:
+        if t.startswith("//", i):
+            i = t.find("\n", i); i = n if i == -1 else i
+        elif t.startswith("/*", i):
+            j = t.find("*/", i + 2); i = n if j == -1 else j + 2
+        elif t.startswith('@"', i) or t[i] == '"':
+            j = i + (2 if t[i] == "@" else 1)
+            while j < n:
+                if t[i] == "@" and t.startswith('""', j): j += 2; continue
+                if t[i] != "@" and t[j] == "\\": j += 2; continue
+                if t[j] == '"': break
+                j += 1
+            out.append(t[i:j + 1]); i = j + 1
+        else:
+            out.append(t[i]); i += 1
+    return "".join(out)
+
 def body_of(text, start):
     """Text of the class body whose opening brace follows start."""
     i = text.index("{", start); depth = 0
@@ -41,7 +61,7 @@ tables = {}
 for d, _, files in os.walk(src):
     for f in sorted(files):
         if not f.endswith(".cs"): continue
-        text = open(os.path.join(d, f), encoding="utf-8-sig").read()
+        text = strip_comments(open(os.path.join(d, f), encoding="utf-8-sig").read())
         for m in ATTR.finditer(text):
             name, db = unesc(m.group(1)), m.group(2).lower()
             table = name.split(".", 1)[1]
