@@ -99,6 +99,11 @@ async def handle(creader, cwriter, upstream_port):
     finally:
         for t in tasks:
             t.cancel()
+        for t in tasks:  # a closed peer ends its side with an error: nothing to report
+            try:
+                await t
+            except (asyncio.CancelledError, Exception):
+                pass
         for w in (swriter, cwriter):
             w.close()
 
