@@ -144,7 +144,7 @@ public static class Creditors
         {
             BatchDate = fromDate,
             BranchCode = branchCode,
-            BatchType = batchType?.ToString()
+            BatchType = ((int?)batchType)?.ToString()
         };
 
         var response = await handler.HandleAsync(query, cancellationToken);
