@@ -8,4 +8,3 @@ namespace Telvonex.Dalrofen.Shared.Interfaces.Dba.Exd { internal static class Na
 namespace Telvonex.Dalrofen.Shared.Models.Finance { internal static class NamespaceAnchor { } }
 namespace Telvonex.Dalrofen.Shared.Repository { internal static class NamespaceAnchor { } }
 namespace Telvonex.Dalrofen.Shared.Telemetry { internal static class NamespaceAnchor { } }
-namespace Telvonex.Dalrofen.Dba.Schema { internal static class NamespaceAnchor { } }
