@@ -3,6 +3,7 @@ using Telvonex.Dalrofen.Contracts.Modules;
 using Telvonex.Dalrofen.Shared.Entities.Inc;
 using Telvonex.Dalrofen.Shared.Entities.Rec;
 using Telvonex.Dalrofen.Shared.Entities.Promun;
+using Telvonex.Dalrofen.Shared.Entities.Exd;
 
 namespace Telvonex.Dalrofen.Modules.Debtors;
 
@@ -36,6 +37,8 @@ internal sealed class DebtorsModule : IModule, IModuleSchemaRequirements
     typeof(Incparm),
     typeof(Munrct),
     typeof(Procof),
-    typeof(Procur)
+    typeof(Procur),
+    typeof(Munrates),
+    typeof(Inccof)
   };
 }

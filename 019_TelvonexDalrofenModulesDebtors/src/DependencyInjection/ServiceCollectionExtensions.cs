@@ -4,6 +4,7 @@ using Telvonex.Dalrofen.Modules.Debtors.Features.GenerateStatements;
 using Telvonex.Dalrofen.Modules.Debtors.Features.StreamDebtorBalances;
 using Telvonex.Dalrofen.Modules.Debtors.Persistence;
 using Telvonex.Dalrofen.Modules.Debtors.Services;
+using Telvonex.Dalrofen.Modules.Debtors.Services.Statements;
 using Telvonex.Dalrofen.Shared.Configuration;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;

@@ -621,6 +621,7 @@ ORDER BY ""acc""";
             EmployerCode = dbEntity.employer,
             EmployeeReferenceNumber = dbEntity.emp_ref_no,
             ActiveStatus = dbEntity.active,
+            IsActive = dbEntity.active == 1,
             OtherAccountNumber = dbEntity.other_acc,
             Balance = dbEntity.balance,
             BroughtForwardBalance = dbEntity.bf_bal,

@@ -106,6 +106,7 @@ internal class InvoiceRepository : IInvoiceRepository
             Reference = r.@ref,
             Date = r.tr_date,
             Type = r.i_or_c,
+            IsInvoice = r.i_or_c.Trim().Equals("I", StringComparison.OrdinalIgnoreCase),
             Description = r.descrip,
             Details = r.details,
             TotalAmount = r.tot_amt,

@@ -2,6 +2,7 @@ using System.Data;
 using Telvonex.Dalrofen.Modules.Debtors.Domain.Enquiry;
 using Telvonex.Dalrofen.Modules.Debtors.Domain.Statements;
 using Telvonex.Dalrofen.Modules.Debtors.Services;
+using Telvonex.Dalrofen.Modules.Debtors.Services.Statements;
 using Telvonex.Dalrofen.Contracts.Configuration;
 using Telvonex.Dalrofen.Shared.Connection;
 using Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -178,19 +179,28 @@ internal class TransactionRepository : ITransactionRepository
             var muntypTableName = Muntyp.GetTableName();
 
             // The clauses are appended in a fixed order: company, account, then from date, then to
-            // date. The positional values are passed in that same order, so a new filter must go
-            // in the same place in both.
+            // date. Each value is added with its clause, so the positional values follow the
+            // markers whichever dates are given.
             var whereClauses = new List<string>
             {
                 "t.\"company\" = ?",
                 "t.\"acc\" = ?"
             };
+            var parameters = new DynamicParameters();
+            parameters.Add("company", _configuration.Company);
+            parameters.Add("accountNumber", accountNumber);
 
             if (fromDate.HasValue)
+            {
                 whereClauses.Add("t.\"tr-date\" >= ?");
+                parameters.Add("fromDate", fromDate.Value);
+            }
 
             if (toDate.HasValue)
+            {
                 whereClauses.Add("t.\"tr-date\" <= ?");
+                parameters.Add("toDate", toDate.Value);
+            }
 
             var whereClause = string.Join(" AND ", whereClauses);
 
@@ -225,11 +235,11 @@ internal class TransactionRepository : ITransactionRepository
 
                             var results = await connection.QueryAsync<HistoryQueryResult>(
                 sql,
-                new { company = _configuration.Company, accountNumber, fromDate, toDate });
+                parameters);
 
             var isAfrikaans = language.Equals("A", StringComparison.OrdinalIgnoreCase);
             
-            return results.Select(r => new TransactionHistoryItem
+            var items = results.Select(r => new TransactionHistoryItem
             {
                 Date = r.tr_date,
                 EffectiveDate = r.eff_date != DateTime.MinValue ? r.eff_date : null,
@@ -246,6 +256,15 @@ internal class TransactionRepository : ITransactionRepository
                 BatchNumber = r.batch_no,
                 TransactionNumber = r.tr_no
             }).ToList();
+
+            // Rows come newest first; the running balance accumulates from the oldest row.
+            decimal running = 0;
+            for (var i = items.Count - 1; i >= 0; i--)
+            {
+                running += items[i].Amount;
+                items[i] = items[i] with { RunningBalance = running };
+            }
+            return items;
         }
 
         /// <summary>

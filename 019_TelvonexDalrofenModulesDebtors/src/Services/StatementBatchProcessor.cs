@@ -264,6 +264,9 @@ internal class StatementBatchProcessor(
                     var transactions = transactionsByAccount.GetValueOrDefault(consumer.AccountNumber, []);
 
                     var balanceSummary = _balanceCalculator.CalculateBalanceSummary(balances, transactions);
+                    // Each line carries the balance after it, starting from the brought-forward balance.
+                    var running = balanceSummary.BroughtForward;
+                    transactions = transactions.Select(t => t with { RunningBalance = running += t.Amount }).ToList();
                     var ageAnalysis = _ageAnalysisCalculator.CalculateAgeAnalysis(
                         balances,
                         balanceTypes,
