@@ -143,7 +143,7 @@ public class ConfigurationGrpcService : ConfigurationService.ConfigurationServic
             "Allocation",
             key,
             request.Weight.ToString(),
-            "int",
+            ConfigType.Integer,
             context.CancellationToken);
 
         return new Empty();
