@@ -26,7 +26,7 @@ public IReadOnlyList<Type> RequiredEntityTypes { get; } =
     // Rec schema
     typeof(Munrct), typeof(Muncqf), typeof(Munocf), typeof(Munrctctr),
     typeof(Municf), typeof(Muntok), typeof(Munmmf), typeof(MunicfBanks),
-    typeof(OutboxMessages),
+    typeof(Telvonex.Dalrofen.Shared.Entities.Rec.OutboxMessages),
 
     // Inc schema
     typeof(Muncmf), typeof(Munbmf), typeof(Muntyp), typeof(Munimf),

@@ -9,18 +9,18 @@ internal static class LeftoverModes
     public const string ResidualCredit = "R";
 
     /// <summary>Distribute an uncovered grid evenly across the account's open months.</summary>
-    public const string EvenSplit = "E";
+    public const string SplitEvenly = "E";
 
     /// <summary>Keep topping-up the top-priority category.</summary>
-    public const string TopPriority = "T";
+    public const string TopPriorityBalance = "T";
 
     /// <summary>
     /// Trims and upper-cases the configured value; null, blank or unknown values fall back to
-    /// ResidualCredit, so " e " maps to EvenSplit.
+    /// ResidualCredit, so " e " maps to SplitEvenly.
     /// </summary>
     public static string Normalise(string? configured)
     {
         var mode = configured?.Trim().ToUpperInvariant();
-        return mode is ResidualCredit or EvenSplit or TopPriority ? mode! : ResidualCredit;
+        return mode is ResidualCredit or SplitEvenly or TopPriorityBalance ? mode! : ResidualCredit;
     }
 }

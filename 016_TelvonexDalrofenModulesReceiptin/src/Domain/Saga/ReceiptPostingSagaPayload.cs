@@ -69,6 +69,8 @@ internal class DebtorPostingResult
     public List<DebtorMasterSnapshot> MasterSnapshots { get; set; } = new();
 
     public decimal SagaId { get; set; }
+    /// <summary>The last-pay date written to the master rows, which reversal checks before restoring them.</summary>
+    public DateTime PaymentDate { get; set; }
     public int? TransactionSequenceNumber { get; set; }
     public string CurrencyCode { get; set; } = string.Empty;
     public decimal ExchangeRate { get; set; }

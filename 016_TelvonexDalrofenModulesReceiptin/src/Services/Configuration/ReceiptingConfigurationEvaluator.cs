@@ -799,7 +799,7 @@ internal static class ReceiptingConfigurationEvaluator
     }
 
     /// <summary>
-    /// DebtorsRateSource.None maps to prorates. Any new enum member throws until it is added here.
+    /// DebtorsRateSource.Prorates maps to prorates. Any new enum member throws until it is added here.
     /// </summary>
     private static string RateTable(DebtorsRateSource source)
     {
@@ -807,7 +807,7 @@ internal static class ReceiptingConfigurationEvaluator
         {
             DebtorsRateSource.Munrates => "munratess",
             DebtorsRateSource.Procur => "procur",
-            DebtorsRateSource.None => "prorates",
+            DebtorsRateSource.Prorates => "prorates",
             _ => throw new System.ArgumentOutOfRangeException(nameof(source), source, null)
         };
     }

@@ -33,9 +33,9 @@ internal sealed class ReceiptingConfigurationStartupLog : BackgroundService
             // filter below treats that as a normal stop rather than a failure.
             await Task.Delay(ReceiptingConfigurationStartupLog.StartupDelay, stoppingToken);
 
-            // forceRefresh asks for a fresh check rather than a stored report, so the startup log
+            // refresh asks for a fresh check rather than a stored report, so the startup log
             // reflects the configuration as it is now.
-            var report = await this.provider.GetAsync(forceRefresh: true, stoppingToken);
+            var report = await this.provider.GetAsync(refresh: true, stoppingToken);
             ReceiptingConfigurationStartupLog.Write(this.logger, report);
         }
         catch (OperationCanceledException) when (stoppingToken.IsCancellationRequested)

@@ -217,15 +217,15 @@ internal class GeneralLedgerPostingService : IGeneralLedgerPostingService
                             ?? Domain.Receipting.PostingCurrency.TenderShare(
                                 receipt, Math.Abs(posting.Amount), currency);
 
-                string accCCY, amtCCY;
-                decimal amtCCYRate;
+                string accCCY;
+                decimal amtCCYRate, amtCCY;
                 if (!conversion.Converted)
                 {
                     // Not converted: derive the provenance from the receipt's
                     // tender currency and the leg's signed share.
                     var provenance = Domain.Receipting.PostingCurrency.Provenance(
                         receipt, posting.Amount, Math.Sign(posting.Amount) * share, currency);
-                    accCCY = provenance.AccCCY; amtCCYRate = provenance.AmtCCYRate; amtCCY = provenance.AmtCCY;
+                    accCCY = provenance.code; amtCCYRate = provenance.rate; amtCCY = provenance.currencyAmount;
                 }
                 else
                 {
