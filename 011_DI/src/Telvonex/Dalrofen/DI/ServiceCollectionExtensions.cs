@@ -4,6 +4,7 @@ using Telvonex.Dalrofen.Modules.Receipting.Shared.Interfaces;
 using Telvonex.Dalrofen.Modules.Receipting.Shared.Repositories;
 using Telvonex.Dalrofen.Shared.Configuration;
 using Telvonex.Dalrofen.Shared.Connection;
+using Telvonex.Dalrofen.Shared.Outbox;
 using Telvonex.Dalrofen.Shared.Validation;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -233,6 +234,9 @@ public static class ServiceCollectionExtensions
         // Register in-database configuration repositories
         services.AddScoped<ISdkConfigRepository, SdkConfigRepository>();
         services.AddScoped<IConfigLookupRepository, ConfigLookupRepository>();
+
+        // Outbox messages of each database (admin Outbox page and dashboard)
+        services.TryAddScoped<IOutboxRepository, OutboxRepository>();
     }
 
     /// <summary>
