@@ -83,6 +83,14 @@ public class DebtorsTests(DebtorsData _) : IClassFixture<DebtorsData>
         Assert.Equal((100m, 50m, 25m), (age.Current, age.Days30, age.Days60));
         Assert.Equal(consumer.Balance, age.Current + age.Days30 + age.Days60 + age.Days90 + age.Days120 + age.Days120Plus);
         Assert.Equal(consumer.Balance, age.Total);
+        Assert.Equal(175m, Assert.Single(await DebtorsApi.Enquiry(DebtorsData.Acc1).GetAgeAnalysisByServiceTypeAsync(sp)).Total);
+
+        // The other enquiries run on the stand-in; this account has none of their rows.
+        var enquiry = DebtorsApi.Enquiry(DebtorsData.Acc1);
+        Assert.Empty(await enquiry.GetInvoicesAsync(sp));
+        Assert.Empty(await enquiry.GetUnpostedReceiptsAsync(sp));
+        Assert.Empty(await enquiry.GetLinkedAccountsAsync(sp));
+        Assert.Empty(await enquiry.GetAttorneyHistoryAsync(sp));
     }
 
     [Fact]
