@@ -2,19 +2,18 @@ using System.Data.Odbc;
 using Dapper;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Telvonex.Dalrofen.Contracts.Configuration;
-using Telvonex.Dalrofen.Modules.HumanResources;
+using Telvonex.Dalrofen.Contracts.Modules;
+using Telvonex.Dalrofen.DI;
 using Telvonex.Dalrofen.Modules.HumanResources.Domain.HumanResources;
 using Telvonex.Dalrofen.Modules.HumanResources.Exceptions;
-using Telvonex.Dalrofen.Shared.Connection;
 using Xunit;
 using Hr = Telvonex.Dalrofen.Modules.HumanResources.Extensions.HumanResources;
 
 namespace Telvonex.Promun.Tests.HumanResources;
 
 /// <summary>
-/// HR jobs through the module's static entry points, services registered by the module's registrar
-/// as discovery does, against the PostgreSQL stand-in (hrs database). Codes 8810x/87x are this file's own.
+/// HR jobs through the module's static entry points, services registered as the program does
+/// (AddPromunSdkWithAutoDiscovery, which discovers the module), against the PostgreSQL stand-in (hrs database). Codes 8810x/87x are this file's own.
 /// </summary>
 public class HumanResourcesTests
 {
@@ -24,11 +23,8 @@ public class HumanResourcesTests
     static IServiceProvider Services()
     {
         var services = new ServiceCollection().AddLogging();
-        var config = new ConfigurationBuilder().Build();
-        services.AddSingleton(new PromunConfiguration { HrsConnectionString = Cs, MaxConcurrentConnections = 10 });
-        services.AddSingleton(sp => new DatabaseSessionLimiter(sp.GetRequiredService<PromunConfiguration>()));
-        services.AddScoped<IConnectionManager, ConnectionManager>();
-        new HumanResourcesServiceRegistrar().RegisterServices(services, config);
+        services.AddPromunSdkWithAutoDiscovery(c => { c.HrsConnectionString = Cs; c.MaxConcurrentConnections = 10; },
+            new ConfigurationBuilder().Build());
         return services.BuildServiceProvider().CreateScope().ServiceProvider;
     }
 
@@ -63,13 +59,15 @@ public class HumanResourcesTests
     public async Task Employee_by_code_comes_with_post_and_department()
     {
         Seed(88101);
-        var e = await Hr.GetEmployeeAsync(88101, Services());
+        var sp = Services();
+        Assert.Contains(sp.GetServices<IModule>(), m => m.ModuleName == "HumanResources");
+        var e = await Hr.GetEmployeeAsync(88101, sp);
         Assert.NotNull(e);
         Assert.Equal("Dlamini", e!.Surname.Trim());
         Assert.Equal("HR Test Dept", e.DepartmentName);
         Assert.Equal("HRT88101", e.Post?.GradeNumber);
         Assert.Equal("Clerk", e.Post?.Occupation);
-        Assert.Null(await Hr.GetEmployeeAsync(88199, Services()));
+        Assert.Null(await Hr.GetEmployeeAsync(88199, sp));
     }
 
     [Fact]
