@@ -157,8 +157,8 @@ public static class ReceiptMapper
         {
             ReceiptLineId = line.ReceiptLineId ?? string.Empty,
             SequenceNumber = line.SequenceNumber,
-            IncomeCode = line.IncomeCode,
-            Description = line.Description,
+            IncomeCode = line.IncomeCode ?? string.Empty,
+            Description = line.Description ?? string.Empty,
             Amount = MoneyMapper.ToProtoMoney(line.Amount, line.CurrencyCode),
             VatAmount = MoneyMapper.ToProtoMoney(line.VATAmount, line.CurrencyCode),
             TotalAmount = MoneyMapper.ToProtoMoney(line.TotalAmount, line.CurrencyCode),
