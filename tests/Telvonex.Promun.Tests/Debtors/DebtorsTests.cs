@@ -119,6 +119,10 @@ public class DebtorsTests(DebtorsData _) : IClassFixture<DebtorsData>
         Assert.Equal((202504, "First Debtor"), (first.Header.Period, first.Consumer.Name));
         Assert.False(string.IsNullOrEmpty(first.Header.CurrencyCode));
         Assert.Equal(30m, statements[1].Balances.TotalDue);
+
+        // A closed period (in the history file) takes that period's history lines.
+        var march = await DebtorsApi.StatementsForAccounts(DebtorsData.Acc1, DebtorsData.Acc1).OnDate(new(2025, 3, 31)).GenerateAsync(sp);
+        Assert.Equal(75m, Assert.Single(Assert.Single(march).Transactions).Amount);
     }
 
     [Fact]
