@@ -248,6 +248,9 @@ public class Program
                 .AddCheck<PromunReceiptingConfigCheck>(PromunReceiptingConfigCheck.Name);
 
             builder.Services.AddSingleton<OutboxBadgeService>();
+            // Admin page services: log viewer (Logs) and the host-local site values (SiteParameters).
+            builder.Services.AddSingleton<GrpcLogViewerService>();
+            builder.Services.AddSingleton<Telvonex.Dalrofen.Dba.Schema.Parameters.ParameterOverrideStore>();
 
             builder.Services.AddScoped<IFeatureFlagService, FeatureFlagService>();
 

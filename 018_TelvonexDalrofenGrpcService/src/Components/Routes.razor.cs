@@ -15,12 +15,12 @@ public class Routes : ComponentBase
         builder.OpenComponent<Router>(0);
         // Routable components are discovered only in the assembly containing Program.
         builder.AddComponentParameter(1, nameof(Router.AppAssembly), typeof(Program).Assembly);
-        builder.AddComponentParameter(2, nameof(Router.Found), (RenderFragment<RouteData>)RenderFound);
+        builder.AddComponentParameter(2, nameof(Router.Found), (RenderFragment<Microsoft.AspNetCore.Components.RouteData>)RenderFound);
         builder.AddComponentParameter(6, nameof(Router.NotFound), (RenderFragment)RenderNotFound);
         builder.CloseComponent();
     }
 
-    private static RenderFragment RenderFound(RouteData routeData) => found =>
+    private static RenderFragment RenderFound(Microsoft.AspNetCore.Components.RouteData routeData) => found =>
     {
         found.OpenComponent<RouteView>(3);
         found.AddComponentParameter(4, nameof(RouteView.RouteData), routeData);

@@ -13,6 +13,6 @@ public partial class AnalyticsSettings : ComponentBase
     /// <summary>
     /// Bound to the card's OnToast and OnError callbacks; both toasts stay for five seconds.
     /// </summary>
-    private void Notify(string msg) => Toast.Success(msg, timeoutMs: 5000);
-    private void NotifyError(string msg) => Toast.Error(msg, timeoutMs: 5000);
+    private void Notify(string msg) => Toast.Success(msg, durationMs: 5000);
+    private void NotifyError(string msg) => Toast.Error(msg, durationMs: 5000);
 }

@@ -49,7 +49,7 @@ public class Certificates : ComponentBase
     /// </summary>
     private Badge.BadgeVariant ExpiryBadgeVariant => _certInfo switch
     {
-        null => Badge.BadgeVariant.Default,
+        null => Badge.BadgeVariant.Neutral,
         { DaysUntilExpiry: <= 30 } => Badge.BadgeVariant.Warning,
         _ => Badge.BadgeVariant.Success,
     };
@@ -280,7 +280,7 @@ public class Certificates : ComponentBase
         }
         else
         {
-            RenderBadge(builder, 6, Badge.BadgeVariant.Default, "not generated");
+            RenderBadge(builder, 6, Badge.BadgeVariant.Neutral, "not generated");
         }
         builder.CloseElement();
 

@@ -51,7 +51,7 @@ public class ConfigDoctor : ComponentBase
         builder.AddAttribute(9, "class", "mb-4 flex items-center gap-3");
         builder.OpenComponent<Button>(10);
         builder.AddComponentParameter(11, "Variant", Button.ButtonVariant.Primary);
-        builder.AddComponentParameter(12, "Size", Button.ButtonSize.Medium);
+        builder.AddComponentParameter(12, "Size", Button.ButtonSize.Md);
         builder.AddComponentParameter(13, "Loading", _loading);
         builder.AddComponentParameter(14, "Disabled", _loading);
         builder.AddComponentParameter(15, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, RunAsync));

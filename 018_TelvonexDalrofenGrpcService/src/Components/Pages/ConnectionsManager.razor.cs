@@ -63,8 +63,8 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     header.AddContent(21, db.Name);
                     header.CloseElement();
                     header.OpenComponent<Badge>(23);
-                    header.AddComponentParameter(24, "Variant", db.IsRequired ? Badge.BadgeVariant.Accent : Badge.BadgeVariant.Default);
-                    header.AddComponentParameter(25, "Size", Badge.BadgeSize.Small);
+                    header.AddComponentParameter(24, "Variant", db.IsRequired ? Badge.BadgeVariant.Accent : Badge.BadgeVariant.Neutral);
+                    header.AddComponentParameter(25, "Size", Badge.BadgeSize.Sm);
                     header.AddAttribute(26, "ChildContent", (RenderFragment)(badge =>
                     {
                         badge.AddContent(27, db.IsRequired ? "required" : "optional");
@@ -145,7 +145,7 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     body.AddAttribute(69, "class", "md:col-span-3 flex justify-end gap-2");
                     body.OpenComponent<Button>(70);
                     body.AddComponentParameter(71, "Variant", Button.ButtonVariant.Secondary);
-                    body.AddComponentParameter(72, "Size", Button.ButtonSize.Small);
+                    body.AddComponentParameter(72, "Size", Button.ButtonSize.Sm);
                     // Test and Save are disabled independently, so a save can run while a test of
                     // the same entry is still in progress.
                     body.AddComponentParameter(73, "Disabled", db.IsTesting);
@@ -158,7 +158,7 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     body.CloseComponent();
                     body.OpenComponent<Button>(79);
                     body.AddComponentParameter(80, "Variant", Button.ButtonVariant.Primary);
-                    body.AddComponentParameter(81, "Size", Button.ButtonSize.Small);
+                    body.AddComponentParameter(81, "Size", Button.ButtonSize.Sm);
                     body.AddComponentParameter(82, "Disabled", db.IsSaving);
                     body.AddComponentParameter(83, "Loading", db.IsSaving);
                     body.AddComponentParameter(84, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => SaveConnection(db)));
@@ -187,7 +187,7 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     prompt.AddMarkupContent(93, "<div class=\"flex-1 min-w-0\"><strong>Connection strings updated and applied.</strong>\r\n                Settings pages now use the new connections. A restart is recommended if gRPC services also need the updated strings.\r\n            </div>");
                     prompt.OpenComponent<Button>(94);
                     prompt.AddComponentParameter(95, "Variant", Button.ButtonVariant.Danger);
-                    prompt.AddComponentParameter(96, "Size", Button.ButtonSize.Small);
+                    prompt.AddComponentParameter(96, "Size", Button.ButtonSize.Sm);
                     prompt.AddComponentParameter(97, "Disabled", _isRestarting);
                     prompt.AddComponentParameter(98, "Loading", _isRestarting);
                     prompt.AddComponentParameter(99, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, ConfirmRestartAsync));

@@ -240,7 +240,7 @@ public class Endpoints : ComponentBase
         builder.OpenRegion(sequence);
         builder.OpenComponent<Button>(0);
         builder.AddComponentParameter(1, "Variant", variant);
-        builder.AddComponentParameter(2, "Size", Button.ButtonSize.Small);
+        builder.AddComponentParameter(2, "Size", Button.ButtonSize.Sm);
         builder.AddComponentParameter(3, "Disabled", disabled);
         builder.AddComponentParameter(4, "Loading", loading);
         builder.AddComponentParameter(5, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, onClick));
@@ -332,13 +332,13 @@ public class Endpoints : ComponentBase
         // Dialog wording must match what the restart endpoint does in each environment.
         var isDev = Env.IsDevelopment();
         var confirmed = await Dialog.Confirm(
-            message: isDev ? "Stop the service?" : "Restart the service?",
-            description: isDev
+            title: isDev ? "Stop the service?" : "Restart the service?",
+            message: isDev
                 ? "The process will stop gracefully. Restart it from your terminal."
                 : "Windows will restart the service automatically. This page will reconnect in approximately 15 seconds — note the URL changes if you switched ports.",
             confirmText: isDev ? "Stop" : "Restart",
             cancelText: "Cancel",
-            confirmVariant: Alert.AlertVariant.Warning);
+            variant: Alert.AlertVariant.Warning);
         if (confirmed)
         {
             await TriggerRestartAsync();

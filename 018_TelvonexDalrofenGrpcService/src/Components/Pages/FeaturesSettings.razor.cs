@@ -105,8 +105,8 @@ public class FeaturesSettings : ComponentBase
                 body.OpenComponent<Badge>(27);
                 // Disabled modules fall back to the default badge variant rather than a warning
                 // colour.
-                body.AddComponentParameter(28, "Variant", row.IsEnabled ? Badge.BadgeVariant.Success : Badge.BadgeVariant.Default);
-                body.AddComponentParameter(29, "Size", Badge.BadgeSize.Small);
+                body.AddComponentParameter(28, "Variant", row.IsEnabled ? Badge.BadgeVariant.Success : Badge.BadgeVariant.Neutral);
+                body.AddComponentParameter(29, "Size", Badge.BadgeSize.Sm);
                 body.AddAttribute(30, "ChildContent", (RenderFragment)(badge =>
                     badge.AddContent(31, row.IsEnabled ? "Enabled" : "Disabled")));
                 body.CloseComponent();

@@ -141,7 +141,7 @@ public class OutboxManager : ComponentBase
 
         builder.OpenComponent<Button>(46);
         builder.AddComponentParameter(47, "Variant", Button.ButtonVariant.Secondary);
-        builder.AddComponentParameter(48, "Size", Button.ButtonSize.Small);
+        builder.AddComponentParameter(48, "Size", Button.ButtonSize.Sm);
         builder.AddComponentParameter(49, "Disabled", _loading);
         builder.AddComponentParameter(50, "LeadingIcon", "arrows-clockwise");
         builder.AddComponentParameter(51, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, LoadMessagesAsync));
@@ -152,7 +152,7 @@ public class OutboxManager : ComponentBase
 
         builder.OpenComponent<Button>(55);
         builder.AddComponentParameter(56, "Variant", Button.ButtonVariant.Danger);
-        builder.AddComponentParameter(57, "Size", Button.ButtonSize.Small);
+        builder.AddComponentParameter(57, "Size", Button.ButtonSize.Sm);
         builder.AddComponentParameter(58, "Disabled", _loading);
         builder.AddComponentParameter(59, "LeadingIcon", "trash");
         builder.AddComponentParameter(60, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, ConfirmBulkDelete));
@@ -256,7 +256,7 @@ public class OutboxManager : ComponentBase
             builder.AddAttribute(107, "class", "px-3 py-2");
             builder.OpenComponent<Badge>(108);
             builder.AddComponentParameter(109, "Variant", DbBadgeVariant(msg.DatabaseContext));
-            builder.AddComponentParameter(110, "Size", Badge.BadgeSize.Small);
+            builder.AddComponentParameter(110, "Size", Badge.BadgeSize.Sm);
             builder.AddAttribute(111, "ChildContent", (RenderFragment)(content => content.AddContent(112, msg.DatabaseContext)));
             builder.CloseComponent();
             builder.CloseElement();
@@ -265,7 +265,7 @@ public class OutboxManager : ComponentBase
             builder.AddAttribute(114, "class", "px-3 py-2");
             builder.OpenComponent<Badge>(115);
             builder.AddComponentParameter(116, "Variant", StatusBadgeVariant(msg.Status));
-            builder.AddComponentParameter(117, "Size", Badge.BadgeSize.Small);
+            builder.AddComponentParameter(117, "Size", Badge.BadgeSize.Sm);
             builder.AddAttribute(118, "ChildContent", (RenderFragment)(content => content.AddContent(119, msg.Status)));
             builder.CloseComponent();
             builder.CloseElement();
@@ -303,7 +303,7 @@ public class OutboxManager : ComponentBase
             {
                 builder.OpenComponent<Button>(138);
                 builder.AddComponentParameter(139, "Variant", Button.ButtonVariant.Primary);
-                builder.AddComponentParameter(140, "Size", Button.ButtonSize.Small);
+                builder.AddComponentParameter(140, "Size", Button.ButtonSize.Sm);
                 builder.AddComponentParameter(141, "Disabled", _loading);
                 builder.AddComponentParameter(142, "LeadingIcon", "arrow-clockwise");
                 // The lambda captures this row's msg, so the click acts on that message and its
@@ -317,7 +317,7 @@ public class OutboxManager : ComponentBase
             {
                 builder.OpenComponent<Button>(146);
                 builder.AddComponentParameter(147, "Variant", Button.ButtonVariant.Secondary);
-                builder.AddComponentParameter(148, "Size", Button.ButtonSize.Small);
+                builder.AddComponentParameter(148, "Size", Button.ButtonSize.Sm);
                 builder.AddComponentParameter(149, "Disabled", _loading);
                 builder.AddComponentParameter(150, "LeadingIcon", "check");
                 builder.AddComponentParameter(151, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => MarkAsProcessed(msg)));
@@ -329,7 +329,7 @@ public class OutboxManager : ComponentBase
             builder.AddComponentParameter(155, "Icon", "eye");
             builder.AddComponentParameter(156, "AriaLabel", "View details");
             builder.AddComponentParameter(157, "Variant", Button.ButtonVariant.Ghost);
-            builder.AddComponentParameter(158, "Size", Button.ButtonSize.Small);
+            builder.AddComponentParameter(158, "Size", Button.ButtonSize.Sm);
             builder.AddComponentParameter(159, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ShowMessageDetails(msg)));
             builder.CloseComponent();
 
@@ -337,7 +337,7 @@ public class OutboxManager : ComponentBase
             builder.AddComponentParameter(161, "Icon", "trash");
             builder.AddComponentParameter(162, "AriaLabel", "Delete");
             builder.AddComponentParameter(163, "Variant", Button.ButtonVariant.Danger);
-            builder.AddComponentParameter(164, "Size", Button.ButtonSize.Small);
+            builder.AddComponentParameter(164, "Size", Button.ButtonSize.Sm);
             builder.AddComponentParameter(165, "Disabled", _loading);
             builder.AddComponentParameter(166, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ConfirmDelete(msg)));
             builder.CloseComponent();
@@ -665,8 +665,8 @@ public class OutboxManager : ComponentBase
         "rec" => Badge.BadgeVariant.Accent,
         "inc" => Badge.BadgeVariant.Success,
         "exd" => Badge.BadgeVariant.Warning,
-        "hrs" => Badge.BadgeVariant.Secondary,
-        _ => Badge.BadgeVariant.Default
+        "hrs" => Badge.BadgeVariant.Neutral,
+        _ => Badge.BadgeVariant.Neutral
     };
 
     /// <summary>
@@ -677,7 +677,7 @@ public class OutboxManager : ComponentBase
         OutboxMessageStatus.Pending => Badge.BadgeVariant.Accent,
         OutboxMessageStatus.Processed => Badge.BadgeVariant.Success,
         OutboxMessageStatus.Failed => Badge.BadgeVariant.Danger,
-        _ => Badge.BadgeVariant.Default
+        _ => Badge.BadgeVariant.Neutral
     };
 
     /// <summary>

@@ -174,7 +174,7 @@ public class SchemaValidation : ComponentBase
                     if (!db.IsConnected)
                     {
                         __builder2.OpenComponent<Badge>(67);
-                        __builder2.AddComponentParameter(68, "Variant", (object)RuntimeHelpers.TypeCheck<Badge.BadgeVariant>(Badge.BadgeVariant.Error));
+                        __builder2.AddComponentParameter(68, "Variant", (object)RuntimeHelpers.TypeCheck<Badge.BadgeVariant>(Badge.BadgeVariant.Danger));
                         __builder2.AddComponentParameter(69, "Size", (object)RuntimeHelpers.TypeCheck<Badge.BadgeSize>(Badge.BadgeSize.Sm));
                         __builder2.AddAttribute(70, "ChildContent", (RenderFragment)((__builder3) => {
                             __builder3.AddContent(71, "disconnected");

@@ -108,7 +108,7 @@ public class SiteParameters : ComponentBase
         builder.AddAttribute(11, "class", "mb-6 flex flex-wrap items-center gap-3");
         builder.OpenComponent<Button>(12);
         builder.AddComponentParameter(13, "Variant", Button.ButtonVariant.Primary);
-        builder.AddComponentParameter(14, "Size", Button.ButtonSize.Medium);
+        builder.AddComponentParameter(14, "Size", Button.ButtonSize.Md);
         // Disabled until the first read completes, because OnAfterRenderAsync starts that read and
         // a click before then would start a second one.
         builder.AddComponentParameter(15, "Disabled", _loading || !_loaded);
@@ -243,7 +243,7 @@ public class SiteParameters : ComponentBase
         builder.OpenComponent<Modal>(298);
         builder.AddComponentParameter(299, "Title", _modalTitle);
         builder.AddComponentParameter(300, "Description", _modalDescription);
-        builder.AddComponentParameter(301, "Size", Modal.ModalSize.ExtraLarge);
+        builder.AddComponentParameter(301, "Size", Modal.ModalSize.Xl);
         builder.AddComponentParameter(302, "Open", _modalOpen);
         builder.AddComponentParameter(303, "OpenChanged", EventCallback.Factory.Create<bool>(this, (bool open) => _modalOpen = open));
         builder.AddAttribute(304, "ChildContent", (RenderFragment)(content =>
@@ -483,7 +483,7 @@ public class SiteParameters : ComponentBase
 
         body.OpenComponent<Button>(188);
         body.AddComponentParameter(189, "Variant", Button.ButtonVariant.Secondary);
-        body.AddComponentParameter(190, "Size", Button.ButtonSize.Small);
+        body.AddComponentParameter(190, "Size", Button.ButtonSize.Sm);
         // Saving needs unsaved changes, no validation problems, and a successful read of the saved
         // values. Without that read, saving would overwrite values this page never loaded.
         body.AddComponentParameter(191, "Disabled", !SiteValuesDirty || CurrentProblems.Count > 0 || _overridesError is not null);
@@ -495,7 +495,7 @@ public class SiteParameters : ComponentBase
         {
             body.OpenComponent<Button>(195);
             body.AddComponentParameter(196, "Variant", Button.ButtonVariant.Primary);
-            body.AddComponentParameter(197, "Size", Button.ButtonSize.Small);
+            body.AddComponentParameter(197, "Size", Button.ButtonSize.Sm);
             body.AddComponentParameter(198, "Disabled", CurrentProblems.Count > 0 || _overridesError is not null);
             body.AddComponentParameter(199, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, DownloadCustomisedSeedAsync));
             body.AddAttribute(200, "ChildContent", (RenderFragment)(label =>
@@ -511,7 +511,7 @@ public class SiteParameters : ComponentBase
 
         body.OpenComponent<Button>(206);
         body.AddComponentParameter(207, "Variant", Button.ButtonVariant.Secondary);
-        body.AddComponentParameter(208, "Size", Button.ButtonSize.Small);
+        body.AddComponentParameter(208, "Size", Button.ButtonSize.Sm);
         body.AddComponentParameter(209, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, DownloadSeedAsync));
         body.AddAttribute(210, "ChildContent", (RenderFragment)(label =>
         {
@@ -609,7 +609,7 @@ public class SiteParameters : ComponentBase
                 body.AddAttribute(261, "class", "flex items-center justify-end px-3 pb-2");
                 body.OpenComponent<Button>(262);
                 body.AddComponentParameter(263, "Variant", Button.ButtonVariant.Secondary);
-                body.AddComponentParameter(264, "Size", Button.ButtonSize.Small);
+                body.AddComponentParameter(264, "Size", Button.ButtonSize.Sm);
                 body.AddComponentParameter(265, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => DownloadTableAsync(table)));
                 body.AddAttribute(266, "ChildContent", (RenderFragment)(label => label.AddContent(267, "Download")));
                 body.CloseComponent();

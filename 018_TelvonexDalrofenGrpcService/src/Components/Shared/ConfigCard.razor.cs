@@ -3,8 +3,10 @@ using Telvonex.Dalrofen.Shared.Configuration;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Telvonex.Axiom.Components.Layout.Badge;
-using Telvonex.Axiom.Components.Primitives.Button;
+using Telvonex.Axiom.Components.Layout;
+using Telvonex.Axiom.Components.Primitives;
+using static Telvonex.Axiom.Components.Layout.Badge;
+using static Telvonex.Axiom.Components.Primitives.Button;
 
 namespace Telvonex.Dalrofen.GrpcService.Components.Shared;
 
@@ -70,7 +72,7 @@ public class ConfigCard : ComponentBase
         {
             builder.OpenComponent<Badge>(13);
             builder.AddComponentParameter(14, "Variant", BadgeVariant.Accent);
-            builder.AddComponentParameter(15, "Size", BadgeSize.Small);
+            builder.AddComponentParameter(15, "Size", BadgeSize.Sm);
             builder.AddAttribute(16, "ChildContent", (RenderFragment)(b => b.AddContent(17, "unsaved")));
             builder.CloseComponent();
         }
@@ -78,7 +80,7 @@ public class ConfigCard : ComponentBase
         {
             builder.OpenComponent<Badge>(18);
             builder.AddComponentParameter(19, "Variant", status.variant);
-            builder.AddComponentParameter(20, "Size", BadgeSize.Small);
+            builder.AddComponentParameter(20, "Size", BadgeSize.Sm);
             builder.AddAttribute(21, "ChildContent", (RenderFragment)(b => b.AddContent(22, status.label)));
             builder.CloseComponent();
         }
@@ -152,7 +154,7 @@ public class ConfigCard : ComponentBase
         {
             builder.OpenComponent<Button>(45);
             builder.AddComponentParameter(46, "Variant", ButtonVariant.Primary);
-            builder.AddComponentParameter(47, "Size", ButtonSize.Small);
+            builder.AddComponentParameter(47, "Size", ButtonSize.Sm);
             builder.AddComponentParameter(48, "Disabled", IsBusy);
             builder.AddComponentParameter(49, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnSave));
             builder.AddAttribute(50, "ChildContent", (RenderFragment)(b => b.AddContent(51, "Save")));
@@ -164,7 +166,7 @@ public class ConfigCard : ComponentBase
         {
             builder.OpenComponent<Button>(52);
             builder.AddComponentParameter(53, "Variant", ButtonVariant.Secondary);
-            builder.AddComponentParameter(54, "Size", ButtonSize.Small);
+            builder.AddComponentParameter(54, "Size", ButtonSize.Sm);
             builder.AddComponentParameter(55, "Disabled", IsBusy);
             builder.AddComponentParameter(56, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnReset));
             builder.AddAttribute(57, "ChildContent", (RenderFragment)(b => b.AddContent(58, "Reset")));
@@ -210,17 +212,17 @@ public class ConfigCard : ComponentBase
         {
             return isRequired
                 ? ("not configured", BadgeVariant.Danger, " border-l-2 border-l-danger bg-danger/5")
-                : ("not configured", BadgeVariant.Default, "");
+                : ("not configured", BadgeVariant.Neutral, "");
         }
 
         // Value is non-empty at this point, so a missing default (treated as "") never matches
         // here.
         if (value == defaultValue)
         {
-            return ("default", BadgeVariant.Default, "");
+            return ("default", BadgeVariant.Neutral, "");
         }
 
-        return (null, BadgeVariant.Default, "");
+        return (null, BadgeVariant.Neutral, "");
     }
 
     /// <summary>

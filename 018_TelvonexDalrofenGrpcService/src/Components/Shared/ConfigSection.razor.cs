@@ -1,7 +1,5 @@
-using Telvonex.Axiom.Components.Diagnostics;
 using Telvonex.Axiom.Components.Feedback;
 using Telvonex.Axiom.Components.Layout;
-using Telvonex.Axiom.Components.Layout.Table;
 using Telvonex.Axiom.Components.Primitives;
 using Telvonex.Dalrofen.Contracts.Exceptions;
 using Telvonex.Dalrofen.Shared.Configuration;
@@ -135,7 +133,7 @@ public partial class ConfigSection : ComponentBase
 
             builder.OpenComponent<Button>(33);
             builder.AddComponentParameter(34, "Variant", Button.ButtonVariant.Primary);
-            builder.AddComponentParameter(35, "Size", Button.ButtonSize.Small);
+            builder.AddComponentParameter(35, "Size", Button.ButtonSize.Sm);
             builder.AddComponentParameter(36, "Disabled", _isBusy);
             builder.AddComponentParameter(37, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, new Func<Task>(SaveAllAsync)));
             builder.AddComponentParameter(38, "ChildContent", (RenderFragment)(content =>
@@ -288,6 +286,17 @@ public partial class ConfigSection : ComponentBase
         ApplyFilter();
         try { await JS.InvokeVoidAsync("sessionStorage.setItem", FilterStorageKey, _filterText ?? ""); }
         catch (JSDisconnectedException) { /* ignore */ }
+    }
+
+    /// <summary>Loads the lookup lists behind this module's lookup-backed keys (operator, machine, company).</summary>
+    private Task LoadLookups()
+    {
+        var keys = ConfigRegistry.GetByModule(Module).Select(m => m.Key).ToHashSet(StringComparer.OrdinalIgnoreCase);
+        var loads = new List<Task>();
+        if (keys.Contains(ConfigKey.Receipting.OperatorCode)) loads.Add(LoadLookup(ConfigKey.Receipting.OperatorCode, LookupRepo.GetOperatorsAsync));
+        if (keys.Contains(ConfigKey.Receipting.MachineNumber)) loads.Add(LoadLookup(ConfigKey.Receipting.MachineNumber, LookupRepo.GetMachinesAsync));
+        if (keys.Contains(ConfigKey.System.CompanyCode)) loads.Add(LoadLookup(ConfigKey.System.CompanyCode, LookupRepo.GetCompaniesAsync));
+        return Task.WhenAll(loads);
     }
 
     private async Task LoadLookup(string configKey, Func<CancellationToken, Task<List<LookupItem>>> loader)

@@ -26,21 +26,21 @@ public partial class DalrofenConfigurationPanel : ComponentBase
 
     private static Badge.BadgeVariant BadgeFor(ConfigurationSeverity severity) => severity switch
     {
-        ConfigurationSeverity.Action => Badge.BadgeVariant.Danger,
+        ConfigurationSeverity.Critical => Badge.BadgeVariant.Danger,
         ConfigurationSeverity.Warning => Badge.BadgeVariant.Warning,
         _ => Badge.BadgeVariant.Info
     };
 
     private static string LabelFor(ConfigurationSeverity severity) => severity switch
     {
-        ConfigurationSeverity.Action => "Action needed",
+        ConfigurationSeverity.Critical => "Action needed",
         ConfigurationSeverity.Warning => "Warning",
         _ => "Info"
     };
 
     private static string CardClass(ConfigurationSeverity severity) => severity switch
     {
-        ConfigurationSeverity.Action => "border-l-2 border-l-danger",
+        ConfigurationSeverity.Critical => "border-l-2 border-l-danger",
         ConfigurationSeverity.Warning => "border-l-2 border-l-warning",
         _ => string.Empty
     };

@@ -1,5 +1,5 @@
 using Telvonex.Axiom.Components.Layout;
-using Telvonex.Dalrofen.GrpcService.Components.Pages.ConfigDoctor;
+using static Telvonex.Dalrofen.GrpcService.Components.Pages.ConfigDoctor;
 using Microsoft.AspNetCore.Components;
 
 namespace Telvonex.Dalrofen.GrpcService.Components.Shared;

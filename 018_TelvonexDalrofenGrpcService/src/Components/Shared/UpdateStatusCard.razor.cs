@@ -44,7 +44,7 @@ public class UpdateStatusCard : ComponentBase
             "<p class=\"mt-1 text-xs text-text-muted\">Approved version for this service, and its install state.</p></div>\n");
         builder.OpenComponent<Button>(6);
         builder.AddComponentParameter(7, "Variant", Button.ButtonVariant.Secondary);
-        builder.AddComponentParameter(8, "Size", Button.ButtonSize.Small);
+        builder.AddComponentParameter(8, "Size", Button.ButtonSize.Sm);
         builder.AddComponentParameter(9, "LeadingIcon", "arrows-clockwise");
         // CheckNowAsync is always wired up, even when _busy is true; only the Loading parameter
         // reflects the busy state here.
@@ -120,7 +120,7 @@ public class UpdateStatusCard : ComponentBase
                 content.AddAttribute(41, "class", "mt-3");
                 content.OpenComponent<Button>(42);
                 content.AddComponentParameter(43, "Variant", Button.ButtonVariant.Primary);
-                content.AddComponentParameter(44, "Size", Button.ButtonSize.Small);
+                content.AddComponentParameter(44, "Size", Button.ButtonSize.Sm);
                 content.AddComponentParameter(45, "LeadingIcon", "download-simple");
                 // Disabled while either action runs, so a second install cannot start on top of a
                 // check or an install in progress.
