@@ -69,6 +69,9 @@ public class Program
             Args = args,
             ContentRootPath = AppContext.BaseDirectory
         });
+        // The admin site's wwwroot and Axiom's _content/ assets, served from the build output in any environment
+        // (a published app carries them in its own wwwroot and has no manifest, so this is then a no-op).
+        builder.WebHost.UseStaticWebAssets();
 
         // Configure Serilog
         builder.Host.UseSerilog((ctx, config) =>

@@ -46,7 +46,7 @@ public class App : ComponentBase
 
         // autostart is false so the explicit Blazor.start call below can pass reconnection
         // options; without that call the app never starts.
-        builder.AddMarkupContent(13, "\r\n\r\n    <script src=\"_framework/blazor.server.js\" autostart=\"false\"></script>\r\n    ");
+        builder.AddMarkupContent(13, "\r\n\r\n    <script src=\"js/app.js\"></script>\r\n    <script src=\"_framework/blazor.server.js\" autostart=\"false\"></script>\r\n    ");
         // With 15 retries every 2000 ms, reconnection is attempted for about 30 seconds before
         // giving up.
         builder.AddMarkupContent(14, "<script>\r\n        Blazor.start({\r\n            reconnectionOptions: {\r\n                maxRetries: 15,\r\n                retryIntervalMilliseconds: 2000\r\n            }\r\n        });\r\n    </script>");
