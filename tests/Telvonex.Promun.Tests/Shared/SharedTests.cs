@@ -1,5 +1,8 @@
 using System.Data;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
+using Telvonex.Dalrofen.DI;
 using Telvonex.Dalrofen.Contracts.Exceptions;
 using Telvonex.Dalrofen.Contracts.Modules;
 using Telvonex.Dalrofen.Shared.Configuration;
@@ -161,5 +164,25 @@ public class SharedTests
         var rec = report.Databases.Single(d => d.DatabaseName == "rec");
         Assert.False(rec.IsConnected);
         Assert.Contains("Promun:ConnectionStrings:rec", rec.ConnectionError);
+    }
+}
+
+public class ModuleDiscoveryTests
+{
+    [Fact]
+    public void AddPromunSdkWithAutoDiscovery_loads_the_module_assemblies_beside_the_program_and_registers_their_modules()
+    {
+        var services = new ServiceCollection().AddLogging();
+        services.AddPromunSdkWithAutoDiscovery(c => StandInDb.Apply(c), new ConfigurationBuilder().Build());
+
+        var modules = services.Where(d => d.ServiceType == typeof(IModule)).Select(d => d.ImplementationInstance!.GetType().Assembly.GetName().Name).ToList();
+        foreach (var name in new[] { "Receipting", "Debtors", "Creditors", "HumanResources", "MeterReading" })
+            Assert.Contains("Telvonex.Promun.Modules." + name, modules);
+
+        using var provider = services.BuildServiceProvider();
+        using var scope = provider.CreateScope();
+        foreach (var type in new[] { typeof(IConnectionManager), typeof(ISdkConfigRepository), typeof(IConfigLookupRepository), typeof(IOutboxRepository),
+                     typeof(IDatabaseConfigurationService), typeof(SchemaValidationService), typeof(SiteParameterAuditService), typeof(SiteParameterTablesService) })
+            Assert.NotNull(scope.ServiceProvider.GetRequiredService(type));
     }
 }
