@@ -40,6 +40,4 @@ public static class DfFileGenerator
         df.Append(df.Length.ToString("D10")).Append('\n');
         return df.ToString();
     }
-
-    public static string FileNameFor(string databaseName) => $"{databaseName}-missing.df";
 }

@@ -14,8 +14,6 @@ public sealed class DatabaseValidationResult
     public string DatabaseName { get; init; } = string.Empty;
     public bool IsConnected { get; init; }
     public string? ConnectionError { get; init; }
-    /// <summary>How the actual schema was read (SYSPROGRESS or Probe).</summary>
-    public string? Strategy { get; init; }
     public List<TableValidationResult> Tables { get; init; } = [];
 
     public int MissingTableCount => Tables.Count(t => t.IsMissing);

@@ -71,7 +71,7 @@ public class SchemaValidationService
             });
         }
 
-        return new DatabaseValidationResult { DatabaseName = database, IsConnected = true, Strategy = actual.Strategy, Tables = tables };
+        return new DatabaseValidationResult { DatabaseName = database, IsConnected = true, Tables = tables };
     }
 
     /// <summary><c>PUB.incparm</c> → <c>incparm</c>; <c>PUB."municf-banks"</c> → <c>municf-banks</c>.</summary>
