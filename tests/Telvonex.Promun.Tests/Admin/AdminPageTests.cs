@@ -1,0 +1,105 @@
+using System.Text.RegularExpressions;
+using Dapper;
+using Microsoft.Extensions.DependencyInjection;
+using Telvonex.Dalrofen.Shared.Configuration;
+using Telvonex.Dalrofen.Shared.Outbox;
+using Telvonex.Promun.Tests.Host;
+using Telvonex.Promun.Tests.StandIn;
+using Xunit;
+
+namespace Telvonex.Promun.Tests.Admin;
+
+/// <summary>
+/// The admin site on the real Program: every page prerenders with its heading; a settings page's save/reset and the
+/// outbox page's retry/mark-processed/delete reach the database. Blazor actions run over the circuit, which plain
+/// HTTP can't drive, so those steps call the page's services the way the page's handlers do, and the page is read
+/// over HTTP before and after.
+/// </summary>
+[Collection("host")]
+public class AdminPageTests(HostFactory host)
+{
+    [Theory]
+    [InlineData("/admin", "Dashboard")]
+    [InlineData("/admin/connections", "Database Connections")]
+    [InlineData("/admin/certificates", "HTTPS Certificate")]
+    [InlineData("/admin/endpoints", "Endpoints")]
+    [InlineData("/admin/system", "System Settings")]
+    [InlineData("/admin/performance", "Performance")]
+    [InlineData("/admin/outbox", "Outbox")]
+    [InlineData("/admin/financial-period", "Financial Period")]
+    [InlineData("/admin/receipting", "Receipting")]
+    [InlineData("/admin/creditors", "Creditors")]
+    [InlineData("/admin/debtors", "Debtors")]
+    [InlineData("/admin/human-resources", "Human Resources")]
+    [InlineData("/admin/meter-reading", "Meter Reading")]
+    [InlineData("/admin/analytics", "Analytics")]
+    [InlineData("/admin/features", "Modules")]
+    [InlineData("/admin/outbox/messages", "Outbox Messages")]
+    [InlineData("/admin/schema", "Database Schema Validation")]
+    [InlineData("/admin/config-doctor", "Config Doctor")]
+    [InlineData("/admin/parameters", "Site Parameters")]
+    [InlineData("/admin/logs", "Logs")]
+    public async Task Page_opens_with_its_heading(string route, string heading)
+    {
+        var response = await host.CreateClient().GetAsync(route);
+        Assert.Equal(200, (int)response.StatusCode);
+        Assert.Matches($"<h1[^>]*>{Regex.Escape(heading)}</h1>", await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
+    public async Task System_setting_is_saved_and_reset_to_default()
+    {
+        const string key = ConfigKey.System.StatementBatchSize;
+        var meta = ConfigRegistry.ByKey[key];
+        // The card ConfigSection builds for the key, edited as the operator does, then its Save and Reset handlers' calls.
+        var config = new SdkConfig { ConfigKey = key, ConfigValue = "2500", ConfigType = meta.Type, ModuleName = meta.Module };
+        using (var scope = host.Services.CreateScope())
+        {
+            await scope.ServiceProvider.GetRequiredService<ISdkConfigRepository>().SetConfigAsync(config);
+            await scope.ServiceProvider.GetRequiredService<IDatabaseConfigurationService>().ReloadAsync();
+        }
+        Assert.Equal("2500", StoredValue(key));
+        var page = await host.CreateClient().GetStringAsync("/admin/system");
+        Assert.Matches("title=\"System.StatementBatchSize\".*?<input[^>]*value=\"2500\"", Regex.Replace(page, @"\s+", " "));
+
+        config.ConfigValue = meta.DefaultValue ?? "";
+        using (var scope = host.Services.CreateScope())
+        {
+            await scope.ServiceProvider.GetRequiredService<ISdkConfigRepository>().SetConfigAsync(config);
+            await scope.ServiceProvider.GetRequiredService<IDatabaseConfigurationService>().ReloadAsync();
+        }
+        Assert.Equal("5000", StoredValue(key));
+    }
+
+    [Fact]
+    public async Task Outbox_message_is_listed_retried_marked_processed_and_deleted()
+    {
+        var id = 990000 + Random.Shared.Next(9999);
+        var correlation = "admin-test-" + id;
+        using var rec = StandInDb.Open("rec");
+        rec.Execute("DELETE FROM PUB.outbox_messages WHERE id = ?", new { id });
+        rec.Execute("INSERT INTO PUB.outbox_messages (id, event_id, correlation_id, event_type, payload, message_status, created_at, retry_count, error_message) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
+            new { id, e = Guid.NewGuid().ToString(), correlation, t = "Admin.Test", p = "{}", s = "Failed", c = DateTime.Now, r = 3, m = "boom" });
+
+        Assert.Contains(correlation, await host.CreateClient().GetStringAsync("/admin/outbox/messages"));
+
+        using var scope = host.Services.CreateScope();
+        var outbox = scope.ServiceProvider.GetRequiredService<IOutboxRepository>();
+        Assert.Contains(await outbox.GetAllMessagesAsync("rec", OutboxMessageStatus.Failed, 200), m => m.Id == id);
+
+        await outbox.ResetToPendingAsync(id, "rec");
+        Assert.Equal(("Pending", 0), rec.QuerySingle<(string, int)>("SELECT message_status, retry_count FROM PUB.outbox_messages WHERE id = ?", new { id }));
+
+        await outbox.MarkAsProcessedAsync(id, "rec");
+        Assert.Equal("Processed", rec.ExecuteScalar<string>("SELECT message_status FROM PUB.outbox_messages WHERE id = ?", new { id }));
+
+        await outbox.DeleteMessageAsync(id, "rec");
+        Assert.Equal(0, rec.ExecuteScalar<int>("SELECT COUNT(*) FROM PUB.outbox_messages WHERE id = ?", new { id }));
+    }
+
+    static string? StoredValue(string key)
+    {
+        using var promun = StandInDb.Open("promun");
+        return promun.ExecuteScalar<string>("SELECT config_value FROM PUB.sdk_configs WHERE config_key = ?", new { key });
+    }
+}
