@@ -27,7 +27,7 @@ public sealed class ReceiptingData
             rec.Execute($"DELETE FROM PUB.{table} WHERE mcno = 16");
         rec.Execute("DELETE FROM PUB.munocf WHERE \"op-code\" = 'R16'");
         rec.Execute("DELETE FROM PUB.municf WHERE code IN ('R16A', 'R16B')");
-        rec.Execute("DELETE FROM PUB.outbox_messages WHERE message_status = 'Pending'");
+        rec.Execute("DELETE FROM PUB.outbox_messages WHERE payload LIKE ?", new { p = "%\"MachineNumber\":16,%" });
         rec.Execute("INSERT INTO PUB.munmmf (mcno, \"last-rec-no\") VALUES (16, 0)");
         rec.Execute("INSERT INTO PUB.munocf (\"op-code\", \"full-name\") VALUES ('R16', 'Receipting test')");
         rec.Execute("INSERT INTO PUB.municf (code, \"desc-eng\", \"bmf-type\", vat, bank) VALUES ('R16A', 'Rates', 1601, 0, 16), ('R16B', 'Refuse', 1602, 0, 16)");
@@ -85,8 +85,11 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
         var lines = rec.Query<(string Code, decimal Amount)>("SELECT code, amount FROM PUB.munrct WHERE mcno = 16 AND recno = ? ORDER BY \"seq-no\"", new { result.ReceiptNo }).ToList();
         Assert.Equal(new[] { ("R16B", 50m), ("R16A", 70m) }, lines);
 
-        Assert.True(await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default) >= 1);
-        Assert.Equal("P", rec.ExecuteScalar<string>("SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo }));
+        // The host's own processor (host tests) may take the message first; either way it gets posted.
+        await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default);
+        const string status = "SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?";
+        for (var i = 0; i < 100 && rec.ExecuteScalar<string>(status, new { result.ReceiptNo }) != "P"; i++) await Task.Delay(100);
+        Assert.Equal("P", rec.ExecuteScalar<string>(status, new { result.ReceiptNo }));
         var saga = rec.ExecuteScalar<decimal>("SELECT MIN(\"link-no\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo });
 
         using var inc = StandInDb.Open("inc");

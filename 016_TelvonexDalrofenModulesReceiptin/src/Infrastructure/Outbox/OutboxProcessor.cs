@@ -80,7 +80,7 @@ internal sealed class OutboxProcessor : BackgroundService
         using (var scope = _scopes.CreateScope())
         using (var connection = await scope.ServiceProvider.GetRequiredService<IConnectionManager>().GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<RecOutbox>()))
         {
-            var sql = $"SELECT id, event_id, correlation_id, event_type, payload, message_status, retry_count FROM {TableMetadataExtensions.GetTableName<RecOutbox>()} WHERE message_status = ? AND retry_count < ? ORDER BY id";
+            var sql = $"SELECT id, event_id, correlation_id, event_type, payload, message_status, retry_count FROM {TableMetadataExtensions.GetTableName<RecOutbox>()} WHERE message_status = ? AND retry_count < ? AND processed_at IS NULL ORDER BY id";
             pending = (await connection.QueryAsync<RecOutbox>(new CommandDefinition(sql,
                 new { status = OutboxMessageStatus.Pending.ToString(), max = _options.MaxRetries }, cancellationToken: cancellationToken)))
                 .Take(_options.BatchSize).ToList();
@@ -90,7 +90,7 @@ internal sealed class OutboxProcessor : BackgroundService
         foreach (var message in pending)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            if (message.event_type != ReceiptCreatedEvent)
+            if (message.event_type != ReceiptCreatedEvent || !await ClaimAsync(message.id, cancellationToken))
                 continue;
             try
             {
@@ -98,11 +98,14 @@ internal sealed class OutboxProcessor : BackgroundService
                 await SetStatusAsync(message.id, OutboxMessageStatus.Processed, null, cancellationToken);
                 posted++;
             }
-            catch (Exception ex) when (ex is not OperationCanceledException)
+            catch (Exception ex)
             {
-                _logger.LogError(ex, "Posting outbox message {Id} ({Correlation}) failed", message.id, message.correlation_id);
+                // A stop part-way releases the claim too, so the message is taken up again.
+                if (ex is not OperationCanceledException)
+                    _logger.LogError(ex, "Posting outbox message {Id} ({Correlation}) failed", message.id, message.correlation_id);
                 var status = message.retry_count + 1 >= _options.MaxRetries ? OutboxMessageStatus.Failed : OutboxMessageStatus.Pending;
-                await SetStatusAsync(message.id, status, ex.Message, cancellationToken);
+                await SetStatusAsync(message.id, status, ex.Message, CancellationToken.None);
+                if (ex is OperationCanceledException) throw;
             }
         }
         return posted;
@@ -131,6 +134,15 @@ internal sealed class OutboxProcessor : BackgroundService
             TotalAmount = receipt.TotalAmount,
             PaymentType = receipt.PaymentType
         });
+    }
+
+    /// <summary>Stamps processed_at on a pending message so that a second processor on the same database leaves it alone.</summary>
+    private async Task<bool> ClaimAsync(int id, CancellationToken cancellationToken)
+    {
+        using var scope = _scopes.CreateScope();
+        using var connection = await scope.ServiceProvider.GetRequiredService<IConnectionManager>().GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<RecOutbox>());
+        var sql = $"UPDATE {TableMetadataExtensions.GetTableName<RecOutbox>()} SET processed_at = ? WHERE id = ? AND processed_at IS NULL";
+        return await connection.ExecuteAsync(new CommandDefinition(sql, new { claimed = DateTime.Now, id }, cancellationToken: cancellationToken)) == 1;
     }
 
     private async Task SetStatusAsync(int id, OutboxMessageStatus status, string? error, CancellationToken cancellationToken)
