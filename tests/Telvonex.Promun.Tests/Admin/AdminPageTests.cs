@@ -1,6 +1,8 @@
 using System.Text.RegularExpressions;
 using Dapper;
 using Microsoft.Extensions.DependencyInjection;
+using Telvonex.Dalrofen.Dba.Schema.Parameters;
+using Telvonex.Dalrofen.GrpcService.Services;
 using Telvonex.Dalrofen.Shared.Configuration;
 using Telvonex.Dalrofen.Shared.Outbox;
 using Telvonex.Promun.Tests.Host;
@@ -95,6 +97,36 @@ public class AdminPageTests(HostFactory host)
 
         await outbox.DeleteMessageAsync(id, "rec");
         Assert.Equal(0, rec.ExecuteScalar<int>("SELECT COUNT(*) FROM PUB.outbox_messages WHERE id = ?", new { id }));
+    }
+
+    [Fact]
+    public async Task Site_values_are_kept_on_the_host_and_built_into_the_seed_program()
+    {
+        var store = host.Services.GetRequiredService<ParameterOverrideStore>();
+        var before = await store.LoadAsync();
+        try
+        {
+            IReadOnlyList<ParameterOverride> values = [new("MUN535-ZZRESID", "E", false), new("MUN535-ZZWARNCONS", "PP", true)];
+            await store.SaveAsync(values);
+            Assert.Equal(values, await store.LoadAsync());
+
+            var program = PromunParameterSeedScript.Build("the admin tests", values);
+            Assert.Contains("RUN seedParm(\"MUN535-ZZRESID\", \"\", \"E\",", program);
+            Assert.Contains("RUN seedParm(\"MUN535-ZZWARNCONS\", \"\", \"PP\",", program);
+            Assert.Single(ParameterOverrideValidator.Validate([new("MUN535-ZZWARNCONS", "PP", false)], null));
+        }
+        finally { await store.SaveAsync(before); }
+    }
+
+    [Fact]
+    public void Log_viewer_reads_the_service_log_filtered_by_level()
+    {
+        var viewer = host.Services.GetRequiredService<GrpcLogViewerService>();
+        var file = Assert.Single(viewer.GetFiles().Take(1));
+        var entries = viewer.Read(file.FileName, "INFO", "", 5);
+        Assert.InRange(entries.Count, 1, 5);
+        Assert.All(entries, e => Assert.Equal("INFO", e.Level));
+        Assert.Throws<FileNotFoundException>(() => viewer.Read("../appsettings.json", "", "", 5));
     }
 
     static string? StoredValue(string key)
