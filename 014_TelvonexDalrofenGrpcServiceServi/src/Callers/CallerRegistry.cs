@@ -114,7 +114,7 @@ public sealed class CallerRegistry
         if (accepted.Count == 0)
         {
             logger.LogWarning(
-                "No receipting callers configured (Dalrofen:Receipting:Callers). Every application posts " +
+                "No receipting callers configured (Promun:Receipting:Callers). Every application posts " +
                 "as the single configured machine/operator, unauthenticated. Configure one caller per " +
                 "connected application so each has its own till.");
         }
