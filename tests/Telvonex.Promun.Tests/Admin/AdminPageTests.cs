@@ -76,10 +76,10 @@ public class AdminPageTests(HostFactory host)
     [Fact]
     public async Task Outbox_message_is_listed_retried_marked_processed_and_deleted()
     {
-        var id = 990000 + Random.Shared.Next(9999);
-        var correlation = "admin-test-" + id;
         using var rec = StandInDb.Open("rec");
-        rec.Execute("DELETE FROM PUB.outbox_messages WHERE id = ?", new { id });
+        // Clear of the MAX(id) + 1 the other writers take, and at the top of the page's newest-first list.
+        var id = rec.ExecuteScalar<int>("SELECT COALESCE(MAX(id), 0) + 500 FROM PUB.outbox_messages");
+        var correlation = "admin-test-" + Guid.NewGuid();
         rec.Execute("INSERT INTO PUB.outbox_messages (id, event_id, correlation_id, event_type, payload, message_status, created_at, retry_count, error_message) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
             new { id, e = Guid.NewGuid().ToString(), correlation, t = "Admin.Test", p = "{}", s = "Failed", c = DateTime.Now, r = 3, m = "boom" });
 
