@@ -12,10 +12,9 @@ using Xunit;
 namespace Telvonex.Promun.Tests.Admin;
 
 /// <summary>
-/// The admin site on the real Program: every page prerenders with its heading; a settings page's save/reset and the
-/// outbox page's retry/mark-processed/delete reach the database. Blazor actions run over the circuit, which plain
-/// HTTP can't drive, so those steps call the page's services the way the page's handlers do, and the page is read
-/// over HTTP before and after.
+/// The admin site on the real Program: every page prerenders with its heading; on the System settings page and the
+/// outbox messages page the buttons are pressed over the page's Blazor circuit (<see cref="AdminCircuit"/>) and
+/// their effect is read back from the stand-in.
 /// </summary>
 [Collection("host")]
 public class AdminPageTests(HostFactory host)
@@ -49,32 +48,22 @@ public class AdminPageTests(HostFactory host)
     }
 
     [Fact]
-    public async Task System_setting_is_saved_and_reset_to_default()
+    public async Task System_setting_is_saved_and_reset_to_default_on_its_page()
     {
         const string key = ConfigKey.System.StatementBatchSize;
-        var meta = ConfigRegistry.ByKey[key];
-        // The card ConfigSection builds for the key, edited as the operator does, then its Save and Reset handlers' calls.
-        var config = new SdkConfig { ConfigKey = key, ConfigValue = "2500", ConfigType = meta.Type, ModuleName = meta.Module };
-        using (var scope = host.Services.CreateScope())
-        {
-            await scope.ServiceProvider.GetRequiredService<ISdkConfigRepository>().SetConfigAsync(config);
-            await scope.ServiceProvider.GetRequiredService<IDatabaseConfigurationService>().ReloadAsync();
-        }
+        await using var page = await AdminCircuit.OpenAsync(host, "/admin/system");
+        await page.ChangeAsync(key, "2500");
+        await page.ClickAsync("Save", key);
+        await page.WaitForTextAsync($"Saved: {key}");
         Assert.Equal("2500", StoredValue(key));
-        var page = await host.CreateClient().GetStringAsync("/admin/system");
-        Assert.Matches("title=\"System.StatementBatchSize\".*?<input[^>]*value=\"2500\"", Regex.Replace(page, @"\s+", " "));
 
-        config.ConfigValue = meta.DefaultValue ?? "";
-        using (var scope = host.Services.CreateScope())
-        {
-            await scope.ServiceProvider.GetRequiredService<ISdkConfigRepository>().SetConfigAsync(config);
-            await scope.ServiceProvider.GetRequiredService<IDatabaseConfigurationService>().ReloadAsync();
-        }
-        Assert.Equal("5000", StoredValue(key));
+        await page.ClickAsync("Reset", key);
+        await page.WaitForTextAsync($"Reset to default: {key}");
+        Assert.Equal(ConfigRegistry.ByKey[key].DefaultValue, StoredValue(key));
     }
 
     [Fact]
-    public async Task Outbox_message_is_listed_retried_marked_processed_and_deleted()
+    public async Task Outbox_message_is_listed_retried_marked_done_and_deleted_on_its_page()
     {
         using var rec = StandInDb.Open("rec");
         // Clear of the MAX(id) + 1 the other writers take, and at the top of the page's newest-first list.
@@ -82,20 +71,29 @@ public class AdminPageTests(HostFactory host)
         var correlation = "admin-test-" + Guid.NewGuid();
         rec.Execute("INSERT INTO PUB.outbox_messages (id, event_id, correlation_id, event_type, payload, message_status, created_at, retry_count, error_message) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
             new { id, e = Guid.NewGuid().ToString(), correlation, t = "Admin.Test", p = "{}", s = "Failed", c = DateTime.Now, r = 3, m = "boom" });
-
         Assert.Contains(correlation, await host.CreateClient().GetStringAsync("/admin/outbox/messages"));
 
-        using var scope = host.Services.CreateScope();
-        var outbox = scope.ServiceProvider.GetRequiredService<IOutboxRepository>();
-        Assert.Contains(await outbox.GetAllMessagesAsync("rec", OutboxMessageStatus.Failed, 200), m => m.Id == id);
-
-        await outbox.ResetToPendingAsync(id, "rec");
+        // Each step on a freshly opened page, as an operator would find the row.
+        await using (var page = await AdminCircuit.OpenAsync(host, "/admin/outbox/messages"))
+        {
+            await page.ClickAsync("Retry", correlation);
+            await page.WaitForTextAsync($"Message {id} reset to pending for retry");
+        }
         Assert.Equal(("Pending", 0), rec.QuerySingle<(string, int)>("SELECT message_status, retry_count FROM PUB.outbox_messages WHERE id = ?", new { id }));
 
-        await outbox.MarkAsProcessedAsync(id, "rec");
+        await using (var page = await AdminCircuit.OpenAsync(host, "/admin/outbox/messages"))
+        {
+            await page.ClickAsync("Mark Done", correlation);
+            await page.WaitForTextAsync($"Message {id} marked as processed");
+        }
         Assert.Equal("Processed", rec.ExecuteScalar<string>("SELECT message_status FROM PUB.outbox_messages WHERE id = ?", new { id }));
 
-        await outbox.DeleteMessageAsync(id, "rec");
+        await using (var page = await AdminCircuit.OpenAsync(host, "/admin/outbox/messages"))
+        {
+            await page.ClickAsync("Delete", correlation);
+            await page.ClickAsync("Delete", $"delete message ID {id} from rec");
+            await page.WaitForTextAsync($"Message {id} deleted");
+        }
         Assert.Equal(0, rec.ExecuteScalar<int>("SELECT COUNT(*) FROM PUB.outbox_messages WHERE id = ?", new { id }));
     }
 
