@@ -15,4 +15,6 @@ public sealed class ConfigMetadata
     public decimal? MaxValue { get; init; }
     public string[]? ValidValues { get; init; }
     public string? ValidationPattern { get; init; }
+    /// <summary>Shown under a settings section's "Advanced" fold.</summary>
+    public bool IsAdvanced { get; init; }
 }
