@@ -89,4 +89,10 @@ if ! port_open "$PROXY_PORT"; then
   for _ in $(seq 50); do port_open "$PROXY_PORT" && break; sleep 0.1; done
   port_open "$PROXY_PORT" || { echo "standin: proxy did not start, see $BASE/proxy.log" >&2; exit 1; }
 fi
+# 5. one system DSN per database (named after it), for the admin connections page, which connects by DSN
+for db in $DBS; do
+  printf '[%s]\nDriver=PostgreSQL Unicode\nServername=127.0.0.1\nPort=%s\nDatabase=%s\nBoolsAsChar=0\nSSLmode=disable\n' \
+    "$db" "$PROXY_PORT" "$db" > "$BASE/dsn.ini"
+  odbcinst -i -s -l -f "$BASE/dsn.ini" >/dev/null
+done
 echo "standin: up (PostgreSQL 127.0.0.1:$PG_PORT, ODBC via proxy 127.0.0.1:$PROXY_PORT, databases: $DBS)"
