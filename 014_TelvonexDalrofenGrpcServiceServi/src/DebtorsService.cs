@@ -54,9 +54,9 @@ public class DebtorsService : GrpcService.Debtors.DebtorsService.DebtorsServiceB
             // Language is applied only when it holds non-whitespace text, so an empty string keeps
             // the builder's default language.
             if (!string.IsNullOrWhiteSpace(request.Language)) statementRequest.InLanguage(request.Language);
-            // MinimumBalance is parsed only when its string is present. An empty or non-numeric
-            // string still reaches decimal.Parse and fails the whole call.
-            if (request.MinimumBalance?.Value != null) statementRequest.WithMinimumBalance(decimal.Parse(request.MinimumBalance.Value));
+            // MinimumBalance is parsed only when its string is present (an empty value is unset). A
+            // non-numeric string still reaches decimal.Parse and fails the whole call.
+            if (!string.IsNullOrEmpty(request.MinimumBalance?.Value)) statementRequest.WithMinimumBalance(decimal.Parse(request.MinimumBalance.Value));
             if (request.RequireTransactionActivity) statementRequest.RequireTransactionActivity();
             if (request.IncludeZeroBalance) statementRequest.IncludeZeroBalance();
             // Include and exclude zero balance are separate flags and both may be set; whichever
@@ -318,7 +318,7 @@ public class DebtorsService : GrpcService.Debtors.DebtorsService.DebtorsServiceB
 
             return new AgeAnalysisResponse
             {
-                AgeAnalysis = DebtorsMapper.ToProtoAgeAnalysis(ageAnalysis, string.Empty)
+                AgeAnalysis = DebtorsMapper.ToProtoAgeAnalysis(ageAnalysis, "ZWG")
             };
         }
         catch (Exception ex)
