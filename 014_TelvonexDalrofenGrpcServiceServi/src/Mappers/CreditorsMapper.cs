@@ -22,7 +22,7 @@ namespace Telvonex.Dalrofen.GrpcService.Services.Mappers
                 BranchCode = batch.BranchCode,
                 BankCode = batch.CommonBankCode,
                 AccountingPeriod = batch.Period,
-                BatchType = batch.BatchType.ToString(),
+                BatchType = ((CreditorsModel.BatchType)batch.BatchType).ToString(),
                 ManualTotal = MoneyMapper.ToProtoMoney(batch.ManualTotal, "ZWG"),
                 ComputerTotal = MoneyMapper.ToProtoMoney(batch.ComputerTotal, "ZWG"),
                 Status = batch.BatchStatus,
