@@ -74,9 +74,8 @@ namespace Telvonex.Dalrofen.GrpcService.Services
             CreateCashPaymentRequest request,
             ServerCallContext context)
         {
-            // Every exception, including the RpcException from the configuration and currency
-            // guards, passes through ErrorMapper here, unlike the lookup methods, which rethrow
-            // RpcException unchanged.
+            // The RpcException from the configuration and currency guards is rethrown unchanged;
+            // every other exception passes through ErrorMapper.
             try
             {
                 var (machineNumber, operatorCode) = GetConfiguredMachineAndOperator();
@@ -123,6 +122,10 @@ namespace Telvonex.Dalrofen.GrpcService.Services
                     result.ReceiptNo);
 
                 return ReceiptMapper.ToProtoResponse(result);
+            }
+            catch (RpcException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
@@ -174,6 +177,10 @@ namespace Telvonex.Dalrofen.GrpcService.Services
                     request.ExternalReference);
 
                 return ReceiptMapper.ToProtoResponse(result);
+            }
+            catch (RpcException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
@@ -233,6 +240,10 @@ namespace Telvonex.Dalrofen.GrpcService.Services
 
                 return ReceiptMapper.ToProtoResponse(result);
             }
+            catch (RpcException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 throw ErrorMapper.ToRpcException(ex, logger);
@@ -280,6 +291,10 @@ namespace Telvonex.Dalrofen.GrpcService.Services
 
                 return ReceiptMapper.ToProtoResponse(result);
             }
+            catch (RpcException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 throw ErrorMapper.ToRpcException(ex, logger);
@@ -326,6 +341,10 @@ namespace Telvonex.Dalrofen.GrpcService.Services
                     result.ReceiptId);
 
                 return ReceiptMapper.ToProtoResponse(result);
+            }
+            catch (RpcException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
