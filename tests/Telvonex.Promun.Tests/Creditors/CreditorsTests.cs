@@ -13,21 +13,12 @@ using Crd = Telvonex.Dalrofen.Modules.Creditors.Extensions.Creditors;
 namespace Telvonex.Promun.Tests.Creditors;
 
 /// <summary>
-/// Creditors jobs through the module's static entry points, services registered by the module's
-/// registrar as discovery does, on the stand-in (exd, promun). Branches 77xx are this file's own.
+/// Creditors jobs through the module's static entry points, services registered as the program
+/// does (module discovery), on the stand-in (exd, promun). Branches 77xx are this file's own.
 /// </summary>
 public class CreditorsTests
 {
-    static IServiceProvider Services()
-    {
-        var services = new ServiceCollection().AddLogging().AddOptions();
-        services.AddSingleton(StandInDb.Configuration());
-        services.AddSingleton(sp => new DatabaseSessionLimiter(sp.GetRequiredService<Telvonex.Dalrofen.Contracts.Configuration.PromunConfiguration>()));
-        services.AddScoped<IConnectionManager, ConnectionManager>();
-        services.AddSingleton<IDatabaseConfigurationService, DatabaseConfigurationService>();
-        new CreditorsServiceRegistrar().RegisterServices(services, new ConfigurationBuilder().Build());
-        return services.BuildServiceProvider().CreateScope().ServiceProvider;
-    }
+    static IServiceProvider Services() => StandInDb.Services();
 
     /// <summary>A creditor of branch 7701 and batch numbers above any another test may use.</summary>
     static void Seed(int account)

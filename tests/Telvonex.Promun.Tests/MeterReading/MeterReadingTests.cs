@@ -12,20 +12,12 @@ using Mr = Telvonex.Dalrofen.Modules.MeterReading.Extensions.MeterReading;
 namespace Telvonex.Promun.Tests.MeterReading;
 
 /// <summary>
-/// Meter reading jobs through the module's static entry point, services registered by the module's
-/// registrar as discovery does, on the stand-in (inc). Accounts 88xxxx are this file's own.
+/// Meter reading jobs through the module's static entry point, services registered as the program
+/// does, on the stand-in (inc). Accounts 88xxxx are this file's own.
 /// </summary>
 public class MeterReadingTests
 {
-    static IServiceProvider Services()
-    {
-        var services = new ServiceCollection().AddLogging();
-        services.AddSingleton(StandInDb.Configuration());
-        services.AddSingleton(sp => new DatabaseSessionLimiter(sp.GetRequiredService<Telvonex.Dalrofen.Contracts.Configuration.PromunConfiguration>()));
-        services.AddScoped<IConnectionManager, ConnectionManager>();
-        new MeterReadingServiceRegistrar().RegisterServices(services, new ConfigurationBuilder().Build());
-        return services.BuildServiceProvider().CreateScope().ServiceProvider;
-    }
+    static IServiceProvider Services() => StandInDb.Services();
 
     /// <summary>An active account with two meters whose last readings were 100 and 40 ten days ago.</summary>
     static void Seed(decimal account)

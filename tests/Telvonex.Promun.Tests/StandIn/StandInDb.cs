@@ -1,4 +1,7 @@
 using System.Data.Odbc;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Telvonex.Dalrofen.DI;
 using Telvonex.Dalrofen.Contracts.Configuration;
 
 namespace Telvonex.Promun.Tests.StandIn;
@@ -29,4 +32,10 @@ public static class StandInDb
         connection.Open();
         return connection;
     }
+
+    /// <summary>One scope of the SDK's services as the program registers them (modules found by discovery), on the stand-in.</summary>
+    public static IServiceProvider Services() =>
+        new ServiceCollection().AddLogging()
+            .AddPromunSdkWithAutoDiscovery(c => Apply(c), new ConfigurationBuilder().Build())
+            .BuildServiceProvider().CreateScope().ServiceProvider;
 }

@@ -43,15 +43,10 @@ public class StandInTests
             tx.Commit();
         }
 
-        var services = new ServiceCollection().AddLogging().AddSingleton(StandInDb.Configuration())
-            .AddSingleton<DatabaseSessionLimiter>().AddScoped<IConnectionManager, ConnectionManager>();
-        new CreditorsServiceRegistrar().RegisterServices(services, new ConfigurationBuilder().Build());
-        using var provider = services.BuildServiceProvider();
-        using var scope = provider.CreateScope();
         try
         {
             // LookupsRepository: SELECT TOP 500 ... FROM PUB.crdamf ... ORDER BY "account"
-            var found = await CreditorsApi.SearchCreditorsAsync("standin top", scope.ServiceProvider, branch);
+            var found = await CreditorsApi.SearchCreditorsAsync("standin top", StandInDb.Services(), branch);
             Assert.Equal(500, found.Count);
         }
         finally
