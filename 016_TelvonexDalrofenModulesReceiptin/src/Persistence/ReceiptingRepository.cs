@@ -30,8 +30,13 @@ internal sealed class ReceiptingRepository : IReceiptingRepository
         $"FROM {GetTableName<Munrct>()} ";
 
     private readonly IConnectionManager _connections;
+    private readonly IOutboxRepository _outbox;
 
-    public ReceiptingRepository(IConnectionManager connections) => _connections = connections;
+    public ReceiptingRepository(IConnectionManager connections, IOutboxRepository outbox)
+    {
+        _connections = connections;
+        _outbox = outbox;
+    }
 
     private Task<IDbConnection> OpenAsync() => _connections.GetConnectionAsync(GetDatabaseName<Munrct>());
 
@@ -426,24 +431,15 @@ internal sealed class ReceiptingRepository : IReceiptingRepository
     }
 
     /// <summary>The outbox message that has the processor post this receipt, in the same transaction.</summary>
-    private static async Task QueueForPostingAsync(Receipt receipt, IDbConnection connection, IDbTransaction transaction, CancellationToken cancellationToken)
-    {
-        var table = GetTableName<OutboxMessages>();
-        var id = await connection.ExecuteScalarAsync<int?>(new CommandDefinition($"SELECT MAX(id) FROM {table}", null, transaction, cancellationToken: cancellationToken)) ?? 0;
-        await connection.ExecuteAsync(new CommandDefinition(
-            $"INSERT INTO {table} (id, event_id, correlation_id, event_type, payload, message_status, created_at, retry_count) VALUES (?, ?, ?, ?, ?, ?, ?, ?)",
-            new
-            {
-                id = id + 1,
-                eventId = Guid.NewGuid().ToString(),
-                correlation = receipt.ReceiptId,
-                type = OutboxProcessor.ReceiptCreatedEvent,
-                payload = JsonSerializer.Serialize(new ReceiptCreatedPayload(receipt.MachineNumber, receipt.ReceiptNumber, receipt.ReceiptDate.Date, receipt.ReceiptId)),
-                status = OutboxMessageStatus.Pending.ToString(),
-                created = DateTime.Now,
-                retries = 0
-            }, transaction, cancellationToken: cancellationToken));
-    }
+    private Task QueueForPostingAsync(Receipt receipt, IDbConnection connection, IDbTransaction transaction, CancellationToken cancellationToken)
+        => _outbox.SaveOutboxMessageAsync(new OutboxMessage
+        {
+            EventId = Guid.NewGuid().ToString(),
+            CorrelationId = receipt.ReceiptId,
+            EventType = OutboxProcessor.ReceiptCreatedEvent,
+            Payload = JsonSerializer.Serialize(new ReceiptCreatedPayload(receipt.MachineNumber, receipt.ReceiptNumber, receipt.ReceiptDate.Date, receipt.ReceiptId)),
+            Status = OutboxMessageStatus.Pending
+        }, connection, transaction, GetDatabaseName<OutboxMessages>(), cancellationToken);
 
     #endregion
 
