@@ -80,10 +80,9 @@ internal sealed class OutboxProcessor : BackgroundService
         using (var scope = _scopes.CreateScope())
         using (var connection = await scope.ServiceProvider.GetRequiredService<IConnectionManager>().GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<RecOutbox>()))
         {
-            var sql = $"SELECT id, event_id, correlation_id, event_type, payload, message_status, retry_count FROM {TableMetadataExtensions.GetTableName<RecOutbox>()} WHERE message_status = ? AND retry_count < ? AND processed_at IS NULL ORDER BY id";
+            var sql = $"SELECT TOP {_options.BatchSize} id, event_id, correlation_id, event_type, payload, message_status, retry_count FROM {TableMetadataExtensions.GetTableName<RecOutbox>()} WHERE message_status = ? AND retry_count < ? AND processed_at IS NULL ORDER BY id";
             pending = (await connection.QueryAsync<RecOutbox>(new CommandDefinition(sql,
-                new { status = OutboxMessageStatus.Pending.ToString(), max = _options.MaxRetries }, cancellationToken: cancellationToken)))
-                .Take(_options.BatchSize).ToList();
+                new { status = OutboxMessageStatus.Pending.ToString(), max = _options.MaxRetries }, cancellationToken: cancellationToken))).ToList();
         }
 
         var posted = 0;
