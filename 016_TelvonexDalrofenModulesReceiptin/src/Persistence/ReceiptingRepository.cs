@@ -199,9 +199,18 @@ internal sealed class ReceiptingRepository : IReceiptingRepository
     {
         using var connection = await OpenAsync();
         using var transaction = connection.BeginTransaction();
+        // Job balances live in munimf, in the inc database: their own transaction there, committed just before the receipt's.
+        using var jobs = receipt.Lines.Any(l => l.IncomeType == IncomeType.Job)
+            ? await _connections.GetConnectionAsync(GetDatabaseName<Telvonex.Dalrofen.Shared.Entities.Inc.Munimf>()) : null;
+        using var jobTransaction = jobs?.BeginTransaction();
         try
         {
             var result = await CreateReceiptAsync(receipt, connection, transaction, cancellationToken);
+            if (jobs is not null)
+            {
+                await UpdateJobBalancesAsync(receipt with { ReceiptNumber = result.ReceiptNo, ReceiptDate = result.ReceiptDate }, jobs, jobTransaction!, cancellationToken);
+                jobTransaction!.Commit();
+            }
             transaction.Commit();
             return result;
         }

@@ -14,7 +14,7 @@ namespace Telvonex.Promun.Tests.Receipting;
 /// <summary>
 /// Machine 16 / operator R16, account 1600001 with balance types 1601 (code R16A, "60;40") and 1602
 /// (code R16B, "50") and account 1600002 (1601, "10"), paid in the order 1602, 1601 (inccof company 16); bank 16 with GL 1600900;
-/// mun116 document type 1616. All of it is this file's own.
+/// mun116 document type 1616; job 1616 (income code R16J, GL 1600201) and prepaid code R16P (GL 1600202). All of it is this file's own.
 /// </summary>
 public sealed class ReceiptingData
 {
@@ -26,15 +26,18 @@ public sealed class ReceiptingData
         foreach (var table in new[] { "munrct", "munrctctr", "munmmf" })
             rec.Execute($"DELETE FROM PUB.{table} WHERE mcno = 16");
         rec.Execute("DELETE FROM PUB.munocf WHERE \"op-code\" = 'R16'");
-        rec.Execute("DELETE FROM PUB.municf WHERE code IN ('R16A', 'R16B')");
+        rec.Execute("DELETE FROM PUB.municf WHERE code IN ('R16A', 'R16B', 'R16J', 'R16P')");
         rec.Execute("DELETE FROM PUB.outbox_messages WHERE payload LIKE ?", new { p = "%\"MachineNumber\":16,%" });
         rec.Execute("INSERT INTO PUB.munmmf (mcno, \"last-rec-no\") VALUES (16, 0)");
         rec.Execute("INSERT INTO PUB.munocf (\"op-code\", \"full-name\") VALUES ('R16', 'Receipting test')");
         rec.Execute("INSERT INTO PUB.municf (code, \"desc-eng\", \"bmf-type\", vat, bank) VALUES ('R16A', 'Rates', 1601, 0, 16), ('R16B', 'Refuse', 1602, 0, 16)");
+        rec.Execute("INSERT INTO PUB.municf (code, \"desc-eng\", vat, bank, alloc, \"gl-alloc\") VALUES ('R16J', 'Job', 0, 16, 1600201, ''), ('R16P', 'Prepaid', 0, 16, 0, '1600202')");
 
         using var inc = StandInDb.Open("inc");
         foreach (var table in new[] { "muncmf", "munbmf", "munthf", "muntdf" })
             inc.Execute($"DELETE FROM PUB.{table} WHERE acc IN (?, ?)", new { Account, Other });
+        inc.Execute("DELETE FROM PUB.munimf WHERE \"ref\" = 1616");
+        inc.Execute("INSERT INTO PUB.munimf (\"ref\", \"i-or-c\", \"tot-amt\") VALUES (1616, 'I', 100)");
         inc.Execute("DELETE FROM PUB.muntyp WHERE \"bmf-type\" IN (1601, 1602)");
         inc.Execute("DELETE FROM PUB.inccof WHERE company = 16");
         inc.Execute("DELETE FROM PUB.incparm WHERE inclabel = 'mun116'");
@@ -102,6 +105,28 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
         var legs = exd.Query<(decimal Account, decimal Amount)>("SELECT \"acct-no\", amount FROM PUB.igltdf WHERE \"link-no\" = ? ORDER BY amount", new { saga }).ToList();
         Assert.Equal(new[] { (1600101m, -70m), (1600102m, -50m), (1600900m, 120m) }, legs);
         Assert.Equal(0m, legs.Sum(l => l.Amount));
+    }
+
+    [Fact]
+    public async Task Job_and_prepaid_lines_credit_their_income_code_accounts_and_the_job_is_credited()
+    {
+        var sp = Scope();
+        var result = await ReceiptingApi.CashPayment(16, "R16").AddJobLine("R16J", 1616, 30m, "Job").AddPrepaidLine("R16P", "M1616", 20m, "Prepaid").SaveAsync(sp);
+
+        using var inc = StandInDb.Open("inc");
+        Assert.Equal(30m, inc.ExecuteScalar<decimal>("SELECT \"tot-amt\" FROM PUB.munimf WHERE \"ref\" = 1616 AND \"i-or-c\" = 'C' AND \"rep-no\" = ?", new { rep = $"16/{result.ReceiptNo}" }));
+
+        await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default);
+        using var rec = StandInDb.Open("rec");
+        const string message = "SELECT message_status FROM PUB.outbox_messages WHERE correlation_id = ?";
+        for (var i = 0; i < 100 && rec.ExecuteScalar<string>(message, new { result.ReceiptId }) != "Processed"; i++) await Task.Delay(100);
+        Assert.Equal("Processed", rec.ExecuteScalar<string>(message, new { result.ReceiptId }));
+        Assert.Equal("P", rec.ExecuteScalar<string>("SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo }));
+        var saga = rec.ExecuteScalar<decimal>("SELECT MIN(\"link-no\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo });
+
+        using var exd = StandInDb.Open("exd");
+        var legs = exd.Query<(decimal Account, decimal Amount)>("SELECT \"acct-no\", amount FROM PUB.igltdf WHERE \"link-no\" = ? ORDER BY amount", new { saga }).ToList();
+        Assert.Equal(new[] { (1600201m, -30m), (1600202m, -20m), (1600900m, 50m) }, legs);
     }
 
     [Fact]

@@ -89,12 +89,16 @@ internal class GeneralLedgerPostingService : IGeneralLedgerPostingService
             glPostings.AddRange(payload.DebtorPosting.GLPostings);
         }
 
-        // 2. Vote income (Debit cash, Credit income; VAT separate if applicable)
-        foreach (var line in receipt.Lines.Where(l => l.IncomeType == IncomeType.Vote))
+        // 2. Vote, job and prepaid income (Debit cash, Credit income; VAT separate if applicable)
+        foreach (var line in receipt.Lines.Where(l => l.IncomeType is IncomeType.Vote or IncomeType.Job or IncomeType.Prepaid))
         {
-            // A line whose GLAllocation does not parse as a number adds no legs at all. Its share
-            // of the bank debit then stays unmatched, and the balance check throws.
-            if (decimal.TryParse(line.GLAllocation, out var incomeAccount))
+            // A vote line credits its own GLAllocation, a job or prepaid line its income code's
+            // allocation account. A line whose account does not resolve adds no legs at all. Its
+            // share of the bank debit then stays unmatched, and the balance check throws.
+            var account = line.IncomeType == IncomeType.Vote
+                ? (decimal.TryParse(line.GLAllocation, out var voteAccount) ? voteAccount : (decimal?)null)
+                : await _incomeRepository.GetIncomeCodeAllocationAccountAsync(line.IncomeCode ?? string.Empty, cancellationToken);
+            if (account is decimal incomeAccount)
             {
                 // Amount includes VAT. For example, with Amount 115.00 and VATAmount 15.00, income
                 // is credited 100.00, VAT control is credited 15.00, and the bank leg is debited
