@@ -43,6 +43,7 @@ public class MeterReadingTests
 
         Assert.True(result.IsSuccess);
         Assert.Equal(new[] { 50m, 5.5m }, result.Consumptions.OrderBy(c => c.MeterNumber).Select(c => c.Consumption));
+        Assert.All(result.Consumptions, c => Assert.Equal(DateTime.Today.AddDays(-10), c.PreviousReadingDate));
         var meters = await Mr.GetMetersForAccountAsync("880101", sp);
         Assert.Equal(new[] { 150m, 45.5m }, meters.Select(m => m.CurrentReading));
         Assert.Equal(new[] { 100m, 40m }, meters.Select(m => m.PreviousReading));
@@ -71,15 +72,24 @@ public class MeterReadingTests
     public async Task Bulk_submission_saves_good_accounts_and_reports_refused_ones()
     {
         Seed(880103);
+        using (var inc = StandInDb.Open("inc"))
+        {
+            inc.Execute("DELETE FROM PUB.munrea WHERE code IN (7301, 7302)");
+            inc.Execute("INSERT INTO PUB.munrea (code, reason) VALUES (7301, 'Estimated'), (7302, 'Corrected')");
+        }
         var sp = Services();
         var result = await Mr.BulkSubmit()
-            .ForAccount("880103", DateTime.Today, [new MeterReadingInput("W880103", 41m, null)])
+            .ForAccount("880103", DateTime.Today, [new MeterReadingInput("W880103", 41m, "7301")])
             .ForAccount("889999", DateTime.Today, [new MeterReadingInput("W889999", 1m, null)])
+            .ForAccount("880103", DateTime.Today, [new MeterReadingInput("W880103", 42m, "7302")])
             .ExecuteAsync(sp);
 
-        Assert.Equal((2, 1, 1), (result.TotalAccounts, result.SuccessfulAccounts, result.FailedAccounts));
-        Assert.Equal(1m, Assert.Single(result.Results[0].Consumptions!).Consumption);
+        Assert.Equal((3, 2, 1), (result.TotalAccounts, result.SuccessfulAccounts, result.FailedAccounts));
+        Assert.Equal((1m, "7301"), (Assert.Single(result.Results[0].Consumptions!).Consumption, result.Results[0].Consumptions!.Single().ReasonCode));
         Assert.False(result.Results[1].IsSuccess);
+        // The second entry for the account replaces the first reading and echoes its own reason.
+        var second = Assert.Single(result.Results[2].Consumptions!);
+        Assert.Equal((2m, "7302", DateTime.Today.AddDays(-10)), (second.Consumption, second.ReasonCode, second.PreviousReadingDate));
         Assert.False(await Mr.CanAcceptReadingsAsync("889999", sp));
     }
 

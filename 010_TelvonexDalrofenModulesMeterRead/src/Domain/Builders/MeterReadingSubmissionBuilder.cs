@@ -38,7 +38,7 @@ public class MeterReadingSubmissionBuilder
     internal static Domain.MeterReading.CalculatedConsumption ToDomain(
         Features.SubmitMeterReadings.CalculatedConsumption c, DateTime readingDate, IEnumerable<MeterReadingInput> inputs)
         => new(c.MeterNumber, c.NewReading, c.PreviousReading, c.ConsumptionValue, readingDate,
-            inputs.FirstOrDefault(i => i.MeterNumber == c.MeterNumber)?.ReasonCode, null);
+            inputs.FirstOrDefault(i => i.MeterNumber == c.MeterNumber)?.ReasonCode, c.PreviousReadingDate);
 }
 
 /// <summary>
@@ -58,13 +58,14 @@ public class BulkMeterReadingSubmissionBuilder
     {
         var handler = serviceProvider.GetRequiredService<IHandler<SubmitBulkMeterReadingsCommand, SubmitBulkMeterReadingsResponse>>();
         var response = await handler.HandleAsync(new SubmitBulkMeterReadingsCommand(_accounts), cancellationToken);
-        var results = response.Results.Select(r => new Domain.MeterReading.AccountSubmissionResult(
+        // Results come back in input order, so each is matched to its entry by position.
+        var results = response.Results.Select((r, index) => new Domain.MeterReading.AccountSubmissionResult(
             r.AccountNumber,
             r.IsSuccess,
             r.ErrorMessage,
             r.CalculatedConsumptions
                 .Select(c => MeterReadingSubmissionBuilder.ToDomain(c, r.ReadingDate,
-                    _accounts.First(a => a.AccountNumber == r.AccountNumber).Readings))
+                    _accounts[index].Readings))
                 .ToList())).ToList();
         return BulkMeterReadingSubmissionResult.Create(response.TotalAccounts, response.SuccessfulAccounts, response.FailedAccounts, results);
     }

@@ -128,7 +128,8 @@ internal class SubmitBulkMeterReadingsHandler : IHandler<SubmitBulkMeterReadings
                     MeterNumber: r.MeterNumber,
                     ConsumptionValue: r.CalculatedConsumption,
                     PreviousReading: r.PreviousReading,
-                    NewReading: r.NewReading))
+                    NewReading: r.NewReading,
+                    PreviousReadingDate: r.PreviousReadingDate))
                 .ToList();
 
             // Return success result

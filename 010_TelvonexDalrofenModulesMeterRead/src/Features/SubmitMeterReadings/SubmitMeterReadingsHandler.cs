@@ -51,6 +51,6 @@ internal class SubmitMeterReadingsHandler : IHandler<SubmitMeterReadingsCommand,
             command.AccountNumber,
             command.ReadingDate,
             "Success",
-            readings.Select(r => new CalculatedConsumption(r.MeterNumber, r.CalculatedConsumption, r.PreviousReading, r.NewReading)).ToList());
+            readings.Select(r => new CalculatedConsumption(r.MeterNumber, r.CalculatedConsumption, r.PreviousReading, r.NewReading, r.PreviousReadingDate)).ToList());
     }
 }

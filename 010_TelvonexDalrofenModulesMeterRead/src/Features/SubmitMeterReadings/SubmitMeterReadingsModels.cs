@@ -21,5 +21,6 @@ namespace Telvonex.Dalrofen.Modules.MeterReading.Features.SubmitMeterReadings
         string MeterNumber,
         decimal ConsumptionValue,
         decimal PreviousReading = 0,
-        decimal NewReading = 0);
+        decimal NewReading = 0,
+        DateTime? PreviousReadingDate = null);
 }
