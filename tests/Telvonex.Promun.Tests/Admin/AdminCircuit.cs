@@ -29,7 +29,8 @@ public sealed class AdminCircuit : IAsyncDisposable
 
     AdminCircuit(HubConnection hub) => _hub = hub;
 
-    public static async Task<AdminCircuit> OpenAsync(HostFactory host, string path)
+    /// <summary>Opens <paramref name="path"/>; <paramref name="baseUri"/> is the base URI the page sees (the test server's unless given).</summary>
+    public static async Task<AdminCircuit> OpenAsync(HostFactory host, string path, string? baseUri = null)
     {
         var html = await host.CreateClient().GetStringAsync(path);
         var markers = Regex.Matches(html, "<!--Blazor:(\\{\"type\".*?\\})-->").Select(m => m.Groups[1].Value);
@@ -57,7 +58,7 @@ public sealed class AdminCircuit : IAsyncDisposable
             if (handle != 0) await circuit._hub.SendAsync("EndInvokeJSFromDotNet", handle, true, $"[{handle},true,{result}]");
         });
         await circuit._hub.StartAsync();
-        var baseUri = server.BaseAddress.ToString();
+        baseUri ??= server.BaseAddress.ToString();
         Assert.NotNull(await circuit._hub.InvokeAsync<string>("StartCircuit", baseUri, baseUri + path.TrimStart('/'), $"[{string.Join(",", markers)}]", ""));
         return circuit;
     }

@@ -1,3 +1,6 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Dapper;
 using Microsoft.Extensions.DependencyInjection;
@@ -60,6 +63,31 @@ public class AdminPageTests(HostFactory host)
         await page.ClickAsync("Reset", key);
         await page.WaitForTextAsync($"Reset to default: {key}");
         Assert.Equal(ConfigRegistry.ByKey[key].DefaultValue, StoredValue(key));
+    }
+
+    [Fact]
+    public async Task Certificates_page_shows_the_days_the_api_sends()
+    {
+        Assert.Equal(0, typeof(Program).Assembly.EntryPoint!.Invoke(null, [new[] { "--bootstrap-cert" }]));
+        var days = (await host.CreateClient().GetFromJsonAsync<JsonElement>("/admin/api/certificates")).GetProperty("daysRemaining").GetInt32();
+        using var browser = new HttpClient();
+        Assert.Contains($"valid {days}d", await browser.GetStringAsync(host.LoopbackBaseUri + "admin/certificates"));
+    }
+
+    [Fact]
+    public async Task Endpoints_page_saves_its_ports_through_the_api()
+    {
+        var file = Path.Combine(AppContext.BaseDirectory, "appsettings.Production.json");
+        try
+        {
+            await using var page = await AdminCircuit.OpenAsync(host, "/admin/endpoints", host.LoopbackBaseUri);
+            await page.ChangeAsync("HTTPS port", "7005");
+            await page.ClickAsync("Save");
+            await page.WaitForTextAsync("Endpoints saved to appsettings.Production.json");
+            var endpoints = JsonNode.Parse(File.ReadAllText(file))!["Kestrel"]!["Endpoints"]!;
+            Assert.Equal(("http://127.0.0.1:7000", "https://0.0.0.0:7005"), ((string?)endpoints["Http"]!["Url"], (string?)endpoints["Https"]!["Url"]));
+        }
+        finally { File.Delete(file); }
     }
 
     [Fact]

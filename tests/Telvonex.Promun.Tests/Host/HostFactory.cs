@@ -1,3 +1,6 @@
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
 using Google.Protobuf;
 using Grpc.Core;
 using Grpc.Net.Client;
@@ -25,6 +28,47 @@ public sealed class HostFactory : WebApplicationFactory<Program>
 
     protected override void ConfigureWebHost(IWebHostBuilder builder) =>
         builder.UseEnvironment("Development").UseContentRoot(AppContext.BaseDirectory);
+
+    string? _loopback;
+
+    /// <summary>
+    /// A loopback HTTP listener in front of the test server, for the pages that call the admin API back at their own
+    /// base URI with an HttpClient of their own (Certificates, Endpoints): each request to it is handed to the test server.
+    /// </summary>
+    public string LoopbackBaseUri => _loopback ??= StartLoopback();
+
+    string StartLoopback()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var listener = new HttpListener();
+        listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+        listener.Start();
+        var client = CreateClient();
+        _ = Task.Run(async () =>
+        {
+            while (listener.IsListening) _ = ForwardAsync(await listener.GetContextAsync(), client);
+        });
+        return $"http://127.0.0.1:{port}/";
+    }
+
+    static async Task ForwardAsync(HttpListenerContext context, HttpClient client)
+    {
+        // The absolute URI keeps the listener as the request's host, so the page's base URI stays this listener.
+        using var request = new HttpRequestMessage(new HttpMethod(context.Request.HttpMethod), context.Request.Url);
+        if (context.Request.HasEntityBody)
+        {
+            request.Content = new StreamContent(context.Request.InputStream);
+            request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse(context.Request.ContentType!);
+        }
+        using var response = await client.SendAsync(request);
+        context.Response.StatusCode = (int)response.StatusCode;
+        context.Response.ContentType = response.Content.Headers.ContentType?.ToString();
+        await response.Content.CopyToAsync(context.Response.OutputStream);
+        context.Response.Close();
+    }
 
     public GrpcChannel Channel() => GrpcChannel.ForAddress(Server.BaseAddress,
         new GrpcChannelOptions { HttpHandler = Server.CreateHandler() });

@@ -519,7 +519,7 @@ public class Certificates : ComponentBase
         bool Exists,
         string Thumbprint,
         DateTimeOffset Expiry,
-        int DaysUntilExpiry,
+        [property: System.Text.Json.Serialization.JsonPropertyName("daysRemaining")] int DaysUntilExpiry,
         string? Path = null,
         bool? AclApplied = null,
         bool? TrustedRootInstalled = null,

@@ -304,7 +304,7 @@ public class Endpoints : ComponentBase
         try
         {
             var baseUrl = Nav.BaseUri.TrimEnd('/');
-            var body = new { http = _httpPort, https = _httpsPort };
+            var body = new { httpPort = _httpPort, httpsPort = _httpsPort };
             var resp = await _http.PostAsJsonAsync(baseUrl + "/admin/api/endpoints", body);
             if (!resp.IsSuccessStatusCode)
             {
