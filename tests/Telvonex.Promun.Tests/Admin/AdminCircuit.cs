@@ -66,8 +66,8 @@ public sealed class AdminCircuit : IAsyncDisposable
     /// <summary>Clicks the first button whose own text contains <paramref name="text"/> and whose context (what the page shows before it) contains <paramref name="near"/>.</summary>
     public Task ClickAsync(string text, string near = "") => DispatchAsync("click", text, near, "{\"detail\":1}");
 
-    /// <summary>Changes the input rendered after <paramref name="near"/> (e.g. a setting's key).</summary>
-    public Task ChangeAsync(string near, string value) => DispatchAsync("change", "", near, JsonSerializer.Serialize(new { value }));
+    /// <summary>Changes the input rendered after <paramref name="near"/> (e.g. a setting's key), in a part that also shows <paramref name="within"/>.</summary>
+    public Task ChangeAsync(string near, string value, string within = "") => DispatchAsync("change", within, near, JsonSerializer.Serialize(new { value }));
 
     async Task DispatchAsync(string eventName, string text, string near, string eventArgs)
     {

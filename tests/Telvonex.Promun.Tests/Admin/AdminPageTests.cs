@@ -5,6 +5,8 @@ using System.Text.RegularExpressions;
 using Dapper;
 using Microsoft.Extensions.DependencyInjection;
 using Telvonex.Dalrofen.Dba.Schema.Parameters;
+using Telvonex.Dalrofen.SecureConfig;
+using Telvonex.Dalrofen.Shared.Connection;
 using Telvonex.Dalrofen.GrpcService.Services;
 using Telvonex.Dalrofen.Shared.Configuration;
 using Telvonex.Dalrofen.Shared.Outbox;
@@ -63,6 +65,34 @@ public class AdminPageTests(HostFactory host)
         await page.ClickAsync("Reset", key);
         await page.WaitForTextAsync($"Reset to default: {key}");
         Assert.Equal(ConfigRegistry.ByKey[key].DefaultValue, StoredValue(key));
+    }
+
+    [Fact]
+    public async Task Connection_is_saved_encrypted_and_applied_on_its_page()
+    {
+        const string saved = "DSN=hrs;UID=promun;PWD=promun";
+        var connections = host.Services.CreateScope().ServiceProvider.GetRequiredService<IConnectionManager>();
+        try
+        {
+            await using (var page = await AdminCircuit.OpenAsync(host, "/admin/connections"))
+            {
+                await page.ChangeAsync("DSN Name", "hrs", within: "hrs");
+                await page.ChangeAsync("Username", "promun", within: "hrs");
+                await page.ChangeAsync("Password", "promun", within: "hrs");
+                await page.ClickAsync("Save", "hrs");
+                await page.WaitForTextAsync("hrs: Connection string saved and applied");
+            }
+            Assert.Equal(saved, SecureConfigStore.GetConnectionString("hrs"));
+            Assert.DoesNotContain("DSN=hrs", File.ReadAllText(SecureConfigStore.StorePath));
+            // The manager now opens through the saved DSN (ODBC drops the password from the string once open).
+            using var applied = await connections.GetConnectionAsync("hrs");
+            Assert.StartsWith("DSN=hrs;UID=promun;", applied.ConnectionString);
+        }
+        finally
+        {
+            SecureConfigStore.DeleteConnectionString("hrs");
+            connections.UpdateConnectionString("hrs", StandInDb.ConnectionString("hrs"));
+        }
     }
 
     [Fact]
