@@ -29,10 +29,13 @@ public static class ErrorMapper {
         var metadata = new Metadata {
             { "error-code", ((int)errorCode).ToString() },
             { "error-category", GetCategoryName(errorCode) },
-            { "error-detail", detail },
             { "trace-id", Activity.Current?.Id ?? Guid.NewGuid().ToString() },
             { "error-type", ex.GetType().Name }
         };
+        // A text trailer must be ASCII (the transport refuses the call otherwise): a detail with other characters
+        // (a currency sign, a name) goes as its UTF-8 bytes under error-detail-bin.
+        if (detail.All(char.IsAscii)) metadata.Add("error-detail", detail);
+        else metadata.Add("error-detail-bin", System.Text.Encoding.UTF8.GetBytes(detail));
 
         // In development, add stack trace
         var env = Environment.GetEnvironmentVariable("ASPNETCORE_ENVIRONMENT");

@@ -1,3 +1,5 @@
+using Grpc.Core;
+using Grpc.Net.Client;
 using Telvonex.Dalrofen.GrpcService.Common;
 using Xunit;
 using Crd = Telvonex.Dalrofen.GrpcService.Creditors;
@@ -22,5 +24,17 @@ public class CreditorsGrpcTests(HostFactory host)
         });
         var read = await HostFactory.Call<Crd.GetBatchRequest, Crd.BatchResponse>(channel, Svc, "GetBatch", new() { BatchNumber = created.BatchNumber });
         Assert.Equal(("CreditNote", "CreditNote"), (created.BatchType, read.BatchType));
+
+        // Out of balance by its manual total. The refusal formats money with :C, whose sign may be outside ASCII, so it
+        // goes over Kestrel's own transport (the test server does not check trailers as Kestrel does).
+        using var kestrel = new HostFactory();
+        kestrel.UseKestrel();
+        kestrel.StartServer();
+        var refused = await Assert.ThrowsAsync<RpcException>(() => HostFactory.Call<Crd.FinalizeBatchRequest, Crd.FinalizeBatchResponse>(
+            GrpcChannel.ForAddress("http://127.0.0.1:7002"), Svc, "FinalizeBatch", new() { BatchNumber = created.BatchNumber }));
+        Assert.Equal(StatusCode.InvalidArgument, refused.StatusCode);
+        Assert.StartsWith($"Batch {created.BatchNumber} is out of balance by", refused.Status.Detail);
+        var detail = refused.Trailers.Get("error-detail-bin")?.ValueBytes is { } bytes ? System.Text.Encoding.UTF8.GetString(bytes) : refused.Trailers.GetValue("error-detail");
+        Assert.Equal(refused.Status.Detail, detail);
     }
 }
