@@ -547,6 +547,7 @@ WHERE "item-code" = ?
             DepartmentCode = r.Int("post_dept"),
             MajorCode = r.Str("post_major"),
             Function = r.Int("post_function"),
+            FunctionDescription = r.StrOrNull("func_descr"),
             IsVacant = r.Bool("post_vacant"),
             IsFrozen = r.Bool("post_frozen"),
             PayrollSystem = r.Str("post_po_sys"),

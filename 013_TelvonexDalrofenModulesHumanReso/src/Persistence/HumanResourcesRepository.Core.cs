@@ -44,7 +44,7 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
             post."grad-nr" AS post_grad_nr, post."occupation" AS post_occupation, post."scale" AS post_scale,
             post."dept" AS post_dept, post."major" AS post_major, post."function" AS post_function,
             post."po-vacant" AS post_vacant, post."po-frozen" AS post_frozen, post."po-sys" AS post_po_sys,
-            post."po-hours" AS post_hours, post."workdays" AS post_workdays
+            post."po-hours" AS post_hours, post."workdays" AS post_workdays, pf."func-descr" AS func_descr
         FROM {TableMetadataExtensions.GetTableName<Paypmf>()} p
         LEFT JOIN {TableMetadataExtensions.GetTableName<Paydpt>()} d ON p."dept" = d."code"
         LEFT JOIN {TableMetadataExtensions.GetTableName<Paybnk>()} bnk ON p."bank-code" = bnk."code"
@@ -52,6 +52,7 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
         LEFT JOIN {TableMetadataExtensions.GetTableName<Paytyp>()} typ ON p."etype" = typ."etype"
         LEFT JOIN {TableMetadataExtensions.GetTableName<Paydis>()} dis ON p."disable-code" = dis."code"
         LEFT JOIN {TableMetadataExtensions.GetTableName<Paypost>()} post ON p."grad-nr" = post."grad-nr"
+        LEFT JOIN {TableMetadataExtensions.GetTableName<Payfunc>()} pf ON post."function" = pf."function"
         """;
 
     /// <inheritdoc />

@@ -35,7 +35,7 @@ public class HumanResourcesTests
         return cn;
     }
 
-    /// <summary>Employee in a department and post, with three pay items (allowance, deduction, accrual).</summary>
+    /// <summary>Employee in a department and post (function 881), with three pay items (allowance, deduction, accrual).</summary>
     static void Seed(int emp)
     {
         using var cn = Db();
@@ -45,8 +45,10 @@ public class HumanResourcesTests
         cn.Execute("DELETE FROM PUB.paydpt WHERE \"code\" = ?", new { c = 8810 });
         cn.Execute("DELETE FROM PUB.paypost WHERE \"grad-nr\" = ?", new { g = "HRT" + emp });
         cn.Execute("DELETE FROM PUB.payicf WHERE \"item-code\" BETWEEN ? AND ?", new { a = 871, b = 879 });
+        cn.Execute("DELETE FROM PUB.payfunc WHERE \"function\" = 881");
         cn.Execute("INSERT INTO PUB.paydpt (\"code\", \"descrip\") VALUES (?, ?)", new { c = 8810, d = "HR Test Dept" });
-        cn.Execute("INSERT INTO PUB.paypost (\"grad-nr\", \"occupation\", \"dept\", \"major\") VALUES (?, ?, ?, ?)",
+        cn.Execute("INSERT INTO PUB.payfunc (\"function\", \"func-descr\") VALUES (881, 'Finance')");
+        cn.Execute("INSERT INTO PUB.paypost (\"grad-nr\", \"occupation\", \"dept\", \"major\", \"function\") VALUES (?, ?, ?, ?, 881)",
             new { g = "HRT" + emp, o = "Clerk", d = 8810, m = "HRM" });
         cn.Execute("INSERT INTO PUB.paypmf (\"emp-code\", \"surname\", \"first-names\", \"id-no\", \"dept\", \"grad-nr\", \"leave-ind\", \"pay-freq\", \"start-date\") VALUES (?, ?, ?, ?, ?, ?, 0, 'M', ?)",
             new { emp, s = "Dlamini", f = "Thandi", id = "ID" + emp, d = 8810, g = "HRT" + emp, sd = new DateTime(2020, 1, 1) });
@@ -82,6 +84,7 @@ public class HumanResourcesTests
         var p = await Hr.GetPayslipAsync(88102, Services(), month);
         Assert.NotNull(p);
         Assert.Equal(3, p!.Lines.Count);
+        Assert.Equal("Finance", p.Function);
         Assert.False(p.IsCurrentPeriod);
         Assert.Equal(10000m, p.Totals.Gross);
         Assert.Equal(2500m, p.Totals.TotalDeductions);
