@@ -4,6 +4,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Telvonex.Dalrofen.Contracts.Exceptions;
 using Telvonex.Dalrofen.DI;
+using Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting;
 using Telvonex.Dalrofen.Modules.Receipting.Infrastructure.Outbox;
 using Telvonex.Promun.Tests.StandIn;
 using Xunit;
@@ -76,6 +77,22 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
 
     static IServiceProvider Scope() => Root.CreateScope().ServiceProvider;
 
+    /// <summary>Runs the outbox processor until the receipt's message is processed and the receipt posted; returns its ledger legs.</summary>
+    static async Task<List<(decimal Account, decimal Amount)>> PostAsync(ReceiptResult result)
+    {
+        // The host's own processor (host tests) may take the message first; either way it gets posted.
+        await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default);
+        using var rec = StandInDb.Open("rec");
+        const string message = "SELECT message_status FROM PUB.outbox_messages WHERE correlation_id = ?";
+        for (var i = 0; i < 100 && rec.ExecuteScalar<string>(message, new { result.ReceiptId }) != "Processed"; i++) await Task.Delay(100);
+        Assert.Equal("Processed", rec.ExecuteScalar<string>(message, new { result.ReceiptId }));
+        Assert.Equal("P", rec.ExecuteScalar<string>("SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo }));
+        var saga = rec.ExecuteScalar<decimal>("SELECT MIN(\"link-no\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo });
+
+        using var exd = StandInDb.Open("exd");
+        return exd.Query<(decimal Account, decimal Amount)>("SELECT \"acct-no\", amount FROM PUB.igltdf WHERE \"link-no\" = ? ORDER BY amount", new { saga }).ToList();
+    }
+
     static List<decimal> Buckets(string text) => text.Split(';').Select(s => decimal.Parse(s, CultureInfo.InvariantCulture)).ToList();
 
     [Fact]
@@ -88,12 +105,7 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
         var lines = rec.Query<(string Code, decimal Amount)>("SELECT code, amount FROM PUB.munrct WHERE mcno = 16 AND recno = ? ORDER BY \"seq-no\"", new { result.ReceiptNo }).ToList();
         Assert.Equal(new[] { ("R16B", 50m), ("R16A", 70m) }, lines);
 
-        // The host's own processor (host tests) may take the message first; either way it gets posted.
-        await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default);
-        const string status = "SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?";
-        for (var i = 0; i < 100 && rec.ExecuteScalar<string>(status, new { result.ReceiptNo }) != "P"; i++) await Task.Delay(100);
-        Assert.Equal("P", rec.ExecuteScalar<string>(status, new { result.ReceiptNo }));
-        var saga = rec.ExecuteScalar<decimal>("SELECT MIN(\"link-no\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo });
+        var legs = await PostAsync(result);
 
         using var inc = StandInDb.Open("inc");
         var balances = inc.Query<(int Type, string Bal)>("SELECT type, bal FROM PUB.munbmf WHERE acc = ? ORDER BY type", new { ReceiptingData.Account }).ToList();
@@ -101,8 +113,6 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
         Assert.Equal(new[] { 0m }, Buckets(balances[1].Bal));       // 1602 paid first, in full
         Assert.Equal(30m, inc.ExecuteScalar<decimal>("SELECT balance FROM PUB.muncmf WHERE acc = ?", new { ReceiptingData.Account }));
 
-        using var exd = StandInDb.Open("exd");
-        var legs = exd.Query<(decimal Account, decimal Amount)>("SELECT \"acct-no\", amount FROM PUB.igltdf WHERE \"link-no\" = ? ORDER BY amount", new { saga }).ToList();
         Assert.Equal(new[] { (1600101m, -70m), (1600102m, -50m), (1600900m, 120m) }, legs);
         Assert.Equal(0m, legs.Sum(l => l.Amount));
     }
@@ -116,16 +126,7 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
         using var inc = StandInDb.Open("inc");
         Assert.Equal(30m, inc.ExecuteScalar<decimal>("SELECT \"tot-amt\" FROM PUB.munimf WHERE \"ref\" = 1616 AND \"i-or-c\" = 'C' AND \"rep-no\" = ?", new { rep = $"16/{result.ReceiptNo}" }));
 
-        await Root.GetRequiredService<OutboxProcessor>().ProcessPendingAsync(default);
-        using var rec = StandInDb.Open("rec");
-        const string message = "SELECT message_status FROM PUB.outbox_messages WHERE correlation_id = ?";
-        for (var i = 0; i < 100 && rec.ExecuteScalar<string>(message, new { result.ReceiptId }) != "Processed"; i++) await Task.Delay(100);
-        Assert.Equal("Processed", rec.ExecuteScalar<string>(message, new { result.ReceiptId }));
-        Assert.Equal("P", rec.ExecuteScalar<string>("SELECT MIN(\"rec-status\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo }));
-        var saga = rec.ExecuteScalar<decimal>("SELECT MIN(\"link-no\") FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo });
-
-        using var exd = StandInDb.Open("exd");
-        var legs = exd.Query<(decimal Account, decimal Amount)>("SELECT \"acct-no\", amount FROM PUB.igltdf WHERE \"link-no\" = ? ORDER BY amount", new { saga }).ToList();
+        var legs = await PostAsync(result);
         Assert.Equal(new[] { (1600201m, -30m), (1600202m, -20m), (1600900m, 50m) }, legs);
     }
 
