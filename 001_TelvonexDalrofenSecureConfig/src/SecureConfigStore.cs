@@ -86,9 +86,17 @@ public static class SecureConfigStore
         lock (_lock)
         {
             EnsureDirectoryExists();
-            // A corrupted or unreadable file comes back empty here, so this write replaces it with
-            // only the new key.
-            var data = ReadRaw();
+            // An unreadable file throws here, so other stored keys are never replaced; a file that
+            // cannot be parsed holds no readable keys and is replaced, as 'setup' expects.
+            var path = StorePath;
+            Dictionary<string, string>? data = null;
+            if (File.Exists(path))
+            {
+                var json = File.ReadAllText(path);
+                try { data = JsonSerializer.Deserialize<Dictionary<string, string>>(json, _jsonOptions); }
+                catch (JsonException) { /* corrupted: replaced below */ }
+            }
+            data ??= new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             data[dbName] = encrypted;
             WriteRaw(data);
         }
@@ -111,7 +119,7 @@ public static class SecureConfigStore
                 var bytes = Convert.FromBase64String(encrypted);
                 return Encoding.UTF8.GetString(ProtectedData.Unprotect(bytes, null, DataProtectionScope.LocalMachine));
             }
-            catch (CryptographicException)
+            catch (Exception ex) when (ex is CryptographicException or FormatException)
             {
                 return null;
             }
@@ -134,7 +142,7 @@ public static class SecureConfigStore
                     var bytes = Convert.FromBase64String(encrypted);
                     result[key] = Encoding.UTF8.GetString(ProtectedData.Unprotect(bytes, null, DataProtectionScope.LocalMachine));
                 }
-                catch (CryptographicException)
+                catch (Exception ex) when (ex is CryptographicException or FormatException)
                 {
                     // skip values that cannot be decrypted (wrong machine, corrupted)
                 }
