@@ -237,7 +237,7 @@ public class AreaChart : ComponentBase
 
             // Hidden series are left out of the tooltip, and _hoverIndex is cleared whenever
             // visibility changes, so the tooltip is rebuilt from the current set.
-            if (_hoverIndex is { } ti && visibleSeries.Count > 0)
+            if (_hoverIndex is { } ti && ti < pointCount && visibleSeries.Count > 0)
             {
                 var cx = XPos(ti, pointCount);
                 // In overlaid mode the tooltip anchors to the highest point, which has the
