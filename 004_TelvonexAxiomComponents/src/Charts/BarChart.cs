@@ -198,7 +198,7 @@ public class BarChart : ComponentBase
             }
         }
 
-        if (_hoverBar is { } hover)
+        if (_hoverBar is { } hover && hover.Series < seriesCount && hover.Group < groupCount && hover.Group < Series[hover.Series].Points.Count)
         {
             var (g, sI) = hover;
             var ser = Series[sI];
