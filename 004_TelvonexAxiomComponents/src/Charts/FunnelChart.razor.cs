@@ -114,11 +114,11 @@ public class FunnelChart : ComponentBase
         }
 
         // Hover tooltip (in SVG using foreignObject)
-        if (_hoveredIndex.HasValue)
+        if (_hoveredIndex.HasValue && _hoveredIndex.Value < Data.Count)
         {
             var idx = _hoveredIndex.Value;
             // _hoveredIndex is only set by a hover on a bar that is currently drawn. If Data
-            // shrinks while a bar is hovered, this index can point past the end of the list.
+            // shrinks while a bar is hovered, an index past the end of the list is skipped.
             var item = Data[idx];
             const double tooltipX = 6.0;
             // The tooltip is centred on the hovered band, raised 20 units, and kept at least 2
