@@ -154,7 +154,7 @@ public class HeatmapChart : ComponentBase
             // With duplicate coordinates the first matching cell supplies the tooltip text, while
             // every duplicate draws its own rect.
             var hoveredCell = Cells.FirstOrDefault(c => c.X == hvX && c.Y == hvY);
-            if (hoveredCell is not null)
+            if (hoveredCell is not null && hvX >= 0 && hvX < cols && hvY >= 0 && hvY < rows)
             {
                 var cHCx = ChartLeft + (hvX * cellW);
                 var cHCy = ChartTop + (hvY * cellH);
