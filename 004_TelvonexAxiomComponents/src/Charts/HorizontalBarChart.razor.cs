@@ -67,6 +67,8 @@ public class HorizontalBarChart : ComponentBase
         }
 
         var count = sorted.Count;
+        // A hover left over from a longer list is ignored rather than indexed.
+        var hover = _hoveredIndex < count ? _hoveredIndex : null;
         // Each row gets an equal share of the height and the bar fills 62% of it; with 5 points
         // rows are 54 tall and bars 33.48.
         var rowH = ChartHeight / count;
@@ -121,7 +123,7 @@ public class HorizontalBarChart : ComponentBase
             // sort order decides which bar gets which colour.
             var barColor = BarColor ?? ChartPalette.GetColor(idx);
             // While one bar is hovered, all the others are dimmed to 0.3 opacity.
-            var dimmed = _hoveredIndex.HasValue && _hoveredIndex.Value != idx;
+            var dimmed = hover.HasValue && hover.Value != idx;
 
             // Label right edge at x = 102 sits 8 units left of the plot start at 110.
             __builder.AddMarkupContent(19,
@@ -165,9 +167,9 @@ public class HorizontalBarChart : ComponentBase
                 $"<text x=\"{F(lx)}\" y=\"{F(bx + (barH / 2) + 3)}\" text-anchor=\"{anchor}\" class=\"text-[10px] font-semibold pointer-events-none\" fill=\"{fill}\">{FormatValue(point.Value)}</text>");
         }
 
-        if (_hoveredIndex.HasValue)
+        if (hover.HasValue)
         {
-            var hi = _hoveredIndex.Value;
+            var hi = hover.Value;
             // The hovered index refers to the sorted list, matching the order the bars were drawn
             // in.
             var pt = sorted[hi];
