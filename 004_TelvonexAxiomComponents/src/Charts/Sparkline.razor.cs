@@ -176,9 +176,9 @@ public class Sparkline : ComponentBase
         }
 
         // Hover marker
-        var hoverVal = _hoverIndex;
+        var hoverVal = _hoverIndex < Values.Count ? _hoverIndex : null;
         // The hover index is only ever set from the strips for indices below Values.Count; if
-        // Values shrinks between renders, Values[hi] can go out of range.
+        // Values shrinks between renders, an index past the end is ignored.
         if (hoverVal is int hi)
         {
             b.OpenElement(42, "line");
@@ -230,7 +230,7 @@ public class Sparkline : ComponentBase
 
         // Hover tooltip — pinned above the chart at the hovered point's x.
         // Rendered outside the SVG so HTML scaling doesn't blur the text.
-        if (_hoverIndex is { } hIdx)
+        if (hoverVal is { } hIdx)
         {
             // Matches X without the padding, so the tooltip can sit up to 4 view units off the
             // point near the ends.
