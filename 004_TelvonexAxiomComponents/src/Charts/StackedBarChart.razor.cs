@@ -148,7 +148,7 @@ public class StackedBarChart : ComponentBase
 
         // Hover tooltip
         var hoverVal = _hoveredGroup;
-        if (hoverVal is int hg)
+        if (hoverVal is int hg && hg < groupCount)
         {
             var hCx = ChartLeft + hg * groupStride + (groupStride - barWidth) / 2;
             var hTotal = groupTotals[hg];
