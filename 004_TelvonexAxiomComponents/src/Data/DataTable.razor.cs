@@ -137,15 +137,17 @@ public class DataTable<TItem> : ComponentBase
             // still shows the arrow.
             if (_sortColumn?.Property is not null)
             {
-                // Sorting compares the string form of the value, so numbers and dates order as
-                // text (e.g. "10" before "9"); null values sort by a null key.
+                // Comparable values (numbers, dates) sort by their own order; other values
+                // compare by their string form; null values sort by a null key.
                 items = _sortAsc
-                    ? items.OrderBy(i => _sortColumn.Property(i)?.ToString())
-                    : items.OrderByDescending(i => _sortColumn.Property(i)?.ToString());
+                    ? items.OrderBy(i => SortKey(_sortColumn.Property(i)))
+                    : items.OrderByDescending(i => SortKey(_sortColumn.Property(i)));
             }
             return items;
         }
     }
+
+    private static object? SortKey(object? value) => value is IComparable ? value : value?.ToString();
 
     private IEnumerable<TItem> PagedItems
     {
@@ -481,7 +483,7 @@ public class DataTable<TItem> : ComponentBase
         else _selectedItems.Remove(item);
         // Select-all is recomputed against the current filtered rows, so narrowing the search can
         // flip it on when every visible row is already checked.
-        _allSelected = _selectedItems.Count == FilteredItems.Count();
+        _allSelected = FilteredItems.Any() && FilteredItems.All(_selectedItems.Contains);
     }
 
     private void ToggleSelectAll(bool selected)
