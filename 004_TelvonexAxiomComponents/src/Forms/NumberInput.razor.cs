@@ -4,6 +4,7 @@ using Telvonex.Axiom.Components.Primitives;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
+using System.Globalization;
 using System.Linq.Expressions;
 
 /// <summary>
@@ -56,11 +57,11 @@ public class NumberInput : ComponentBase
         __builder.AddAttribute(18, "id", _id);
         __builder.AddAttribute(19, "name", _name);
         __builder.AddAttribute(20, "type", "number");
-        __builder.AddAttribute(21, "value", Value);
+        __builder.AddAttribute(21, "value", Value?.ToString(CultureInfo.InvariantCulture));
         __builder.AddAttribute(22, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, OnInput));
-        __builder.AddAttribute(23, "min", Min);
-        __builder.AddAttribute(24, "max", Max);
-        __builder.AddAttribute(25, "step", Step);
+        __builder.AddAttribute(23, "min", Min?.ToString(CultureInfo.InvariantCulture));
+        __builder.AddAttribute(24, "max", Max?.ToString(CultureInfo.InvariantCulture));
+        __builder.AddAttribute(25, "step", Step.ToString(CultureInfo.InvariantCulture));
         __builder.AddAttribute(26, "placeholder", Placeholder);
         __builder.AddAttribute(27, "disabled", Disabled);
         // Dynamic class
@@ -200,9 +201,9 @@ public class NumberInput : ComponentBase
     /// </summary>
     private async Task OnInput(ChangeEventArgs e)
     {
-        // Parsing uses the current culture, so separators follow the server thread's culture
-        // settings.
-        if (decimal.TryParse(e.Value?.ToString(), out var parsed))
+        // Parsing uses the invariant culture, matching the point-separated value the browser
+        // sends.
+        if (decimal.TryParse(e.Value?.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out var parsed))
         {
             Value = parsed;
             await ValueChanged.InvokeAsync(parsed);
