@@ -2,6 +2,7 @@ namespace Telvonex.Axiom.Components.Forms;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using System.Globalization;
 
 /// <summary>
 /// Slider bound to a non-null decimal between Min and Max, with the current value optionally shown
@@ -41,11 +42,11 @@ public class RangeInput : ComponentBase
         // input
         __builder.OpenElement(10, "input");
         __builder.AddAttribute(11, "type", "range");
-        __builder.AddAttribute(12, "value", Value);
+        __builder.AddAttribute(12, "value", Value.ToString(CultureInfo.InvariantCulture));
         __builder.AddAttribute(13, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, OnInput));
-        __builder.AddAttribute(14, "min", Min);
-        __builder.AddAttribute(15, "max", Max);
-        __builder.AddAttribute(16, "step", Step);
+        __builder.AddAttribute(14, "min", Min.ToString(CultureInfo.InvariantCulture));
+        __builder.AddAttribute(15, "max", Max.ToString(CultureInfo.InvariantCulture));
+        __builder.AddAttribute(16, "step", Step.ToString(CultureInfo.InvariantCulture));
         __builder.AddAttribute(17, "disabled", Disabled);
 
         // classes
@@ -88,7 +89,7 @@ public class RangeInput : ComponentBase
     /// </summary>
     private async Task OnInput(ChangeEventArgs e)
     {
-        if (decimal.TryParse(e.Value?.ToString(), out var parsed))
+        if (decimal.TryParse(e.Value?.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out var parsed))
         {
             Value = parsed;
             await ValueChanged.InvokeAsync(Value);
