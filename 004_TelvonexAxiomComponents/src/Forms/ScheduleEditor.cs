@@ -453,7 +453,10 @@ public class ScheduleEditor : ComponentBase
         // Blank and whitespace-only values become null and the rest is trimmed, so " 0 2 * * *"
         // and "0 2 * * *" compare equal and do not reset the controls.
         if (_initialized && incoming == _lastValue)
+        {
+            Recompute();
             return;
+        }
 
         _initialized = true;
         _lastValue = incoming;
