@@ -77,8 +77,8 @@ public class Card : ComponentBase
     {
         // Enter and Space activate the card as a native button does; other keys are ignored.
         if (!Interactive || (e.Key != "Enter" && e.Key != " ")) return Task.CompletedTask;
-        // Called without event args, so handlers get a default MouseEventArgs for keyboard
+        // Handlers get a default MouseEventArgs for keyboard
         // activation.
-        return OnClick.InvokeAsync();
+        return OnClick.InvokeAsync(new Microsoft.AspNetCore.Components.Web.MouseEventArgs());
     }
 }
