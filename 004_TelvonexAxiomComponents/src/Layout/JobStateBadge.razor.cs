@@ -83,6 +83,7 @@ public class JobStateBadge : ComponentBase
         JobRunState.Failed      => "Last run failed",
         JobRunState.Overdue     => "Overdue",
         JobRunState.Paused      => "Paused",
+        JobRunState.Cancelling  => "Cancelling",
         _                       => "Idle"
     };
 }
