@@ -66,6 +66,8 @@ public class Menu : ComponentBase
             __builder2.AddContent(9, ChildContent);
             __builder2.CloseElement();
         }));
+        // A chosen item closes the menu; MenuItem itself does not.
+        __builder.AddComponentParameter(10, "CloseOnContentClick", true);
         __builder.CloseComponent();
     }
 }

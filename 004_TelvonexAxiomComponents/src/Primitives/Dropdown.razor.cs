@@ -8,7 +8,7 @@ namespace Telvonex.Axiom.Components.Primitives;
 
 /// <summary>
 /// Button-like menu that renders Trigger always and Content only while open. Opening one instance
-/// closes every other open instance in the process, because they share a static set.
+/// closes every other open instance sharing its JS runtime, tracked in a static set.
 /// </summary>
 public class Dropdown : ComponentBase, IAsyncDisposable
 {
@@ -55,9 +55,10 @@ public class Dropdown : ComponentBase, IAsyncDisposable
     [Parameter]
     public DropdownPlacement Placement { get; set; } = DropdownPlacement.BottomLeft;
 
-    /// <summary>Whether clicking inside the content closes the dropdown. Defaults to true.</summary>
+    /// <summary>Whether clicking inside the content closes the dropdown. Defaults to false, since
+    /// pickers keep the panel open while their content is clicked and close it themselves.</summary>
     [Parameter]
-    public bool CloseOnContentClick { get; set; } = true;
+    public bool CloseOnContentClick { get; set; }
 
     /// <summary>Extra CSS classes for the outer wrapper div.</summary>
     [Parameter]
@@ -122,8 +123,10 @@ public class Dropdown : ComponentBase, IAsyncDisposable
             builder.AddAttribute(15, "class",
                 $"{(Fixed ? "fixed" : "absolute")} z-50 {(Fixed ? string.Empty : PlacementClass)} {WidthClass} {(Fixed && !_anchored ? "invisible" : string.Empty)}");
             // Stops clicks inside the panel from reaching the backdrop or ancestors.
-            // CloseOnContentClick is not read anywhere in this class.
+            // When CloseOnContentClick is set, a click inside the panel closes the dropdown.
             builder.AddEventStopPropagationAttribute(16, "onclick", true);
+            if (CloseOnContentClick)
+                builder.AddAttribute(21, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Close));
             builder.AddElementReferenceCapture(17, element => _panelRef = element);
             builder.OpenElement(18, "div");
             builder.AddAttribute(19, "class", "bg-surface-raised border border-border rounded-md shadow-md overflow-hidden");
@@ -168,7 +171,8 @@ public class Dropdown : ComponentBase, IAsyncDisposable
         // consistent.
         if (!_isOpen) return;
         _isOpen = false;
-        _openInstances.Remove(this);
+        lock (_openInstances)
+            _openInstances.Remove(this);
         StateHasChanged();
     }
 
@@ -176,13 +180,17 @@ public class Dropdown : ComponentBase, IAsyncDisposable
     public void Open()
     {
         // Close any other open dropdown so only one is open at a time.
-        foreach (var other in _openInstances.ToArray())
+        Dropdown[] others;
+        lock (_openInstances)
+            others = _openInstances.Where(o => ReferenceEquals(o.JS, JS)).ToArray();
+        foreach (var other in others)
             if (!ReferenceEquals(other, this))
                 other.Close();
         // Other instances are closed first from a snapshot, because Close mutates _openInstances
         // during the loop.
         _isOpen = true;
-        _openInstances.Add(this);
+        lock (_openInstances)
+            _openInstances.Add(this);
         StateHasChanged();
     }
 
@@ -253,7 +261,8 @@ public class Dropdown : ComponentBase, IAsyncDisposable
     public async ValueTask DisposeAsync()
     {
         // Removal comes first so a disposed instance is never targeted by another dropdown's Open.
-        _openInstances.Remove(this);
+        lock (_openInstances)
+            _openInstances.Remove(this);
         await DisposeAnchorAsync();
         if (_module is not null)
         {
