@@ -77,12 +77,16 @@ public class Popover : ComponentBase
     public EventCallback<bool> OpenChanged { get; set; }
 
     /// <summary>
-    /// Every parent re-render copies Open over the internal state. An uncontrolled popover whose
-    /// parent does not bind Open can be reset to closed by an unrelated parent render.
+    /// Copies Open over the internal state only when the parameter value changes, so an
+    /// unrelated parent render does not reset an uncontrolled popover.
     /// </summary>
     protected override void OnParametersSet()
     {
-        _open = Open;
+        if (Open != _lastOpenParam)
+        {
+            _lastOpenParam = Open;
+            _open = Open;
+        }
     }
 
     // ── Markup ───────────────────────────────────────────────────
@@ -97,6 +101,7 @@ public class Popover : ComponentBase
         // tabindex -1 makes the wrapper focusable by script but not by Tab, so it can take part in
         // focus events.
         builder.AddAttribute(3, "tabindex", "-1");
+        builder.AddAttribute(13, "onfocusin", EventCallback.Factory.Create<FocusEventArgs>(this, HandleFocusIn));
 
         builder.OpenElement(4, "div");
         builder.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Toggle));
@@ -125,8 +130,8 @@ public class Popover : ComponentBase
     /// <summary>Toggle the open state. Useful for non-standard triggers.</summary>
     public async Task Toggle()
     {
-        // Toggle always notifies the parent. A controlled parent that does not store the new value
-        // will reset it on its next parameter pass.
+        // Toggle always notifies the parent. The toggled state holds until the parent changes
+        // Open.
         _open = !_open;
         await OpenChanged.InvokeAsync(_open);
     }
@@ -143,6 +148,13 @@ public class Popover : ComponentBase
 
     // ── Internal state ───────────────────────────────────────────
     private bool _open;
+    private bool _lastOpenParam;
+    private int _focusVersion;
+
+    private void HandleFocusIn(FocusEventArgs _)
+    {
+        _focusVersion++;
+    }
 
     /// <summary>Focus-out handler for the <c>&lt;input&gt;</c>. When a user clicks a list
     /// item, <c>onmousedown:preventDefault</c> prevents the input from losing focus, so
@@ -154,7 +166,10 @@ public class Popover : ComponentBase
         // The delay lets a click inside the panel or trigger be processed before the close.
         // Without it, focus moving to a panel button would close the popover first and drop the
         // click.
+        var version = ++_focusVersion;
         await Task.Delay(120);
+        // A focusin inside the wrapper during the delay means focus stayed within the popover.
+        if (version != _focusVersion) return;
         await Close();
     }
 
