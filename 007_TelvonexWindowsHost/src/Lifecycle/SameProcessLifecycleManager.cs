@@ -101,14 +101,14 @@ public class SameProcessLifecycleManager : IServiceLifecycleManager
             try
             {
                 var service = _settings.ServiceName;
-                // Empty or null names pass this check, so the command becomes "sc start" with no
+                // Empty or null names are rejected too, so the command never becomes "sc start" with no
                 // service name.
-                if (!string.IsNullOrEmpty(service) && service.IndexOfAny(ShellMetaCharacters) >= 0)
+                if (string.IsNullOrWhiteSpace(service) || service.IndexOfAny(ShellMetaCharacters) >= 0)
                 {
                     return Task.FromResult<ErrorOr<Success>>(
                         Error.Validation(
                             "InvalidServiceName",
-                            $"Service name '{service}' contains characters that are not allowed on a command line; the service was left running."));
+                            $"Service name '{service}' is empty or contains characters that are not allowed on a command line; the service was left running."));
                 }
 
                 // The relauncher must be started before StopApplication; once shutdown begins,
