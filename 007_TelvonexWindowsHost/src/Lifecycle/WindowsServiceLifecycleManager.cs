@@ -94,14 +94,14 @@ public class WindowsServiceLifecycleManager : IServiceLifecycleManager
 
             service.Start();
             // WaitForStatus blocks the calling thread and throws
-            // System.ServiceProcess.TimeoutException. This still matches the
-            // System.TimeoutException handler because that type derives from it.
+            // System.ServiceProcess.TimeoutException. That type is caught by
+            // the System.ServiceProcess.TimeoutException handler below.
             service.WaitForStatus(ServiceControllerStatus.Running, _settings.StartTimeout);
 
             _logger.LogInformation("Windows Service started successfully.");
             return ErrorOr.Result.Success;
         }
-        catch (System.TimeoutException)
+        catch (System.ServiceProcess.TimeoutException)
         {
             _logger.LogError("Timeout waiting for service to start.");
             return ErrorOr.Error.Failure(
@@ -169,7 +169,7 @@ public class WindowsServiceLifecycleManager : IServiceLifecycleManager
             _logger.LogInformation("Windows Service stopped successfully.");
             return ErrorOr.Result.Success;
         }
-        catch (System.TimeoutException)
+        catch (System.ServiceProcess.TimeoutException)
         {
             _logger.LogError("Timeout waiting for service to stop.");
             return ErrorOr.Error.Failure(
