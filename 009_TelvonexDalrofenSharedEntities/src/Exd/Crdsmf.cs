@@ -1,6 +1,7 @@
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
 {
     using System.Collections.Generic;
+    using System.Globalization;
     using Telvonex.Dalrofen.Shared.Metadata;
 
     /// <summary>
@@ -44,10 +45,10 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                                   .Select(s => 
                                   {
                                            if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                                           // decimal.TryParse uses the current culture, so the
-                                           // decimal separator that is accepted depends on the
-                                           // thread culture. A failed parse gives 0 and no error.
-                                           return decimal.TryParse(s, out var val) ? val : 0m;
+                                           // decimal.TryParse uses the invariant culture, so the
+                                           // decimal separator that is accepted is a dot whatever
+                                           // the thread culture. A failed parse gives 0 and no error.
+                                           return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                                   })
                                   .ToList();
                      }
