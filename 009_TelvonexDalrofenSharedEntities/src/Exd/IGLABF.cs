@@ -1,6 +1,7 @@
 using Telvonex.Dalrofen.Shared.Metadata;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
@@ -37,9 +38,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                             // values.
                             if (String.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            // TryParse uses the current culture, so the decimal separator depends
-                            // on the thread culture.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            // TryParse uses the invariant culture, so the decimal separator is
+                            // always a dot.
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -62,7 +63,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                         {
                             if (String.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
