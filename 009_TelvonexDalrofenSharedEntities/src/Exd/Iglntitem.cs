@@ -1,6 +1,7 @@
 using Telvonex.Dalrofen.Shared.Metadata;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
@@ -46,8 +47,8 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
 
-                            // Parsing follows the current culture's number format.
-                            if (decimal.TryParse(s, out var result))
+                            // Parsing follows the invariant culture's number format.
+                            if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
                                 return result;
 
                             return 0m;
