@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Exd;
@@ -12,7 +13,7 @@ internal class Iglscoabf
 	/// <summary>
 	/// Parsed again on every read, so each call returns a new list. Empty segments are dropped,
 	/// while "?", blank or unparsable segments become 0. For example, "10.5;;?;abc;7" gives [10.5,
-	/// 0, 0, 7]. Parsing uses the current culture.
+	/// 0, 0, 7]. Parsing uses the invariant culture.
 	/// </summary>
 	public List<decimal> amountValues
 	{
@@ -26,7 +27,7 @@ internal class Iglscoabf
 					{
 						if (string.IsNullOrWhiteSpace(s) || s == "?")
 							return 0m;
-						return decimal.TryParse(s, out decimal value) ? value : 0m;
+						return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : 0m;
 					})
 					.ToList();
 			}
@@ -52,7 +53,7 @@ internal class Iglscoabf
 					{
 						if (string.IsNullOrWhiteSpace(s) || s == "?")
 							return 0m;
-						return decimal.TryParse(s, out decimal value) ? value : 0m;
+						return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : 0m;
 					})
 					.ToList();
 			}
