@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Telvonex.Dalrofen.Shared.Metadata;
 
@@ -107,9 +108,9 @@ internal class Lvyrb
                         // 2.5].
                         if (string.IsNullOrWhiteSpace(s) || s == "?")
                             return 0m;
-                        // Parsing uses the current culture, so under a comma-decimal culture "2.5"
-                        // may not read as 2.5; any piece that cannot be parsed becomes 0.
-                        return decimal.TryParse(s, out var val) ? val : 0m;
+                        // Parsing uses the invariant culture, so "2.5" reads as 2.5 under any
+                        // culture; any piece that cannot be parsed becomes 0.
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                     })
                     .ToList();
             }
