@@ -1,6 +1,7 @@
 using Telvonex.Dalrofen.Shared.Metadata;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -28,11 +29,11 @@ internal class Dogtmf
         {
             if (!string.IsNullOrEmpty(amt))
             {
-                // decimal.TryParse uses the current culture, so a decimal separator that differs
-                // from the stored text parses to 0.
+                // decimal.TryParse uses the invariant culture, so the stored text parses the same
+                // under any current culture.
                 return amt
                     .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => (string.IsNullOrWhiteSpace(s) || s == "?") ? 0m : (decimal.TryParse(s, out var v) ? v : 0m))
+                    .Select(s => (string.IsNullOrWhiteSpace(s) || s == "?") ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v) ? v : 0m))
                     .ToList();
             }
             // Returns an empty list, never null, when amt is null or empty.
@@ -51,7 +52,7 @@ internal class Dogtmf
             {
                 return range
                     .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => (string.IsNullOrWhiteSpace(s) || s == "?") ? 0m : (decimal.TryParse(s, out var v) ? v : 0m))
+                    .Select(s => (string.IsNullOrWhiteSpace(s) || s == "?") ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v) ? v : 0m))
                     .ToList();
             }
             return new List<decimal>();
