@@ -122,7 +122,7 @@ internal class Muntmf
     public List<decimal> basicValues => !string.IsNullOrEmpty(basic) ? 
         basic.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
     /// Same rule as basicValues, applied to rate. Parsing uses the current culture, so "1,5" and
