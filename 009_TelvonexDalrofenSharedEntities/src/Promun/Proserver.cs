@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Telvonex.Dalrofen.Shared.Metadata;
 
@@ -61,13 +62,13 @@ internal class Proserver
     public string sched_next_time { get; set; } = string.Empty; // List<decimal> splitted by ;
     /// <summary>
     /// A question mark or bad part becomes zero, so "8.5;?;x" gives 8.5, 0 and 0. Parsing uses the
-    /// current culture.
+    /// invariant culture.
     /// </summary>
     public List<decimal> sched_next_timeValues => !string.IsNullOrEmpty(this.sched_next_time)
             ? this.sched_next_time.Split([';'], StringSplitOptions.RemoveEmptyEntries)
                 .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                                ? decimal.Zero
-                               : decimal.TryParse(s, out var result)
+                               : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result)
                                     ? result
                                     : decimal.Zero).ToList()
             : [];
@@ -99,7 +100,7 @@ internal class Proserver
             ? this.sched_interval.Split([';'], StringSplitOptions.RemoveEmptyEntries)
                 .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                                ? decimal.Zero
-                               : decimal.TryParse(s, out var result)
+                               : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result)
                                     ? result
                                     : decimal.Zero).ToList()
             : [];
