@@ -135,7 +135,21 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
         if (!_cache.TryGetValue(moduleName, out var cachedEntry))
         {
             // Trigger load to populate cache and source information
-            await GetConfigurationAsync<object>(moduleName, ct);
+            switch (moduleName)
+            {
+                case BusinessLogicNames.Receipting:
+                    await GetConfigurationAsync<ReceiptingBusinessLogic>(moduleName, ct);
+                    break;
+                case BusinessLogicNames.Creditors:
+                    await GetConfigurationAsync<CreditorsBusinessLogic>(moduleName, ct);
+                    break;
+                case BusinessLogicNames.System:
+                    await GetConfigurationAsync<PromunOptions>(moduleName, ct);
+                    break;
+                case BusinessLogicNames.Allocation:
+                    await GetConfigurationAsync<RatioAllocationConfig>(moduleName, ct);
+                    break;
+            }
             _cache.TryGetValue(moduleName, out cachedEntry);
         }
 
