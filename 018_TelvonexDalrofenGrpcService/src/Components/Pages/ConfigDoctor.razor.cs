@@ -260,9 +260,8 @@ public class ConfigDoctor : ComponentBase
         try
         {
             var configs = await ConfigRepo.GetAllConfigsAsync();
-            // ToDictionary throws on keys that differ only by case, because the comparer is
-            // case-insensitive. That exception lands in the catch below and is shown as a load
-            // error instead of a report.
+            // The repository keeps one row per key whatever its case, so this case-insensitive
+            // ToDictionary sees no duplicates.
             var configByKey = configs.ToDictionary(config => config.ConfigKey, StringComparer.OrdinalIgnoreCase);
             var issues = new List<DoctorIssue>();
             var valid = 0;

@@ -343,8 +343,8 @@ public partial class ConfigSection : ComponentBase
         try
         {
             var dbConfigs = await ConfigRepo.GetConfigsByModuleAsync(Module);
-            // ToDictionary throws if two stored keys differ only by case. The catch below then
-            // reports the whole module as a database error.
+            // The repository keeps one row per key whatever its case, so ToDictionary sees no
+            // duplicates.
             var dbLookup = dbConfigs.ToDictionary(c => c.ConfigKey, StringComparer.OrdinalIgnoreCase);
 
             foreach (var config in _configs)

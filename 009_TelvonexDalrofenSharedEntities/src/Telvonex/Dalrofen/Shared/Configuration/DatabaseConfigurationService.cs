@@ -342,7 +342,8 @@ public class DatabaseConfigurationService : IDatabaseConfigurationService
 
         // Keys here are compared without regard to case, like the override keys, so an override
         // such as "receipting.x" replaces the database row "Receipting.X" rather than adding a
-        // second entry. Two database rows differing only by case make ToDictionary throw.
+        // second entry. The repository keeps one row per key whatever its case, so ToDictionary
+        // sees no duplicates.
         var merged = dbConfigs.ToDictionary(c => c.ConfigKey, StringComparer.OrdinalIgnoreCase);
 
         foreach (var (key, value) in overrides)

@@ -44,8 +44,8 @@ public class SdkConfigRepository : ISdkConfigRepository
 
     /// <summary>
     /// Loads the whole table once per instance and keeps it until a write clears it, so later reads
-    /// never see rows changed by other instances. Keys compare case-insensitively, so two rows
-    /// whose keys differ only by case would make ToDictionary throw.
+    /// never see rows changed by other instances. Keys compare case-insensitively, so of two rows
+    /// whose keys differ only by case, only the first loaded is kept.
     /// </summary>
     private async Task EnsureCacheAsync(CancellationToken ct)
     {
@@ -58,7 +58,13 @@ public class SdkConfigRepository : ISdkConfigRepository
         // A missing table yields an empty list, so every read reports no configs instead of
         // failing.
         var configs = await FetchAllFromDbAsync(ct);
-        _cache = configs.ToDictionary(c => c.ConfigKey, StringComparer.OrdinalIgnoreCase);
+        var cache = new Dictionary<string, SdkConfig>(StringComparer.OrdinalIgnoreCase);
+        foreach (var c in configs)
+        {
+            if (!cache.TryAdd(c.ConfigKey, c))
+                _logger.LogWarning("Duplicate config key differing only by case ignored: {ConfigKey}", c.ConfigKey);
+        }
+        _cache = cache;
     }
 
     /// <summary>
