@@ -76,13 +76,13 @@ public sealed class SchemaRemediationService
                         "(the ODBC UID/PWD is used when unset)");
         }
 
-        var host = apply.Host ?? "127.0.0.1";
+        var host = string.IsNullOrWhiteSpace(apply.Host) ? "127.0.0.1" : apply.Host;
 
         // Resolve the broker address rather than take it on trust, so an unreachable broker is
         // reported here instead of part way through the load.
         if (dlc is not null && port > 0 && reasons.Count == 0)
         {
-            if (apply.Host is not null)
+            if (!string.IsNullOrWhiteSpace(apply.Host))
             {
                 // Operator-pinned: respect it and only check that it answers.
                 if (!await IsPortOpenAsync(apply.Host, port, ct))
@@ -319,7 +319,7 @@ public sealed class SchemaRemediationService
         }
 
         // Fallback only when the override pair is incomplete; a single override value still wins
-        // over the connection string through the ?? below, so a configured User with an ODBC PWD
+        // over the connection string unless it is blank, so a configured User with an ODBC PWD
         // is a valid mix.
         if (!_configuration.ConnectionStrings.TryGetValue(databaseName, out var connectionString)
             || string.IsNullOrWhiteSpace(connectionString))
@@ -332,7 +332,8 @@ public sealed class SchemaRemediationService
             var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
             var user = Pick(builder, "UID", "User ID", "User", "LogonID");
             var password = Pick(builder, "PWD", "Password");
-            return (apply.User ?? user, apply.Password ?? password);
+            return (string.IsNullOrWhiteSpace(apply.User) ? user : apply.User,
+                string.IsNullOrWhiteSpace(apply.Password) ? password : apply.Password);
         }
         catch
         {
