@@ -3,6 +3,7 @@ using Telvonex.Dalrofen.Shared.Entities.Hrs;
 using Telvonex.Dalrofen.Shared.Metadata;
 using Dapper;
 using Microsoft.Extensions.Logging;
+using System.Runtime.CompilerServices;
 
 namespace Telvonex.Dalrofen.Modules.HumanResources.Persistence;
 
@@ -12,7 +13,7 @@ internal partial class HumanResourcesRepository : IHumanResourcesRepository
     public async IAsyncEnumerable<Employee> GetEmployeesByMajorCodeAsync(
         string majorCode, 
         bool activeOnly, 
-        CancellationToken cancellationToken = default)
+        [EnumeratorCancellation] CancellationToken cancellationToken = default)
     {
         // The connection is disposed when enumeration finishes or the caller stops iterating
         // early. Rows are read lazily, so it stays open for the whole stream.
