@@ -18,6 +18,7 @@ public sealed class CallerRegistry
 
     private readonly Dictionary<string, ResolvedCaller> _byKeyHash;
     private readonly IReadOnlyList<ResolvedCaller> _callers;
+    private readonly bool _anyConfigured;
 
     public CallerRegistry(
         IOptions<PromunOptions> options,
@@ -108,13 +109,15 @@ public sealed class CallerRegistry
 
         _byKeyHash = index;
         _callers = accepted;
+        _anyConfigured = configured.Any();
 
         // Counts accepted callers only. If every configured entry was rejected, IsConfigured is
-        // false and writes go unauthenticated.
+        // still true and every write is refused.
         if (accepted.Count == 0)
         {
-            logger.LogWarning(
-                "No receipting callers configured (Promun:Receipting:Callers). Every application posts " +
+            logger.LogWarning(_anyConfigured
+                ? "Every receipting caller in Promun:Receipting:Callers was rejected; every write is refused until one is fixed."
+                : "No receipting callers configured (Promun:Receipting:Callers). Every application posts " +
                 "as the single configured machine/operator, unauthenticated. Configure one caller per " +
                 "connected application so each has its own till.");
         }
@@ -130,7 +133,7 @@ public sealed class CallerRegistry
     /// Whether any caller was configured. Until one is, every call proceeds
     /// without a caller identity; once one is, an unidentified write is refused.
     /// </summary>
-    public bool IsConfigured => _callers.Count > 0;
+    public bool IsConfigured => _anyConfigured;
 
     public IReadOnlyList<ResolvedCaller> Callers => _callers;
 

@@ -25,4 +25,21 @@ public class ReceiptingConfigGrpcTests(HostFactory host)
         }).ResponseAsync);
         Assert.Equal(StatusCode.FailedPrecondition, ex.StatusCode);
     }
+
+    [Fact]
+    public async Task Callers_that_are_all_rejected_refuse_an_unkeyed_write()
+    {
+        using var rejected = host.WithWebHostBuilder(b => b.ConfigureAppConfiguration(c => c.AddInMemoryCollection(new Dictionary<string, string?>
+        {
+            ["Promun:Receipting:Callers:0:Name"] = "till", ["Promun:Receipting:Callers:0:ApiKey"] = "k1",
+            ["Promun:Receipting:Callers:0:MachineNumber"] = "0", ["Promun:Receipting:Callers:0:OperatorCode"] = "A",
+        })));
+        var channel = GrpcChannel.ForAddress(rejected.Server.BaseAddress, new GrpcChannelOptions { HttpHandler = rejected.Server.CreateHandler() });
+        var client = new R.ReceiptingService.ReceiptingServiceClient(channel);
+        var ex = await Assert.ThrowsAsync<RpcException>(() => client.CreateCashPaymentAsync(new R.CreateCashPaymentRequest
+        {
+            Lines = { new R.ReceiptLine { SequenceNumber = 1, IncomeCode = "H99A", Amount = new Money { Amount = "1.00" }, Consumer = new() { AccountNumber = "990401" } } },
+        }).ResponseAsync);
+        Assert.Equal(StatusCode.Unauthenticated, ex.StatusCode);
+    }
 }
