@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.GrpcService.Common;
 using Telvonex.Dalrofen.GrpcService.Receipting;
 using Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting;
@@ -45,8 +46,8 @@ public static class ReceiptMapper
             response.GrandTotal = MoneyMapper.ToProtoMoney(receipt.GrandTotal, receipt.CurrencyCode);
             response.CurrencyCode = receipt.CurrencyCode;
             // Six fixed decimals keep the rate as a string, so it is not rounded through a binary
-            // float; 1.5 becomes "1.500000" under the current culture.
-            response.ExchangeRate = receipt.ExchangeRate.ToString("F6");
+            // float; 1.5 becomes "1.500000" under the invariant culture.
+            response.ExchangeRate = receipt.ExchangeRate.ToString("F6", CultureInfo.InvariantCulture);
 
             // Change is only reported for cash with a positive tendered amount; other payment
             // types leave ChangeAmount unset.
@@ -107,7 +108,7 @@ public static class ReceiptMapper
             VatAmount = MoneyMapper.ToProtoMoney(receipt.TotalVATAmount, receipt.CurrencyCode),
             GrandTotal = MoneyMapper.ToProtoMoney(receipt.GrandTotal, receipt.CurrencyCode),
             CurrencyCode = receipt.CurrencyCode,
-            ExchangeRate = receipt.ExchangeRate.ToString("F6")
+            ExchangeRate = receipt.ExchangeRate.ToString("F6", CultureInfo.InvariantCulture)
         };
 
         if (receipt.PaymentType == PaymentType.Cash && receipt.AmountTendered > 0)
@@ -242,11 +243,11 @@ public static class ReceiptMapper
         {
             TokenNumber = token.TokenNumber,
             MeterNumber = token.MeterNumber,
-            Units = token.Units.ToString("F2"),
+            Units = token.Units.ToString("F2", CultureInfo.InvariantCulture),
             ServiceValue = MoneyMapper.ToProtoMoney(token.ServiceValue),
-            FreeUnits = token.FreeUnits.ToString("F2"),
+            FreeUnits = token.FreeUnits.ToString("F2", CultureInfo.InvariantCulture),
             FreeAmount = MoneyMapper.ToProtoMoney(token.FreeAmount),
-            SubsidizedUnits = token.SubsidizedUnits.ToString("F2"),
+            SubsidizedUnits = token.SubsidizedUnits.ToString("F2", CultureInfo.InvariantCulture),
             TariffNumber = token.TariffNumber,
             FreeReason = token.FreeReason ?? string.Empty,
             ResponseMessage = token.ResponseMessage ?? string.Empty,
