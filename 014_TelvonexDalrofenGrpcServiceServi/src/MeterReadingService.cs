@@ -1,5 +1,6 @@
 using Telvonex.Dalrofen.GrpcService.MeterReading;
 using Telvonex.Dalrofen.GrpcService.Services.Mappers;
+using System.Globalization;
 using Grpc.Core;
 using Microsoft.Extensions.Logging;
 
@@ -40,12 +41,12 @@ public class MeterReadingService : MeterReading.MeterReadingService.MeterReading
 
             foreach (var input in request.Readings)
             {
-                // decimal.Parse uses the server's current culture, so "12.5" and "12,5" can parse
-                // differently depending on the host. Any parse failure aborts the whole call
+                // decimal.Parse uses the invariant culture, so a point is the decimal mark
+                // whatever the host's culture. Any parse failure aborts the whole call
                 // before anything executes, and ErrorMapper turns it into a status.
                 builder.WithReading(
                     input.MeterNumber,
-                    decimal.Parse(input.NewReading),
+                    decimal.Parse(input.NewReading, CultureInfo.InvariantCulture),
                     string.IsNullOrWhiteSpace(input.ReasonCode) ? null : input.ReasonCode);
             }
 
@@ -92,7 +93,7 @@ public class MeterReadingService : MeterReading.MeterReadingService.MeterReading
                     // runs.
                     readings.Add(new Telvonex.Dalrofen.Modules.MeterReading.Domain.MeterReading.MeterReadingInput(
                         input.MeterNumber,
-                        decimal.Parse(input.NewReading),
+                        decimal.Parse(input.NewReading, CultureInfo.InvariantCulture),
                         string.IsNullOrWhiteSpace(input.ReasonCode) ? null : input.ReasonCode));
                 }
 
