@@ -48,6 +48,9 @@ public class CreditorsTests
         foreach (var (invoice, amount) in new[] { ("INV-A" + batch.BatchNumber, 100.25m), ("INV-B" + batch.BatchNumber, 250.25m) })
             await Crd.AddTransaction().ToBatch(batch.BatchNumber).ForCreditor(770101)
                 .WithInvoice(invoice, amount).OnDate(DateTime.Today.AddDays(-3)).ExecuteAsync(sp);
+        // A capture outside this service leaves the stored total behind; finalizing recomputes it.
+        using (var exd = StandInDb.Open("exd"))
+            exd.Execute("UPDATE PUB.crdtcf SET \"comp-total\" = 0 WHERE \"batch-no\" = ?", new { batch.BatchNumber });
 
         var result = await Crd.FinalizeBatchAsync(batch.BatchNumber, sp);
         Assert.Equal("Balanced", result.Status);

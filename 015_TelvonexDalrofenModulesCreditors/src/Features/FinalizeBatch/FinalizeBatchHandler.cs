@@ -68,8 +68,8 @@ internal class FinalizeBatchHandler
                 $"Use ForceBalance flag to override.");
         }
 
-        // Builds a fresh header that keeps every stored field of the validated batch and changes
-        // only BatchStatus to "B" or "F".
+        // Builds a fresh header that keeps the stored fields of the validated batch, takes the
+        // recalculated totals, and sets BatchStatus to "B" or "F".
         var updatedBatch = new BatchHeader
         {
             Company = batch.Company,
@@ -79,8 +79,8 @@ internal class FinalizeBatchHandler
             BranchCode = batch.BranchCode,
             CommonBankCode = batch.CommonBankCode,
             BatchType = batch.BatchType,
-            ManualTotal = batch.ManualTotal,
-            ComputerTotal = batch.ComputerTotal,
+            ManualTotal = manualTotal,
+            ComputerTotal = computerTotal,
             BatchStatus = statusCode
         };
 
