@@ -105,13 +105,18 @@ internal class LookupsRepository : ILookupsRepository
 
         _logger.LogDebug("Searching batches with filters: batchNumber={BatchNumber}, batchDate={BatchDate}, batchType={BatchType}, bankCode={BankCode}, branchCode={BranchCode}", batchNumber, batchDate, batchType, bankCode, branchCode);
 
-        // The ? markers are bound by position, so the order of these properties must follow the
-        // order in which their clauses were added.
-        var results = await connection.QueryAsync<BatchSummary>(sql, new
+        // The ? markers are bound by position, so the order in which these values are added must
+        // follow the order in which their clauses were added.
+        var parameters = new DynamicParameters();
+        if (batchDate.HasValue)
         {
-            BatchDate = batchDate,
-            BatchType = batchType
-        });
+            parameters.Add("BatchDate", batchDate);
+        }
+        if (!string.IsNullOrWhiteSpace(batchType))
+        {
+            parameters.Add("BatchType", batchType);
+        }
+        var results = await connection.QueryAsync<BatchSummary>(sql, parameters);
         // Materialised to a list so the rows are read before the connection is disposed at the end
         // of the method.
         return results.ToList();
