@@ -63,6 +63,9 @@ internal class AutoAllocationService : IAutoAllocationService
         _logger.LogDebug("Processing auto-allocation for receipt with {LineCount} lines", receipt.Lines.Count);
 
         var processedLines = new List<ReceiptLine>();
+        // Regular lines keep their own sequence numbers, so allocated lines skip those numbers.
+        var reservedSequences = receipt.Lines.Where(l => !IsAutoAllocation(l)).Select(l => l.SequenceNumber).ToHashSet();
+        var nextSequence = 0;
 
         foreach (var line in receipt.Lines)
         {
@@ -98,10 +101,11 @@ internal class AutoAllocationService : IAutoAllocationService
                     // when there was no priority config, or with ratio allocation, which passes
                     // the unresolved code straight through.
                     var incomeCode = ResolveAllocatedIncomeCode(allocation, line);
+                    do { nextSequence++; } while (reservedSequences.Contains(nextSequence));
 
                     var allocatedLine = new ReceiptLine
                     {
-                        SequenceNumber = processedLines.Count + 1,
+                        SequenceNumber = nextSequence,
                         IncomeCode = incomeCode,
                         IncomeType = IncomeType.Consumer, // Always consumer for auto-allocation
                         AccountNumber = allocation.AccountNumber.ToString(),

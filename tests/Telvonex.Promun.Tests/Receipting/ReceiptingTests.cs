@@ -14,7 +14,7 @@ namespace Telvonex.Promun.Tests.Receipting;
 
 /// <summary>
 /// Machine 16 / operator R16, account 1600001 with balance types 1601 (code R16A, "60;40") and 1602
-/// (code R16B, "50") and account 1600002 (1601, "10"), paid in the order 1602, 1601 (inccof company 16); bank 16 with GL 1600900;
+/// (code R16B, "50") and account 1600002 (1601, "10"; 1602, "5"), paid in the order 1602, 1601 (inccof company 16); bank 16 with GL 1600900;
 /// mun116 document type 1616; job 1616 (income code R16J, GL 1600201) and prepaid code R16P (GL 1600202). All of it is this file's own.
 /// </summary>
 public sealed class ReceiptingData
@@ -45,8 +45,8 @@ public sealed class ReceiptingData
         inc.Execute("INSERT INTO PUB.muntyp (\"bmf-type\", \"des-eng\", \"rcpt-code\", \"dr-alloc\") VALUES (1601, 'Rates', 'R16A', '1600101'), (1602, 'Refuse', 'R16B', '1600102')");
         inc.Execute("INSERT INTO PUB.inccof (company, \"mun-bmf-ord\", \"mun-resid-cr\", \"mun-gl-iface\", \"mun-gl-online\") VALUES (16, '1602;1601', 1601, 1, 1)");
         inc.Execute("INSERT INTO PUB.incparm (inclabel, incvalue) VALUES ('mun116', ?)", new { v = "P,,,,,,,,,,1601,1616" });
-        inc.Execute("INSERT INTO PUB.muncmf (acc, name, active, balance, \"last-tdf\", \"last-thf\", company) VALUES (?, 'Receipting Consumer', 1, 150, 0, 0, 16), (?, 'Other Consumer', 1, 10, 0, 0, 16)", new { Account, Other });
-        inc.Execute("INSERT INTO PUB.munbmf (acc, type, bal, interest, collect, company) VALUES (?, 1601, '60;40', '0', '0', 16), (?, 1602, '50', '0', '0', 16), (?, 1601, '10', '0', '0', 16)", new { a = Account, b = Account, Other });
+        inc.Execute("INSERT INTO PUB.muncmf (acc, name, active, balance, \"last-tdf\", \"last-thf\", company) VALUES (?, 'Receipting Consumer', 1, 150, 0, 0, 16), (?, 'Other Consumer', 1, 15, 0, 0, 16)", new { Account, Other });
+        inc.Execute("INSERT INTO PUB.munbmf (acc, type, bal, interest, collect, company) VALUES (?, 1601, '60;40', '0', '0', 16), (?, 1602, '50', '0', '0', 16), (?, 1601, '10', '0', '0', 16), (?, 1602, '5', '0', '0', 16)", new { a = Account, b = Account, Other, o = Other });
 
         using var exd = StandInDb.Open("exd");
         exd.Execute("DELETE FROM PUB.cshbnk WHERE bank = 16");
@@ -115,6 +115,16 @@ public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
 
         Assert.Equal(new[] { (1600101m, -70m), (1600102m, -50m), (1600900m, 120m) }, legs);
         Assert.Equal(0m, legs.Sum(l => l.Amount));
+    }
+
+    [Fact]
+    public async Task Lump_sum_split_before_a_regular_line_does_not_reuse_its_sequence_number()
+    {
+        var result = await ReceiptingApi.CashPayment(16, "R16").AddAutoAllocationLine("1600002", 15m, "Lump sum").AddJobLine("R16J", 1616, 30m, "Job").SaveAsync(Scope());
+
+        using var rec = StandInDb.Open("rec");
+        var sequences = rec.Query<int>("SELECT \"seq-no\" FROM PUB.munrct WHERE mcno = 16 AND recno = ?", new { result.ReceiptNo }).ToList();
+        Assert.Equal(3, sequences.Distinct().Count());
     }
 
     [Fact]
