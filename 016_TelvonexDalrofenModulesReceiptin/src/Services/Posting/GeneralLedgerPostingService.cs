@@ -458,6 +458,13 @@ internal class GeneralLedgerPostingService : IGeneralLedgerPostingService
 
         _logger.LogInformation("Compensating GL posting: {TransactionCount} transactions", glResult.Transactions.Count);
 
+        // Staged entries never reached the ledger, so they are reversed in mungltr.
+        if (glResult.Destination == "Staged")
+        {
+            await CompensateStagedGLAsync(glResult, cancellationToken);
+            return;
+        }
+
         using var connection = await _connectionManager.GetConnectionAsync("exd");
         using var transaction = connection.BeginTransaction(IsolationLevel.Serializable);
 
@@ -499,6 +506,43 @@ internal class GeneralLedgerPostingService : IGeneralLedgerPostingService
         {
             transaction.Rollback();
             _logger.LogError(ex, "Error compensating GL posting");
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// Reverses staged GL entries by staging opposite entries in mungltr.
+    /// </summary>
+    private async Task CompensateStagedGLAsync(GeneralLedgerPostingResult glResult, CancellationToken cancellationToken)
+    {
+        using var connection = await _connectionManager.GetConnectionAsync("inc");
+        using var transaction = connection.BeginTransaction(IsolationLevel.Serializable);
+
+        try
+        {
+            foreach (var stagedTxn in glResult.Transactions)
+            {
+                await _incomeRepository.StageGeneralLedgerEntryAsync(
+                    stagedTxn.AccountNumber.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    -stagedTxn.Amount,
+                    stagedTxn.TransactionType != "Debit",
+                    glResult.SagaId,
+                    DateTime.Today,
+                    "Reversal - Saga compensation",
+                    string.Empty,
+                    connection,
+                    transaction,
+                    cancellationToken);
+            }
+
+            transaction.Commit();
+
+            _logger.LogInformation("Staged GL posting compensated successfully");
+        }
+        catch (Exception ex)
+        {
+            transaction.Rollback();
+            _logger.LogError(ex, "Error compensating staged GL posting");
             throw;
         }
     }
