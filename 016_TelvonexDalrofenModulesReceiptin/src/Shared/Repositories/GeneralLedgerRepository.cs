@@ -281,9 +281,9 @@ public class GeneralLedgerRepository : IGeneralLedgerRepository
         catch (Exception ex)
         {
             _logger.LogError(ex, "Error getting VAT percentage for GL account: {GLAccountNumber}", glAccountNumber);
-            // Every failure, including a lost connection, returns 0 just as a missing or non-VAT
-            // account does. Callers cannot tell an error apart from a zero rate.
-            return 0m;
+            // Failures such as a lost connection are logged and rethrown, so callers can tell an
+            // error apart from a missing or non-VAT account, which returns 0.
+            throw;
         }
     }
 
