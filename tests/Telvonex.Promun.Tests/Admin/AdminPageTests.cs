@@ -87,6 +87,16 @@ public class AdminPageTests(HostFactory host)
             // The manager now opens through the saved DSN (ODBC drops the password from the string once open).
             using var applied = await connections.GetConnectionAsync("hrs");
             Assert.StartsWith("DSN=hrs;UID=promun;", applied.ConnectionString);
+
+            // A password holding ';' is stored quoted and is not sent back to the browser.
+            await using (var page = await AdminCircuit.OpenAsync(host, "/admin/connections"))
+            {
+                await page.ChangeAsync("Password", "pro;Database=rec", within: "hrs");
+                await page.ClickAsync("Save", "hrs");
+                await page.WaitForTextAsync("hrs: Connection string saved and applied");
+            }
+            Assert.Equal("DSN=hrs;UID=promun;PWD={pro;Database=rec}", SecureConfigStore.GetConnectionString("hrs"));
+            Assert.DoesNotContain("pro;Database=rec", await host.CreateClient().GetStringAsync("/admin/connections"));
         }
         finally
         {

@@ -114,9 +114,9 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     body.OpenElement(55, "input");
                     body.AddAttribute(56, "type", "password");
                     body.AddAttribute(57, "class", FieldInputClass);
-                    // The stored password is rendered back into the field's value, so it is
-                    // present in the page markup even though the input masks it.
-                    body.AddAttribute(58, "value", BindConverter.FormatValue(db.Password));
+                    // The stored password is not rendered back into the field's value, so it
+                    // stays out of the page markup; a value entered here replaces the stored one.
+                    body.AddAttribute(58, "value", BindConverter.FormatValue(""));
                     body.AddAttribute(59, "onchange", EventCallback.Factory.CreateBinder(this, value => db.Password = value, db.Password));
                     body.SetUpdatesAttributeName("value");
                     body.CloseElement();
@@ -302,13 +302,15 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
         /// </summary>
         private static void ParseConnectionString(DatabaseEntry db, string connStr)
         {
-            var parts = connStr.Split(';', StringSplitOptions.RemoveEmptyEntries);
+            var parts = SplitConnectionString(connStr);
             foreach (var part in parts)
             {
                 var idx = part.IndexOf('=');
                 if (idx < 0) continue;
                 var key = part[..idx].Trim();
                 var value = part[(idx + 1)..].Trim();
+                if (value.Length >= 2 && value[0] == '{' && value[^1] == '}')
+                    value = value[1..^1].Replace("}}", "}");
 
                 if (key.Equals("DSN", StringComparison.OrdinalIgnoreCase))
                     db.DsnName = value;
@@ -324,7 +326,44 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
         /// "DSN=rec;UID=;PWD=" is a possible result. ParseConnectionString reads this shape back.
         /// </summary>
         private string BuildConnectionString(DatabaseEntry db)
-            => $"DSN={db.DsnName};UID={db.Username};PWD={db.Password}";
+            => $"DSN={QuoteValue(db.DsnName)};UID={QuoteValue(db.Username)};PWD={QuoteValue(db.Password)}";
+
+        private static string QuoteValue(string value)
+            => value.Contains(';') || value.StartsWith('{') ? "{" + value.Replace("}", "}}") + "}" : value;
+
+        private static IEnumerable<string> SplitConnectionString(string connStr)
+        {
+            var part = new System.Text.StringBuilder();
+            var inBraces = false;
+            for (var i = 0; i < connStr.Length; i++)
+            {
+                var c = connStr[i];
+                if (inBraces)
+                {
+                    if (c == '}' && i + 1 < connStr.Length && connStr[i + 1] == '}')
+                    {
+                        part.Append("}}");
+                        i++;
+                        continue;
+                    }
+                    if (c == '}') inBraces = false;
+                }
+                else if (c == ';')
+                {
+                    if (part.Length > 0) yield return part.ToString();
+                    part.Clear();
+                    continue;
+                }
+                else if (c == '{')
+                {
+                    var s = part.ToString();
+                    var eq = s.IndexOf('=');
+                    if (eq >= 0 && s[(eq + 1)..].Trim().Length == 0) inBraces = true;
+                }
+                part.Append(c);
+            }
+            if (part.Length > 0) yield return part.ToString();
+        }
 
         private async Task TestConnection(DatabaseEntry db)
         {
