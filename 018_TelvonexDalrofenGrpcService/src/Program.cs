@@ -360,6 +360,24 @@ public class Program
                 });
             }
 
+            // Admin API posts sent by a browser must come from the same origin
+            // that the request targets; cross-site pages are refused.
+            app.Use(async (context, next) =>
+            {
+                if (HttpMethods.IsPost(context.Request.Method) &&
+                    context.Request.Path.StartsWithSegments("/admin/api"))
+                {
+                    var origin = context.Request.Headers.Origin.ToString();
+                    if (!string.IsNullOrEmpty(origin) &&
+                        !string.Equals(origin, $"{context.Request.Scheme}://{context.Request.Host}", StringComparison.OrdinalIgnoreCase))
+                    {
+                        context.Response.StatusCode = 403;
+                        return;
+                    }
+                }
+                await next();
+            });
+
             // gRPC services
             app.MapGrpcService<ReceiptingService>();
 
@@ -695,6 +713,7 @@ public class Program
                     eventID: 1000);
             }
             catch { /* swallow - Event Log write is best-effort */ }
+            return 1;
         }
         finally
         {
