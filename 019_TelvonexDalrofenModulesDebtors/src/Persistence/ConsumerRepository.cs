@@ -58,6 +58,7 @@ internal class ConsumerRepository : IConsumerRepository
     SUBSTRING(""phone"", 1, 60) AS phone,
     SUBSTRING(""email"", 1, 140) AS email,
     SUBSTRING(""vat-reg-no"", 1, 30) AS vat_reg_no,
+    SUBSTRING(""m-or-y"", 1, 2) AS m_or_y,
     ""print-acc"" AS print_acc
 FROM {Muncmf.GetTableName()}
 WHERE ""company"" = ?
@@ -101,6 +102,7 @@ WHERE ""company"" = ?
     SUBSTRING(""phone"", 1, 60) AS phone,
     SUBSTRING(""email"", 1, 140) AS email,
     SUBSTRING(""vat-reg-no"", 1, 30) AS vat_reg_no,
+    SUBSTRING(""m-or-y"", 1, 2) AS m_or_y,
     ""print-acc"" AS print_acc
 FROM {Muncmf.GetTableName()}
 WHERE ""company"" = ?
