@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 using Telvonex.Dalrofen.Modules.Debtors.Domain.Statements;
@@ -57,9 +58,9 @@ internal class TransactionParser : ITransactionParser
                 .Select((t, index) => new ReadingTier
                 {
                     TierNumber = index + 1,
-                    Units = decimal.TryParse(t.Attribute("units")?.Value, out var u) ? u : 0,
-                    Rate = decimal.TryParse(t.Attribute("rate")?.Value, out var r) ? r : 0,
-                    Amount = decimal.TryParse(t.Attribute("amount")?.Value, out var a) ? a : 0
+                    Units = decimal.TryParse(t.Attribute("units")?.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out var u) ? u : 0,
+                    Rate = decimal.TryParse(t.Attribute("rate")?.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : 0,
+                    Amount = decimal.TryParse(t.Attribute("amount")?.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out var a) ? a : 0
                 })
                 .ToList() ?? [];
 
