@@ -40,7 +40,7 @@ public partial class DonutChart : ComponentBase
             var radius = (outerR + innerR) / 2;
 
             // Hovered slice for centre readout
-            var hovered = _hoveredIndex.HasValue ? Data[_hoveredIndex.Value] : null;
+            var hovered = _hoveredIndex is int hv && hv < Data.Count ? Data[hv] : null;
             var hoveredPercent = hovered is not null && total > 0
                 ? (double)(hovered.Value / total) * 100
                 : 0;
