@@ -220,7 +220,7 @@ public class LineChart : ComponentBase
         }
 
         // Tooltip — rendered after all other elements so it's always on top, uses foreignObject for HTML
-        if (_hoverIndex is int ti)
+        if (_hoverIndex is int ti && ti < pointCount)
         {
             if (indexed.Count > 0)
             {
