@@ -1,4 +1,5 @@
 #nullable enable
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -66,7 +67,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                     // Positions in the list can therefore shift against the stored slots whenever
                     // a slot is blank.
                     return amt.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => System.String.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : decimal.TryParse(s, out var i) ? i : decimal.Zero).ToList();
+                    .Select(s => System.String.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var i) ? i : decimal.Zero).ToList();
                 }
                 // Each read builds a new list, so edits to the returned list are never written
                 // back to amt.

@@ -1,4 +1,5 @@
 #nullable enable
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -92,7 +93,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if(!string.IsNullOrEmpty(std_amt))
                 {
                     return std_amt.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => System.String.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : decimal.TryParse(s, out var i) ? i : decimal.Zero).ToList();
+                    .Select(s => System.String.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var i) ? i : decimal.Zero).ToList();
                 }
                 return new List<decimal>();
             }
@@ -109,7 +110,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if(!string.IsNullOrEmpty(vat))
                 {
                     return vat.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => System.String.IsNullOrWhiteSpace(s)||s=="?"? decimal.Zero : decimal.TryParse(s, out var i) ? i : decimal.Zero).ToList();
+                        .Select(s => System.String.IsNullOrWhiteSpace(s)||s=="?"? decimal.Zero : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var i) ? i : decimal.Zero).ToList();
                 }
                 return new List<decimal>();
             }

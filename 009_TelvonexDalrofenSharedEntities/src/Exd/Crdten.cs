@@ -1,5 +1,6 @@
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
 {
+    using System.Globalization;
     using Telvonex.Dalrofen.Shared.Metadata;
 
     /// <summary>
@@ -73,9 +74,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                             .Select(s => 
                             {
                                        if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                                       // The parse depends on the current culture, so the decimal
-                                       // separator that is accepted follows the thread culture.
-                                       return decimal.TryParse(s, out var val) ? val : 0m;
+                                       // The parse uses the invariant culture, so the decimal
+                                       // separator that is accepted is a dot.
+                                       return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                             })
                             .ToList();
                      }

@@ -1,5 +1,6 @@
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
 {
+    using System.Globalization;
     using Telvonex.Dalrofen.Shared.Metadata;
 
     /// <summary>
@@ -59,7 +60,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                             .Select(s => 
                             {
                                        if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                                       return decimal.TryParse(s, out var val) ? val : 0m;
+                                       return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                             })
                             .ToList();
                      }

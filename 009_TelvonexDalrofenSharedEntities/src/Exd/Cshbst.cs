@@ -9,6 +9,7 @@
 // WARNING: This file is auto-generated. Customizations will be lost on regeneration.
 // Extend via PARTIAL CLASS only.
 // ==============================================================================
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -218,12 +219,11 @@ internal partial class Cshbst
             {
                 // Empty pieces are dropped, while "?", whitespace-only and unparseable pieces each
                 // become 0. So the list keeps one slot for every piece that is not empty. For
-                // example, "12.50;?;abc;;3" gives [12.50, 0, 0, 3]. TryParse uses the current
-                // culture, so "12,50" may read as twelve and a half or as 1250, depending on the
-                // machine.
+                // example, "12.50;?;abc;;3" gives [12.50, 0, 0, 3]. TryParse uses the invariant
+                // culture, so the decimal separator is a dot on every machine.
                 return this.bst_amt_ext
                     .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m))
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m))
                     .ToList();
             }
 

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                         {
                             if (String.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }

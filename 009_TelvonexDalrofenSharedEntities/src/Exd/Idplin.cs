@@ -1,5 +1,6 @@
 namespace Telvonex.Dalrofen.Shared.Entities.Exd;
 
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 /// <summary>
@@ -169,10 +170,10 @@ internal class Idplin
             {
                 // Empty entries between separators are dropped, so "10;;20" yields two values. A
                 // "?" entry, a blank entry or one that fails to parse becomes zero, so "10;?;x"
-                // yields 10, 0, 0 and no exception is thrown. Parsing uses the current culture.
+                // yields 10, 0, 0 and no exception is thrown. Parsing uses the invariant culture.
                 List<decimal> list = budget.Split(';', StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero :
-                        (decimal.TryParse(s, out var v) ? v : decimal.Zero))
+                        (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v) ? v : decimal.Zero))
                     .ToList();
                 // The result holds as many entries as the string has non-empty parts, and its
                 // length can differ from the count of ann_budget fields.

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,9 +68,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
 
-                            // TryParse uses the current culture, so the decimal separator depends
-                            // on where the code runs.
-                            if (decimal.TryParse(s, out var result))
+                            // TryParse uses the invariant culture, so the decimal separator is a
+                            // dot wherever the code runs.
+                            if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
                                 return result;
 
                             return 0m;

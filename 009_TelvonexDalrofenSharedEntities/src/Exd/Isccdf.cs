@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 
@@ -51,7 +52,7 @@ internal class Isccdf
 
     /// <summary>
     /// Splits the semicolon array the same way as whseValues. For example, "2;?;5" gives [2, 0, 5].
-    /// Parsing follows the current culture.
+    /// Parsing follows the invariant culture.
     /// </summary>
     public List<int> qtyValues
     {
@@ -72,8 +73,8 @@ internal class Isccdf
     public string item_cost { get; set; } = string.Empty;
 
     /// <summary>
-    /// Decimal version of the same parsing. For example, "1.5;?;2" gives [1.5, 0, 2], but the
-    /// decimal separator depends on the current culture.
+    /// Decimal version of the same parsing. For example, "1.5;?;2" gives [1.5, 0, 2]; the
+    /// decimal separator is a dot under any culture.
     /// </summary>
     public List<decimal> item_costValues
     {
@@ -85,7 +86,7 @@ internal class Isccdf
                     .Where(s => !string.IsNullOrEmpty(s))
                     .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                         ? 0m
-                        : (decimal.TryParse(s, out var v) ? v : 0m))
+                        : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v) ? v : 0m))
                     .ToList();
             }
             return new List<decimal>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 
@@ -44,7 +45,7 @@ internal class Iscshf
         }
     }
     /// <summary>
-    /// Semicolon array of costs, parsed in the current culture by cur_costValues.
+    /// Semicolon array of costs, parsed in the invariant culture by cur_costValues.
     /// </summary>
     public string cur_cost { get; set; } = string.Empty;
 
@@ -62,7 +63,7 @@ internal class Iscshf
                     .Where(s => !string.IsNullOrEmpty(s))
                     .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                         ? 0m
-                        : (decimal.TryParse(s, out var v) ? v : 0m))
+                        : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v) ? v : 0m))
                     .ToList();
             }
             return new List<decimal>();

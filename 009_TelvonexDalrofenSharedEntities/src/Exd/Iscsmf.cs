@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,7 +84,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if (!string.IsNullOrEmpty(cost))
                 {
                     return (List<decimal>?)cost.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out var n) ? n : 0)
+                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : 0)
                         .ToList() ?? new List<decimal>();
                 }
                 return new List<decimal>();
@@ -141,7 +142,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if (!string.IsNullOrEmpty(bfc_cost))
                 {
                     return (List<decimal>?)bfc_cost.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out var n) ? n : 0)
+                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : 0)
                         .ToList() ?? new List<decimal>();
                 }
                 return new List<decimal>();
@@ -265,7 +266,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if (!string.IsNullOrEmpty(thf_bfc_cost))
                 {
                     return (List<decimal>?)thf_bfc_cost.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out var n) ? n : 0)
+                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : 0)
                         .ToList() ?? new List<decimal>();
                 }
                 return new List<decimal>();

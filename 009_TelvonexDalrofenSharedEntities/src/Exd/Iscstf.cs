@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,7 +102,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
                 if (!string.IsNullOrEmpty(cur_cost))
                 {
                     return (List<decimal>?)cur_cost.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out var n) ? n : 0)
+                        .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : 0)
                         .ToList() ?? new List<decimal>();
                 }
                 return new List<decimal>();

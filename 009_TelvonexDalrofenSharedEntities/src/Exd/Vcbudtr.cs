@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
@@ -33,13 +34,13 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
         /// unparsable entries become 0, so positions are kept: "10;?;abc;5" gives [10, 0, 0, 5].
         /// Empty segments are dropped, so "10;;5" gives [10, 5] and shifts later positions. An
         /// empty budget gives an empty list. The list is rebuilt on every read, and parsing follows
-        /// the current culture.
+        /// the invariant culture.
         /// </summary>
         public List<decimal> budgetValues => !string.IsNullOrEmpty(budget)
            ? budget.Split(';', StringSplitOptions.RemoveEmptyEntries)
                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                        ? 0m
-                       : decimal.TryParse(s, out var val) ? val : 0m)
+                       : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                    .ToList()
            : new List<decimal>();
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Exd
@@ -28,7 +29,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Exd
             ? bud_ptr.Split(';', StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => string.IsNullOrWhiteSpace(s) || s == "?"
                         ? 0m
-                        : decimal.TryParse(s, out var val) ? val : 0m)
+                        : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
             : new List<decimal>();
         public int est_kilo { get; set; }

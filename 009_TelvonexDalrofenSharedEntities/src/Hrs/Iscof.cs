@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Hrs;
@@ -279,8 +280,8 @@ internal class Iscof
     }
     public string pay_opay_rt { get; set; } = string.Empty;
     /// <summary>
-    /// Decimal form of the same parsing. decimal.TryParse uses the current culture, so "1,5" and
-    /// "1.5" can give different results depending on the host's culture. A bad entry becomes 0m.
+    /// Decimal form of the same parsing. decimal.TryParse uses the invariant culture, so "1.5" reads
+    /// the same whatever the host's culture. A bad entry becomes 0m.
     /// </summary>
     public List<decimal> pay_opay_rtValues
     {
@@ -290,7 +291,7 @@ internal class Iscof
                 return new List<decimal>();
             return pay_opay_rt
                 .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out decimal val) ? val : 0m)
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal val) ? val : 0m)
                 .ToList();
         }
     }
@@ -392,7 +393,7 @@ internal class Iscof
                 return new List<decimal>();
             return pay_chld_reb
                 .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out decimal val) ? val : 0m)
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal val) ? val : 0m)
                 .ToList();
         }
     }
@@ -486,7 +487,7 @@ internal class Iscof
                 return new List<decimal>();
             return pay_chld_ded
                 .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out decimal val) ? val : 0m)
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal val) ? val : 0m)
                 .ToList();
         }
     }
@@ -562,7 +563,7 @@ internal class Iscof
                 return new List<decimal>();
             return q_coinage
                 .Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out decimal val) ? val : 0m)
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal val) ? val : 0m)
                 .ToList();
         }
     }

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
@@ -36,11 +37,10 @@ internal class Paymed
             if (!string.IsNullOrEmpty(deduct_amt))
             {
                 // Empty segments are dropped. A blank, "?" or unparsable segment becomes zero but
-                // keeps its place, so "100;?;250" gives [100, 0, 250]. decimal.TryParse without a
-                // format provider follows the current culture, so the decimal separator it accepts
-                // depends on that culture.
+                // keeps its place, so "100;?;250" gives [100, 0, 250]. decimal.TryParse uses the
+                // invariant culture, so the decimal separator it accepts is a dot.
                 return (from s in deduct_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries)
-                select string.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : (decimal.TryParse(s, out var n) ? n : decimal.Zero)).ToList();
+                select string.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : decimal.Zero)).ToList();
             }
             return new List<decimal>();
         }

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
@@ -41,9 +42,9 @@ internal class Paymedx
             if (!string.IsNullOrEmpty(deduct_amt))
             {
                 // Empty segments are dropped, and a blank, "?" or unparsable segment becomes zero,
-                // so "80;x;120" gives [80, 0, 120]. Parsing follows the current culture.
+                // so "80;x;120" gives [80, 0, 120]. Parsing follows the invariant culture.
                 return (from s in deduct_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries)
-                select string.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : (decimal.TryParse(s, out var n) ? n : decimal.Zero)).ToList();
+                select string.IsNullOrWhiteSpace(s) || s == "?" ? decimal.Zero : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var n) ? n : decimal.Zero)).ToList();
             }
             return new List<decimal>();
         }

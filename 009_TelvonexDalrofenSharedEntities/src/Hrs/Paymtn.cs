@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +30,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Hrs
         public List<decimal> member_depValues
         {
             get => !string.IsNullOrEmpty(member_dep) 
-                ? member_dep.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m)).ToList() 
+                ? member_dep.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)).ToList() 
                 : new List<decimal>();
         }
         public decimal nonsubs_spouse { get; set; }

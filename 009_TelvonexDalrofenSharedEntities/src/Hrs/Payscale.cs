@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Hrs;
@@ -37,14 +38,14 @@ internal class Payscale
     public string effective_date { get; set; } = string.Empty;
 
     /// <summary>
-    /// Parsed with decimal.TryParse under the current culture, so the decimal separator depends on
-    /// that culture. "?", blank, or unparsable entries become 0 and empty slots are dropped. Under
-    /// a culture that uses a dot: "100.50;?;abc" gives [100.50, 0, 0].
+    /// Parsed with decimal.TryParse under the invariant culture, so the decimal separator is a
+    /// dot. "?", blank, or unparsable entries become 0 and empty slots are dropped:
+    /// "100.50;?;abc" gives [100.50, 0, 0].
     /// </summary>
     public List<decimal> sc_notchValues =>
         !string.IsNullOrEmpty(sc_notch)
             ? sc_notch.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m))
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m))
                 .ToList()
             : new List<decimal>();
 
@@ -54,7 +55,7 @@ internal class Payscale
     public List<decimal> notchValues =>
         !string.IsNullOrEmpty(notch)
             ? notch.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m))
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m))
                 .ToList()
             : new List<decimal>();
 
@@ -64,7 +65,7 @@ internal class Payscale
     public List<decimal> old_notchValues =>
         !string.IsNullOrEmpty(old_notch)
             ? old_notch.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m))
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m))
                 .ToList()
             : new List<decimal>();
 

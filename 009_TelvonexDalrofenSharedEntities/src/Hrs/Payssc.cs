@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Hrs;
@@ -20,13 +21,13 @@ internal class Payssc
     public decimal lservice { get; set; } = 0;
 
     /// <summary>
-    /// Culture-dependent decimal.TryParse; "?", blank, or bad entries become 0 and empty slots are
+    /// Invariant-culture decimal.TryParse; "?", blank, or bad entries become 0 and empty slots are
     /// skipped. "1;;2;?" gives [1, 2, 0].
     /// </summary>
     public List<decimal> notchValues =>
         !string.IsNullOrEmpty(notch)
             ? notch.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var val) ? val : 0m))
+                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m))
                 .ToList()
             : new List<decimal>();
 

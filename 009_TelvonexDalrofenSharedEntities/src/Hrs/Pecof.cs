@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Hrs;
@@ -46,7 +47,7 @@ internal class Pecof
     public List<decimal> chld_dedValues =>
         string.IsNullOrEmpty(chld_ded) 
             ? new List<decimal>()
-            : chld_ded.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m).ToList();
+            : chld_ded.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m).ToList();
     
     public string chld_reb { get; set; } = string.Empty;
 
@@ -57,7 +58,7 @@ internal class Pecof
     public List<decimal> chld_rebValues =>
         string.IsNullOrEmpty(chld_reb) 
             ? new List<decimal>()
-            : chld_reb.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m).ToList();
+            : chld_reb.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m).ToList();
     
     /// <summary>
     /// yyyy/mm/dd format, one for each payroll period.
@@ -309,7 +310,7 @@ internal class Pecof
     public List<decimal> opay_rtValues =>
         string.IsNullOrEmpty(opay_rt) 
             ? new List<decimal>()
-            : opay_rt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m).ToList();
+            : opay_rt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m).ToList();
     
     /// <summary>
     /// paye is stored as plain text and has no parsed list form.
@@ -371,13 +372,13 @@ internal class Pecof
     public string coinage { get; set; } = string.Empty;
 
     /// <summary>
-    /// Values are parsed with the current culture's decimal separator, so "0.5" can fail and become
-    /// 0m under a culture that uses a comma.
+    /// Values are parsed with the invariant culture's decimal separator, so "0.5" reads as 0.5
+    /// under any culture.
     /// </summary>
     public List<decimal> coinageValues =>
         string.IsNullOrEmpty(coinage) 
             ? new List<decimal>()
-            : coinage.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m).ToList();
+            : coinage.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m).ToList();
 
     public string cof_desc { get; set; } = string.Empty;
     

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Hrs
@@ -34,8 +35,8 @@ namespace Telvonex.Dalrofen.Shared.Entities.Hrs
                         .Select(s =>
                         {
                             // "?" marks an unknown value and is read as zero, as are blank or
-                            // unparsable entries; parsing follows the current culture.
-                            return string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : (decimal.TryParse(s, out var value) ? value : 0);
+                            // unparsable entries; parsing follows the invariant culture.
+                            return string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0);
                         })
                         .ToList();
             }
@@ -54,7 +55,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Hrs
                         .Split(';', StringSplitOptions.RemoveEmptyEntries)
                         .Select(s =>
                         {
-                            return string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : (decimal.TryParse(s, out var value) ? value : 0);
+                            return string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0);
                         })
                         .ToList();
             }

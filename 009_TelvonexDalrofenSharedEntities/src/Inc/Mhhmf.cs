@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,9 +49,9 @@ internal class Mhhmf
                 {
                     // "?" and blank pieces count as zero rather than failing the whole list.
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    // TryParse follows the current culture, so the decimal separator in the stored
-                    // text must match it.
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    // TryParse follows the invariant culture, so the decimal separator in the stored
+                    // text is a dot.
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];
@@ -105,7 +106,7 @@ internal class Mhhmf
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];
@@ -126,7 +127,7 @@ internal class Mhhmf
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];

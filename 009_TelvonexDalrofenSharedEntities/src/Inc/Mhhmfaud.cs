@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +43,7 @@ internal class Mhhmfaud
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];
@@ -87,7 +88,7 @@ internal class Mhhmfaud
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];

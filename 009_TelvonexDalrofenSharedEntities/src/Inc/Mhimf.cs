@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +31,7 @@ internal class Mhimf
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];
@@ -50,7 +51,7 @@ internal class Mhimf
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];
@@ -70,7 +71,7 @@ internal class Mhimf
                 .Select(s => 
                 {
                     if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                    return decimal.TryParse(s, out var val) ? val : 0m;
+                    return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                 })];
             }
             return [];

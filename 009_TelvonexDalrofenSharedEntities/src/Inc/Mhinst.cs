@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -53,9 +54,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         /// Rebuilt on each access, so cache the result if it is read in a loop. Empty entries are
         /// dropped, while "?", blanks and unparsable parts become 0, so positions can shift only
         /// where separators repeat. For example "10.5;?;;3" gives [10.5, 0, 3]. Parsing follows the
-        /// current culture's decimal separator.
+        /// invariant culture's decimal separator.
         /// </summary>
-        public List<decimal> amtValues => string.IsNullOrEmpty(amt) ? new List<decimal>() : amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var d) ? d : 0m)).ToList();
+        public List<decimal> amtValues => string.IsNullOrEmpty(amt) ? new List<decimal>() : amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : 0m)).ToList();
         public bool implemented { get; set; }
         public int    bi_periods { get; set; }
         public int    ai_period { get; set; }

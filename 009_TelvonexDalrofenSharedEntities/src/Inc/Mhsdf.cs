@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -82,9 +83,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public string std_amt { get; set; } = String.Empty;
         /// <summary>
         /// Parsed afresh on every read. Empty entries are dropped, and "?", blank or unparsable
-        /// parts give 0: "5;?;x" gives [5, 0, 0]. Parsing uses the current culture.
+        /// parts give 0: "5;?;x" gives [5, 0, 0]. Parsing uses the invariant culture.
         /// </summary>
-        public List<decimal> std_amtValues => string.IsNullOrEmpty(std_amt) ? new List<decimal>() : std_amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var d) ? d : 0m)).ToList();
+        public List<decimal> std_amtValues => string.IsNullOrEmpty(std_amt) ? new List<decimal>() : std_amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : 0m)).ToList();
         public string subs_vote { get; set; } = String.Empty;
         /// <summary>
         /// Stored as semicolon-separated text, not as a single rate; read vatValues for the
@@ -95,7 +96,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         /// Same parsing rules as std_amtValues: a null or empty string gives an empty list, for
         /// example "15;;?" gives [15, 0].
         /// </summary>
-        public List<decimal> vatValues => string.IsNullOrEmpty(vat) ? new List<decimal>() : vat.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, out var d) ? d : 0m)).ToList();
+        public List<decimal> vatValues => string.IsNullOrEmpty(vat) ? new List<decimal>() : vat.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : 0m)).ToList();
         /// <summary>
         /// Declared ahead of the other properties even though its column is listed last; the
         /// mapping is by name, so order does not matter.

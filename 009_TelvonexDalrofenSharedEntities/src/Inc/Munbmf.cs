@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc
@@ -54,11 +55,10 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.bal))
                 {
                     // Blank entries, "?" and text that does not parse all become 0, so the list
-                    // never shows that a value is missing. decimal.TryParse uses the current
-                    // culture, so a comma or point decimal separator can parse differently on
-                    // other machines.
+                    // never shows that a value is missing. decimal.TryParse uses the invariant
+                    // culture, so a point decimal separator parses the same on every machine.
                     return this.bal.Split(';').Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 // An empty column gives an empty list rather than null. Each get builds a new
@@ -78,7 +78,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.interest))
                 {
                     return this.interest.Split(';').Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -96,7 +96,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.collect))
                 {
                     return this.collect.Split(';').Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -114,7 +114,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.year_bal))
                 {
                     return this.year_bal.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -154,7 +154,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.int_amt))
                 {
                     return this.int_amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -227,7 +227,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.int_vat_amt))
                 {
                     return this.int_vat_amt.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc
@@ -42,7 +43,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                     // Blank entries are already removed by the split, so only "?" and unparseable
                     // text become 0 here.
                     return this.bal.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -59,7 +60,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.interest))
                 {
                     return this.interest.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -76,7 +77,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.collect))
                 {
                     return this.collect.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc
@@ -55,7 +56,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.basic))
                 {
                     return this.basic.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -73,7 +74,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.rate))
                 {
                     return this.rate.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -98,8 +99,8 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         }
 
         /// <summary>
-        /// Parsing uses decimal.TryParse with the current culture, so the separator rules follow
-        /// the server locale.
+        /// Parsing uses decimal.TryParse with the invariant culture, so the separator rules do not
+        /// follow the server locale.
         /// </summary>
         public List<decimal> assessValues
         {
@@ -108,7 +109,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.assess))
                 {
                     return this.assess.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -122,7 +123,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.other_a))
                 {
                     return this.other_a.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -136,7 +137,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.other_b))
                 {
                     return this.other_b.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -150,7 +151,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.other_c))
                 {
                     return this.other_c.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -168,7 +169,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.rt_vat_perc))
                 {
                     return this.rt_vat_perc.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();
@@ -186,7 +187,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 if (!string.IsNullOrEmpty(this.factor))
                 {
                     return this.factor.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
-                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, out decimal result) ? result : 0
+                        string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc
@@ -30,7 +31,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
 
         /// <summary>
         /// Empty entries are removed. Blank, "?" or unreadable charge entries become 0 instead of
-        /// failing, and parsing follows the current culture's decimal separator.
+        /// failing, and parsing follows the invariant culture's decimal separator.
         /// </summary>
         public List<decimal> chargeValues
         {
@@ -40,7 +41,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                 {
                     return this.charge.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(s => 
                         string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : 
-                        decimal.TryParse(s, out decimal result) ? result : 0
+                        decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0
                     ).ToList();
                 }
                 return new List<decimal>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -16,17 +17,17 @@ internal class Muncdesc
 
     /// <summary>
     /// Empty parts are dropped by the split, so "1.5;;2" gives two values, while "?" or an
-    /// unparsable part becomes 0 and keeps its place. Parsing uses the current culture.
+    /// unparsable part becomes 0 and keeps its place. Parsing uses the invariant culture.
     /// </summary>
     public List<decimal> ov_int_rateValues => string.IsNullOrEmpty(ov_int_rate) ? [] : ov_int_rate.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var result) ? result : 0m)
+                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : 0m)
                                                 .ToList();
     public string coll_rate { get; set; } = string.Empty;
     /// <summary>
     /// Same rule as the interest rates: "?" or bad text becomes 0m, empty gives an empty list.
     /// </summary>
     public List<decimal> coll_rateValues => string.IsNullOrEmpty(coll_rate) ? [] : coll_rate.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var result) ? result : 0m)
+                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : 0m)
                                                 .ToList();
     public string cutoff_limit { get; set; } = string.Empty;
     /// <summary>
@@ -34,7 +35,7 @@ internal class Muncdesc
     /// apart from a stored zero.
     /// </summary>
     public List<decimal> cutoff_limitValues => string.IsNullOrEmpty(cutoff_limit) ? [] : cutoff_limit.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var result) ? result : 0m)
+                                                .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : 0m)
                                                 .ToList();
 
     public string row { get; set; } = string.Empty;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 
@@ -46,12 +47,12 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
 
         /// <summary>
         /// Same rule as desc_typeValues but parsed as decimal: "10.50;?;2" gives [10.50, 0, 2].
-        /// decimal.TryParse uses the current culture, so the decimal separator follows it.
+        /// decimal.TryParse uses the invariant culture, so the decimal separator is a dot.
         /// </summary>
         public List<decimal> amountValues =>
             !string.IsNullOrEmpty(amount)
                 ? amount.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 
@@ -79,7 +80,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> vatValues =>
             !string.IsNullOrEmpty(vat)
                 ? vat.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 

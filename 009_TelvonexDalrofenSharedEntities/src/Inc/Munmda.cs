@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 
@@ -19,7 +20,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> amtValues =>
             !string.IsNullOrEmpty(amt)
                 ? amt.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 
@@ -31,7 +32,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> basicValues =>
             !string.IsNullOrEmpty(basic)
                 ? basic.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 
@@ -65,7 +66,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> unitsValues =>
             !string.IsNullOrEmpty(units)
                 ? units.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 
@@ -83,7 +84,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> est_amtValues =>
             !string.IsNullOrEmpty(est_amt)
                 ? est_amt.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 
@@ -95,7 +96,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
         public List<decimal> est_unitsValues =>
             !string.IsNullOrEmpty(est_units)
                 ? est_units.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var val) ? val : 0m)
+                    .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m)
                     .ToList()
                 : new List<decimal>();
 

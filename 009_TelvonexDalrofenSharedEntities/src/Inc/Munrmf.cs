@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -35,9 +36,9 @@ public class Munrmf
                   {
                       string trimmed = s?.Trim();
                       if (string.IsNullOrWhiteSpace(trimmed) || trimmed == "?") return 0m;
-                      // decimal.TryParse uses the current culture, so "1,5" and "1.5" can parse
-                      // differently depending on the host's culture settings.
-                      return decimal.TryParse(trimmed, out decimal result) ? result : 0m;
+                      // decimal.TryParse uses the invariant culture, so "1.5" parses the same
+                      // whatever the host's culture settings.
+                      return decimal.TryParse(trimmed, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0m;
                   })
                   .ToList(); 
         } 
@@ -222,9 +223,9 @@ public class Munrmf
             {
                 return new List<decimal>();
             }
-            // Parsed with the current culture. Blank, "?" or unparseable segments count as 0m.
+            // Parsed with the invariant culture. Blank, "?" or unparseable segments count as 0m.
             return variance_used.Split(';', StringSplitOptions.RemoveEmptyEntries)
-                  .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out decimal result) ? result : 0m)
+                  .Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) ? result : 0m)
                   .ToList(); 
         } 
     }

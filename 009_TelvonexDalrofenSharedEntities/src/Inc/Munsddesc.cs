@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -31,9 +32,9 @@ internal class Munsddesc
                         // being dropped, so positions stay aligned. Whitespace-only parts also
                         // become 0.
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return decimal.Zero;
-                        // Parsing uses the current culture, so "15.5" reads as 15.5 under a
-                        // dot-decimal culture. Text that fails to parse silently becomes 0.
-                        return decimal.TryParse(s, out var r) ? r : decimal.Zero;
+                        // Parsing uses the invariant culture, so "15.5" reads as 15.5 under
+                        // any culture. Text that fails to parse silently becomes 0.
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : decimal.Zero;
                     }).ToList();
             }
             // A null or empty source string gives an empty list, never null.
@@ -79,7 +80,7 @@ internal class Munsddesc
                     .Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return decimal.Zero;
-                        return decimal.TryParse(s, out var r) ? r : decimal.Zero;
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : decimal.Zero;
                     }).ToList();
             }
             return new List<decimal>();
@@ -98,7 +99,7 @@ internal class Munsddesc
                     .Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return decimal.Zero;
-                        return decimal.TryParse(s, out var r) ? r : decimal.Zero;
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : decimal.Zero;
                     }).ToList();
             }
             return new List<decimal>();

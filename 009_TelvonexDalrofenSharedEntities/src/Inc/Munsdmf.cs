@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.Shared.Metadata;
 
 namespace Telvonex.Dalrofen.Shared.Entities.Inc;
@@ -29,7 +30,7 @@ internal class Munsdmf
                     .Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return decimal.Zero;
-                        return decimal.TryParse(s, out var r) ? r : decimal.Zero;
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : decimal.Zero;
                     }).ToList();
             }
             // Empty or null amt gives an empty list rather than null.
@@ -64,7 +65,7 @@ internal class Munsdmf
                     .Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return decimal.Zero;
-                        return decimal.TryParse(s, out var r) ? r : decimal.Zero;
+                        return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var r) ? r : decimal.Zero;
                     }).ToList();
             }
             return new List<decimal>();

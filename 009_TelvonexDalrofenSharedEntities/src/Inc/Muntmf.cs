@@ -125,13 +125,13 @@ internal class Muntmf
         decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
-    /// Same rule as basicValues, applied to rate. Parsing uses the current culture, so "1,5" and
-    /// "1.5" may read differently from one host to another.
+    /// Same rule as basicValues, applied to rate. Parsing uses the invariant culture, so "1.5"
+    /// reads the same on every host.
     /// </summary>
     public List<decimal> rateValues => !string.IsNullOrEmpty(rate) ? 
         rate.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     /// <summary>
     /// Integer form of the same split. A decimal entry such as "2.5" fails int.TryParse and becomes
@@ -149,7 +149,7 @@ internal class Muntmf
     public List<decimal> assessValues => !string.IsNullOrEmpty(assess) ? 
         assess.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
     /// A null or empty other_a gives an empty list, not a list holding a single zero.
@@ -157,17 +157,17 @@ internal class Muntmf
     public List<decimal> other_aValues => !string.IsNullOrEmpty(other_a) ? 
         other_a.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     public List<decimal> other_bValues => !string.IsNullOrEmpty(other_b) ? 
         other_b.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     public List<decimal> other_cValues => !string.IsNullOrEmpty(other_c) ?
         other_c.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     /// <summary>
     /// Returns decimals split from rt_vat_perc. The count follows the number of non-empty entries,
@@ -176,12 +176,12 @@ internal class Muntmf
     public List<decimal> rt_vat_percValues => !string.IsNullOrEmpty(rt_vat_perc) ? 
         rt_vat_perc.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     public List<decimal> factorValues => !string.IsNullOrEmpty(factor) ?
         factor.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
     /// Quoted column names for SQL over ODBC. The quotes are needed because the table uses hyphens,

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -48,10 +49,10 @@ internal class Munyda
     /// empty slots are dropped. Example: "100;?;50.25" gives [100, 0, 50.25].
     /// </summary>
     public List<decimal> amtValues => !string.IsNullOrEmpty(amt) ? 
-        amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     public List<decimal> basicValues => !string.IsNullOrEmpty(basic) ? 
-        basic.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        basic.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     /// <summary>
     /// Integer split. Non-integer entries become 0, not a rounded value.
@@ -60,13 +61,13 @@ internal class Munyda
         no_accts.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0 : int.TryParse(s, out var value) ? value : 0).ToList() : new List<int>();
     
     public List<decimal> unitsValues => !string.IsNullOrEmpty(units) ? 
-        units.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        units.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     public List<decimal> est_unitsValues => !string.IsNullOrEmpty(est_units) ? 
-        est_units.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        est_units.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
     
     public List<decimal> est_amtValues => !string.IsNullOrEmpty(est_amt) ? 
-        est_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        est_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     internal static class Columns
     {

@@ -1,4 +1,5 @@
 using Telvonex.Dalrofen.Shared.Metadata;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -30,7 +31,7 @@ internal class Munzmf
     public List<decimal> plan_structValues => !string.IsNullOrEmpty(plan_struct) ? 
         plan_struct.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => 
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : 
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
     /// Same parsing as plan_structValues. The lists are built separately, so their lengths can
@@ -39,15 +40,15 @@ internal class Munzmf
     public List<decimal> plan_openValues => !string.IsNullOrEmpty(plan_open) ? 
         plan_open.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s => 
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m : 
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     /// <summary>
-    /// flat_amt is parsed with the current culture's decimal separator.
+    /// flat_amt is parsed with the invariant culture's decimal separator.
     /// </summary>
     public List<decimal> flat_amtValues => !string.IsNullOrEmpty(flat_amt) ? 
         flat_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
         string.IsNullOrWhiteSpace(s) || s == "?" ? 0m :
-        decimal.TryParse(s, out var value) ? value : 0m).ToList() : new List<decimal>();
+        decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0m).ToList() : new List<decimal>();
 
     internal static class Columns
     {

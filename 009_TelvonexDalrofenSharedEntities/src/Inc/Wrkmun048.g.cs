@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Data;
 using Telvonex.Dalrofen.Shared.Metadata;
 
@@ -93,7 +94,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                   {
                                       if (string.IsNullOrWhiteSpace(s) || s == "?")
                                           return 0m;
-                                      if (decimal.TryParse(s, out var val))
+                                      if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val))
                                           return val;
                                       return 0m;
                                   }).ToList();
@@ -123,7 +124,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                   {
                                       if (string.IsNullOrWhiteSpace(s) || s == "?")
                                           return 0m;
-                                      if (decimal.TryParse(s, out var val))
+                                      if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val))
                                           return val;
                                       return 0m;
                                   }).ToList();
@@ -153,7 +154,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                 {
                                     if (string.IsNullOrWhiteSpace(s) || s == "?")
                                         return 0m;
-                                    if (decimal.TryParse(s, out var val))
+                                    if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val))
                                         return val;
                                     return 0m;
                                 }).ToList();
@@ -183,7 +184,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                 {
                                     if (string.IsNullOrWhiteSpace(s) || s == "?")
                                         return 0m;
-                                    if (decimal.TryParse(s, out var val))
+                                    if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val))
                                         return val;
                                     return 0m;
                                 }).ToList();

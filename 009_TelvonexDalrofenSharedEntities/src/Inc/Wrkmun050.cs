@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -86,10 +87,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            // Uses the current culture, so under a comma-decimal culture "12.50"
-                            // may be misread; "12.50;3" parses to [12.50, 3] under an
-                            // invariant-style culture.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            // Uses the invariant culture, so "12.50;3" parses to [12.50, 3]
+                            // under any culture.
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -120,7 +120,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -150,7 +150,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -192,7 +192,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -222,7 +222,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }

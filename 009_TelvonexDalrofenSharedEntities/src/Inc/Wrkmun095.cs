@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -58,10 +59,9 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            // Parsing uses the current culture, so the decimal separator in stored
-                            // text must match the running culture or the entry silently becomes
-                            // 0m.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            // Parsing uses the invariant culture, so the decimal separator in stored
+                            // text is a dot whatever the running culture.
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -93,7 +93,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                 return 0m;
                             // A failed parse becomes 0m, not an error, so a zero rate here may
                             // mean bad input.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -130,7 +130,7 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                                 return 0m;
                             // An unparseable debit becomes 0m, so totals over this list can
                             // silently under-count.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }
@@ -159,8 +159,8 @@ namespace Telvonex.Dalrofen.Shared.Entities.Inc
                         {
                             if (string.IsNullOrWhiteSpace(s) || s == "?")
                                 return 0m;
-                            // A culture-dependent parse; an invalid entry becomes 0m.
-                            return decimal.TryParse(s, out var val) ? val : 0m;
+                            // An invariant-culture parse; an invalid entry becomes 0m.
+                            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var val) ? val : 0m;
                         })
                         .ToList();
                 }

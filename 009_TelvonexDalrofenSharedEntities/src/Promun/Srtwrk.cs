@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -81,9 +82,9 @@ internal class Srtwrk
                 return w_amt.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        // decimal.TryParse uses the current culture, so "1,5" and "1.5" may read
-                        // differently depending on the machine.
-                        if (decimal.TryParse(s, out var v)) return v;
+                        // decimal.TryParse uses the invariant culture, so "1.5" reads the same
+                        // on every machine.
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -137,7 +138,7 @@ internal class Srtwrk
                 return w_amt1.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -156,7 +157,7 @@ internal class Srtwrk
                 return w_amt2.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -175,7 +176,7 @@ internal class Srtwrk
                 return w_amt3.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -194,7 +195,7 @@ internal class Srtwrk
                 return w_amt4.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -213,7 +214,7 @@ internal class Srtwrk
                 return w_amt5.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -232,7 +233,7 @@ internal class Srtwrk
                 return w_amt6.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -251,7 +252,7 @@ internal class Srtwrk
                 return w_amt7.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -270,7 +271,7 @@ internal class Srtwrk
                 return w_amt8.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }
@@ -289,7 +290,7 @@ internal class Srtwrk
                 return w_amt9.Split(';', System.StringSplitOptions.RemoveEmptyEntries).Select(s =>
                     {
                         if (string.IsNullOrWhiteSpace(s) || s == "?") return 0m;
-                        if (decimal.TryParse(s, out var v)) return v;
+                        if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var v)) return v;
                         return 0m;
                     }).ToList();
             }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Dapper;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -53,6 +54,18 @@ public class MeterReadingTests
         var readings = await Mr.GetRecentReadingsAsync("880101", "E880101", sp);
         var latest = Assert.Single(readings);
         Assert.Equal((160m, 60m), (latest.NewReading, latest.Consumption));
+    }
+
+    [Fact]
+    public async Task Stored_decimal_readings_read_back_under_a_comma_decimal_culture()
+    {
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        Seed(880104);
+        var sp = Services();
+        await Mr.Submit().ForAccount("880104").OnDate(DateTime.Today).WithReading("W880104", 45.5m).ExecuteAsync(sp);
+
+        var meters = await Mr.GetMetersForAccountAsync("880104", sp);
+        Assert.Equal((45.5m, 40m), (meters[1].CurrentReading, meters[1].PreviousReading));
     }
 
     [Fact]
