@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.GrpcService.Creditors;
 using Telvonex.Dalrofen.GrpcService.Services.Mappers;
 using Telvonex.Dalrofen.Modules.Creditors.Domain.Creditors;
@@ -221,7 +222,7 @@ public class CreditorsService : ProtoCreditorsService.CreditorsServiceBase
             // Handle discount - either as percentage or calculate from amount
             if (!string.IsNullOrWhiteSpace(request.DiscountPercentage))
             {
-                var discountPerc = decimal.Parse(request.DiscountPercentage);
+                var discountPerc = decimal.Parse(request.DiscountPercentage, CultureInfo.InvariantCulture);
                 builder.WithDiscount(discountPerc);
             }
             else if (request.DiscountAmount != null)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.GrpcService.Debtors;
 using Telvonex.Dalrofen.GrpcService.Services.Mappers;
 using Telvonex.Dalrofen.Modules.Debtors.Domain.Builders;
@@ -56,7 +57,7 @@ public class DebtorsService : GrpcService.Debtors.DebtorsService.DebtorsServiceB
             if (!string.IsNullOrWhiteSpace(request.Language)) statementRequest.InLanguage(request.Language);
             // MinimumBalance is parsed only when its string is present (an empty value is unset). A
             // non-numeric string still reaches decimal.Parse and fails the whole call.
-            if (!string.IsNullOrEmpty(request.MinimumBalance?.Value)) statementRequest.WithMinimumBalance(decimal.Parse(request.MinimumBalance.Value));
+            if (!string.IsNullOrEmpty(request.MinimumBalance?.Value)) statementRequest.WithMinimumBalance(decimal.Parse(request.MinimumBalance.Value, CultureInfo.InvariantCulture));
             if (request.RequireTransactionActivity) statementRequest.RequireTransactionActivity();
             if (request.IncludeZeroBalance) statementRequest.IncludeZeroBalance();
             // Include and exclude zero balance are separate flags and both may be set; whichever

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Telvonex.Dalrofen.GrpcService;
 using Telvonex.Dalrofen.GrpcService.HumanResources;
@@ -43,7 +44,7 @@ public static class HumanResourcesMapper
             PostGrade = employee.PostGrade,
             Occupation = employee.Occupation,
             SalaryScale = employee.SalaryScale,
-            Notch = employee.Notch.ToString("F2"),
+            Notch = employee.Notch.ToString("F2", CultureInfo.InvariantCulture),
             EmployeeType = employee.EmployeeType,
             EmployeeTypeDescription = employee.EmployeeTypeDescription ?? string.Empty,
 
@@ -55,7 +56,7 @@ public static class HumanResourcesMapper
             PayFrequency = employee.PayFrequency,
             PayPoint = employee.PayPoint,
             PayPointName = employee.PayPointName ?? string.Empty,
-            StandardHoursPerPeriod = employee.StandardHoursPerPeriod.ToString("F2"),
+            StandardHoursPerPeriod = employee.StandardHoursPerPeriod.ToString("F2", CultureInfo.InvariantCulture),
 
             BankCode = employee.BankCode,
             BankName = employee.BankName ?? string.Empty,
@@ -124,11 +125,11 @@ public static class HumanResourcesMapper
             EmpCode = balance.EmpCode,
             LeaveType = balance.LeaveType,
             LeaveTypeDescription = balance.LeaveTypeDescription,
-            FullDays = balance.FullDays.ToString("F2"),
-            HalfDays = balance.HalfDays.ToString("F2"),
-            CompensationDays = balance.CompensationDays.ToString("F2"),
-            CompensationTotal = balance.CompensationTotal.ToString("F2"),
-            TotalAvailableDays = balance.TotalAvailableDays.ToString("F2"),
+            FullDays = balance.FullDays.ToString("F2", CultureInfo.InvariantCulture),
+            HalfDays = balance.HalfDays.ToString("F2", CultureInfo.InvariantCulture),
+            CompensationDays = balance.CompensationDays.ToString("F2", CultureInfo.InvariantCulture),
+            CompensationTotal = balance.CompensationTotal.ToString("F2", CultureInfo.InvariantCulture),
+            TotalAvailableDays = balance.TotalAvailableDays.ToString("F2", CultureInfo.InvariantCulture),
             PayFrequency = balance.PayFrequency,
             PayrollSystem = balance.PayrollSystem
         };
@@ -207,8 +208,8 @@ public static class HumanResourcesMapper
             ItemType = detail.ItemType.ToString(),
             IsAllowance = detail.IsAllowance,
             IsDeduction = detail.IsDeduction,
-            AmountThisPeriod = detail.AmountThisPeriod.ToString("F2"),
-            AmountToDate = detail.YearToDateAmount.ToString("F2"),
+            AmountThisPeriod = detail.AmountThisPeriod.ToString("F2", CultureInfo.InvariantCulture),
+            AmountToDate = detail.YearToDateAmount.ToString("F2", CultureInfo.InvariantCulture),
             Balance = "0.00",
             Reference = detail.Reference
         };
@@ -227,8 +228,8 @@ public static class HumanResourcesMapper
             Reference = history.Reference,
             RunDate = TimestampMapper.ToProto(history.RunDate),
             PayFrequency = string.Empty, // Not tracked in FinancialHistory
-            AmountThisPeriod = history.AmountThisPeriod.ToString("F2"),
-            RunningTotal = history.RunningTotal.ToString("F2"),
+            AmountThisPeriod = history.AmountThisPeriod.ToString("F2", CultureInfo.InvariantCulture),
+            RunningTotal = history.RunningTotal.ToString("F2", CultureInfo.InvariantCulture),
             Balance = "0.00"
         };
     }
@@ -266,7 +267,7 @@ public static class HumanResourcesMapper
             IsVacant = post.IsVacant,
             IsFrozen = post.IsFrozen,
             PayrollSystem = post.PayrollSystem,
-            Hours = post.Hours.ToString("F2"),
+            Hours = post.Hours.ToString("F2", CultureInfo.InvariantCulture),
             Workdays = post.Workdays
         };
     }

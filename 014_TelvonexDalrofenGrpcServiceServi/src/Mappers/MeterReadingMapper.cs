@@ -1,3 +1,4 @@
+using System.Globalization;
 using Telvonex.Dalrofen.GrpcService;
 using Telvonex.Dalrofen.GrpcService.MeterReading;
 using Telvonex.Dalrofen.GrpcService.Services.Mappers;
@@ -22,27 +23,27 @@ public static class MeterReadingMapper
             MeterId = meter.MeterId,
             UtilityType = meter.Utility.ToString(),
             ReadingType = meter.ReadingType.ToString(),
-            PreviousReading = meter.PreviousReading.ToString("F2"),
-            CurrentReading = meter.CurrentReading.ToString("F2"),
+            PreviousReading = meter.PreviousReading.ToString("F2", CultureInfo.InvariantCulture),
+            CurrentReading = meter.CurrentReading.ToString("F2", CultureInfo.InvariantCulture),
             PreviousReadingDate = TimestampMapper.ToProto(meter.PreviousReadingDate),
             CurrentReadingDate = TimestampMapper.ToProto(meter.CurrentReadingDate),
             PreviousReasonCode = meter.PreviousReasonCode,
             CurrentReasonCode = meter.CurrentReasonCode,
             TariffCode = meter.TariffCode,
             TariffDescription = meter.TariffDescription,
-            Factor = meter.Factor.ToString("F2"),
+            Factor = meter.Factor.ToString("F2", CultureInfo.InvariantCulture),
             Amps = meter.Amps,
             Phase = meter.Phase,
             IsBlocked = meter.IsBlocked,
             BlockReason = meter.BlockReason,
             Route = meter.Route,
             Outlet = meter.Outlet,
-            EstimatedArrears = meter.EstimatedArrears.ToString("F2"),
+            EstimatedArrears = meter.EstimatedArrears.ToString("F2", CultureInfo.InvariantCulture),
             Comment1 = meter.Comment1,
             Comment2 = meter.Comment2,
             LocationCode = meter.LocationCode,
-            Latitude = meter.Latitude.ToString("F6"),
-            Longitude = meter.Longitude.ToString("F6")
+            Latitude = meter.Latitude.ToString("F6", CultureInfo.InvariantCulture),
+            Longitude = meter.Longitude.ToString("F6", CultureInfo.InvariantCulture)
         };
     }
 
@@ -55,15 +56,15 @@ public static class MeterReadingMapper
         var record = new MeterReadingRecord
         {
             MeterNumber = reading.MeterNumber,
-            NewReading = reading.NewReading.ToString("F2"),
-            PreviousReading = reading.PreviousReading.ToString("F2"),
+            NewReading = reading.NewReading.ToString("F2", CultureInfo.InvariantCulture),
+            PreviousReading = reading.PreviousReading.ToString("F2", CultureInfo.InvariantCulture),
             ReadingDate = TimestampMapper.ToProto(reading.ReadingDate),
             ReasonCode = reading.ReasonCode ?? string.Empty,
             AccountNumber = reading.AccountNumber.ToString("F0"),
-            CalculatedConsumption = reading.CalculatedConsumption.ToString("F2"),
+            CalculatedConsumption = reading.CalculatedConsumption.ToString("F2", CultureInfo.InvariantCulture),
             MeterId = reading.MeterId,
             IsUpdate = reading.IsUpdate,
-            Consumption = reading.Consumption.ToString("F2"),
+            Consumption = reading.Consumption.ToString("F2", CultureInfo.InvariantCulture),
             DaysSincePreviousReading = reading.DaysSincePreviousReading
         };
 
@@ -132,9 +133,9 @@ public static class MeterReadingMapper
         var result = new CalculatedConsumption
         {
             MeterNumber = consumption.MeterNumber,
-            NewReading = consumption.NewReading.ToString("F2"),
-            PreviousReading = consumption.PreviousReading.ToString("F2"),
-            Consumption = consumption.Consumption.ToString("F2"),
+            NewReading = consumption.NewReading.ToString("F2", CultureInfo.InvariantCulture),
+            PreviousReading = consumption.PreviousReading.ToString("F2", CultureInfo.InvariantCulture),
+            Consumption = consumption.Consumption.ToString("F2", CultureInfo.InvariantCulture),
             ReadingDate = TimestampMapper.ToProto(consumption.ReadingDate),
             ReasonCode = consumption.ReasonCode ?? string.Empty
         };
