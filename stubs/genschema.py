@@ -1,14 +1,14 @@
 #!/usr/bin/env python3
 # STAND-IN (not part of the product): generates the PostgreSQL schema that stands in for the
 # product's OpenEdge databases. Reads every [TableMetadata("PUB.<table>", "<db>")] class under
-# 009_TelvonexDalrofenSharedEntities/src and writes one CREATE TABLE per class into
+# Telvonex.Dalrofen.Shared/src and writes one CREATE TABLE per class into
 # <out>/<db>.sql (schema pub, column names from the nested Columns constants, else the property
 # name, '_' read as '-'). Logical (bool) columns are smallint so that the given SQL's `= 1` / `= 0` runs as written.
 # Usage: genschema.py <repo-root> <out-dir>
 import os, re, sys
 
 root, out = sys.argv[1], sys.argv[2]
-src = os.path.join(root, "009_TelvonexDalrofenSharedEntities", "src")
+src = os.path.join(root, "Telvonex.Dalrofen.Shared", "src")
 ATTR = re.compile(r'TableMetadata\(\s*@?"((?:[^"\\]|\\.)*)"\s*,\s*(?:schema\s*:\s*)?"(\w+)"')
 CLASS = re.compile(r'\bclass\s+(\w+)')
 CONST = re.compile(r'const\s+string\s+@?(\w+)\s*=\s*(@"(?:[^"]|"")*"|"(?:[^"\\]|\\.)*")\s*;')

@@ -3,7 +3,7 @@
 # OpenEdge databases. Installs PostgreSQL, unixODBC and psqlODBC (Debian packages) when missing,
 # runs a PostgreSQL cluster of its own on 127.0.0.1:$PROMUN_PG_PORT as the postgres user, creates
 # the databases rec, inc, promun, exd, hrs, arc (schema pub), loads the tables generated from
-# 009's table classes plus every stubs/schema/<db>.*.sql, adds SYSPROGRESS catalog views, and
+# Telvonex.Dalrofen.Shared's table classes plus every stubs/schema/<db>.*.sql, adds SYSPROGRESS catalog views, and
 # starts the SELECT TOP proxy on 127.0.0.1:$PROMUN_PROXY_PORT (the port the product connects to).
 # Idempotent; run as root. Exits once everything is up (the servers keep running).
 set -euo pipefail

@@ -1,5 +1,5 @@
 -- STAND-IN (not part of the product): OpenEdge's SYSPROGRESS.SYSTABLES / SYSCOLUMNS catalog,
--- as views over PostgreSQL's catalog for the stand-in's pub schema (read by 009 ActualSchemaQuerier).
+-- as views over PostgreSQL's catalog for the stand-in's pub schema (read by Telvonex.Dalrofen.Shared's ActualSchemaQuerier).
 CREATE OR REPLACE VIEW sysprogress.systables AS
   SELECT t.table_name::varchar AS "_File-Name", 'PUB'::varchar AS "_Owner"
   FROM information_schema.tables t WHERE t.table_schema = 'pub';

@@ -1,5 +1,5 @@
 // Stand-in for Windows DPAPI (the System.Security.Cryptography.ProtectedData package), which works on Windows only.
-// Built into 001 SecureConfig in place of the package when the build is not on Windows. It offers only what
+// Built into Telvonex.Dalrofen.SecureConfig in place of the package when the build is not on Windows. It offers only what
 // SecureConfigStore calls: Protect/Unprotect with DataProtectionScope.LocalMachine. Data is sealed with AES-GCM under
 // one machine key that it creates once in a root-only file (/var/lib/promun-dpapi/machine.key, mode 0600); the
 // optional entropy is bound in as associated data. A blob that does not open throws a CryptographicException.

@@ -73,7 +73,7 @@ public sealed class HostFactory : WebApplicationFactory<Program>
     public GrpcChannel Channel() => GrpcChannel.ForAddress(Server.BaseAddress,
         new GrpcChannelOptions { HttpHandler = Server.CreateHandler() });
 
-    /// <summary>008 holds only the server half of CreditorsService, so tests call it through its method names.</summary>
+    /// <summary>src/Creditors/CreditorsService.cs holds only the server half of CreditorsService, so tests call it through its method names.</summary>
     public static Task<TRes> Call<TReq, TRes>(GrpcChannel channel, string service, string method, TReq request)
         where TReq : class, IMessage<TReq>, new() where TRes : class, IMessage<TRes>, new()
     {

@@ -58,7 +58,7 @@ public sealed class ReceiptingData
     }
 }
 
-/// <summary>Receipting through the module's static entry point, with services registered as the program does (011 auto-discovery).</summary>
+/// <summary>Receipting through the module's static entry point, with services registered as the program does (Telvonex.Promun.DI's auto-discovery).</summary>
 public class ReceiptingTests(ReceiptingData _) : IClassFixture<ReceiptingData>
 {
     static readonly IServiceProvider Root = Build();

@@ -1,2 +1,0 @@
-// The 006 extensions name this namespace; nothing in it survived, so it only anchors the using.
-namespace Telvonex.Observability.Hosting { internal static class NamespaceAnchor { } }
