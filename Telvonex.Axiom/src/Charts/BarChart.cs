@@ -261,7 +261,7 @@ public class BarChart : ComponentBase
             __builder.OpenElement(68, "div");
             __builder.AddAttribute(69, "class", "pt-3 px-1");
             __builder.OpenComponent<ChartLegend>(70);
-            __builder.AddComponentParameter(71, "Series", (IReadOnlyList<ChartSeries>)Series);
+            __builder.AddComponentParameter(71, "Series", Series);
             // The legend receives the current hidden set and reports changes through
             // OnHiddenChanged, which replaces _hidden and triggers a re-render.
             __builder.AddComponentParameter(72, "HiddenIndices", _hidden);

@@ -156,18 +156,18 @@ public class HeatmapChart : ComponentBase
             var hoveredCell = Cells.FirstOrDefault(c => c.X == hvX && c.Y == hvY);
             if (hoveredCell is not null && hvX >= 0 && hvX < cols && hvY >= 0 && hvY < rows)
             {
-                var cHCx = ChartLeft + (hvX * cellW);
-                var cHCy = ChartTop + (hvY * cellH);
-                var cHCellCx = cHCx + (cellW / 2);
+                var hoveredX = ChartLeft + (hvX * cellW);
+                var hoveredY = ChartTop + (hvY * cellH);
+                var hoveredCenterX = hoveredX + (cellW / 2);
 
                 const double tooltipW = 150;
                 const double tooltipH = 40;
                 // Centres the tooltip over the cell but clamps it to stay 2 units inside the
                 // view's left and right edges.
-                var tx = Math.Clamp(cHCellCx - (tooltipW / 2), 2, ViewWidth - tooltipW - 2);
+                var tx = Math.Clamp(hoveredCenterX - (tooltipW / 2), 2, ViewWidth - tooltipW - 2);
                 // Places the tooltip above the cell; on the top row it is pinned at y = 2 and
                 // covers the cell instead.
-                var ty = Math.Max(2, cHCy - tooltipH - 6);
+                var ty = Math.Max(2, hoveredY - tooltipH - 6);
 
                 __builder.OpenElement(24, "foreignObject");
                 __builder.AddAttribute(25, "x", F(tx));

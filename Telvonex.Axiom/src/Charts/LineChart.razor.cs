@@ -292,7 +292,7 @@ public class LineChart : ComponentBase
             __builder.OpenElement(97, "div");
             __builder.AddAttribute(98, "class", "pt-3 px-1");
             __builder.OpenComponent<ChartLegend>(99);
-            __builder.AddComponentParameter(100, "Series", (IReadOnlyList<ChartSeries>)Series);
+            __builder.AddComponentParameter(100, "Series", Series);
             __builder.AddComponentParameter(101, "HiddenIndices", _hidden);
             __builder.AddComponentParameter(102, "HiddenIndicesChanged", EventCallback.Factory.Create<HashSet<int>>(this, OnHiddenChanged));
             __builder.CloseComponent();

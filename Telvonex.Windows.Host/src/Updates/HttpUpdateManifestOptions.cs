@@ -29,7 +29,7 @@ public sealed class HttpUpdateManifestOptions
     /// still point straight at a one-off manifest for testing.</para>
     ///
     /// <para>Leaving this empty disables checking. That is deliberate and must stay true unless
-    /// the N7/N8 end-to-end gate has actually been closed: the built-in default would otherwise
+    /// the end-to-end gate has actually been closed: the built-in default would otherwise
     /// be a flip-flop vector against devices that do not yet contain every defect fix.</para>
     /// </summary>
     public string? ManifestUrl { get; set; }

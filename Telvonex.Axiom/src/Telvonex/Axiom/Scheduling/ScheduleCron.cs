@@ -288,21 +288,21 @@ public static class ScheduleCron
 
             // Order matters: "* * * * *" is every minute, "0 * * * *" fails the minute step and
             // becomes every hour, and "0 8 * * *" falls through to a daily time.
-            if (TryStep(minute, out int minuteStep) && TryHourWindow(hour, out int? minutes, out int? minuteWindowEnd))
+            if (TryStep(minute, out int minuteStep) && TryHourWindow(hour, out int? minuteWindowStart, out int? minuteWindowEnd))
             {
                 return new ScheduleSpec
                 {
                     Kind = ScheduleKind.EveryMinutes, Interval = minuteStep,
-                    WeekdaysOnly = weekdays, WindowStartHour = minutes, WindowEndHour = minuteWindowEnd
+                    WeekdaysOnly = weekdays, WindowStartHour = minuteWindowStart, WindowEndHour = minuteWindowEnd
                 };
             }
 
-            if (minute == "0" && TryHourStep(hour, out int hourStep, out int? hours, out int? hourWindowEnd))
+            if (minute == "0" && TryHourStep(hour, out int hourStep, out int? hourWindowStart, out int? hourWindowEnd))
             {
                 return new ScheduleSpec
                 {
                     Kind = ScheduleKind.EveryHours, Interval = hourStep,
-                    WeekdaysOnly = weekdays, WindowStartHour = hours, WindowEndHour = hourWindowEnd
+                    WeekdaysOnly = weekdays, WindowStartHour = hourWindowStart, WindowEndHour = hourWindowEnd
                 };
             }
 

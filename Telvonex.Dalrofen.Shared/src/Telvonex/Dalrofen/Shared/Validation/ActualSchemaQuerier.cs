@@ -34,8 +34,8 @@ internal static class ActualSchemaQuerier
 
         // Any failure of the catalog path returns false and switches to probing. This includes
         // both column queries failing.
-        var sqlTried = await TryQueryViaCatalogAsync(connection, result, logger, ct);
-        if (sqlTried)
+        var readViaCatalog = await TryQueryViaCatalogAsync(connection, result, logger, ct);
+        if (readViaCatalog)
         {
             return result;
         }
