@@ -146,13 +146,13 @@ public static class CertificateManager
                     X509KeyStorageFlags.DefaultKeySet);
                 // This flag is derived only from which candidate path loaded, compared
                 // case-insensitively. It does not read the file's ACL.
-                var isElevated = string.Equals(pfxPath, GetCertificatePath(), StringComparison.OrdinalIgnoreCase);
+                var isMachinePath = string.Equals(pfxPath, GetCertificatePath(), StringComparison.OrdinalIgnoreCase);
                 return new CertificateInfo(
                     cert.Thumbprint,
                     cert.NotAfter,
                     IsNew: false,
                     Path: pfxPath,
-                    AclApplied: isElevated,
+                    AclApplied: isMachinePath,
                     TrustedRootInstalled: IsTrustedRootInstalled(cert),
                     Warning: null);
             }

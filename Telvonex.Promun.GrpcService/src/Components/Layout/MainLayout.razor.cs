@@ -95,15 +95,15 @@ public class MainLayout : LayoutComponentBase, IDisposable
         builder.CloseComponent();
     }
 
-    private RenderFragment SidebarHeader => __builder =>
+    private RenderFragment SidebarHeader => builder =>
     {
-        __builder.OpenComponent<NavLink>(35);
-        __builder.AddComponentParameter(36, "href", "/admin");
+        builder.OpenComponent<NavLink>(35);
+        builder.AddComponentParameter(36, "href", "/admin");
         // Match.All keeps the dashboard link from showing as active on every /admin sub-page.
-        __builder.AddComponentParameter(37, "Match", NavLinkMatch.All);
-        __builder.AddComponentParameter(38, "class", "block min-w-0 rounded-md -mx-1 px-1 py-1 transition-colors hover:bg-border-muted/60 focus-visible:outline-none focus-visible:ring-2 focus-visible:ring-ring");
-        __builder.AddComponentParameter(39, "title", "Go to dashboard");
-        __builder.AddAttribute(40, "ChildContent", (RenderFragment)(link =>
+        builder.AddComponentParameter(37, "Match", NavLinkMatch.All);
+        builder.AddComponentParameter(38, "class", "block min-w-0 rounded-md -mx-1 px-1 py-1 transition-colors hover:bg-border-muted/60 focus-visible:outline-none focus-visible:ring-2 focus-visible:ring-ring");
+        builder.AddComponentParameter(39, "title", "Go to dashboard");
+        builder.AddAttribute(40, "ChildContent", (RenderFragment)(link =>
         {
             link.OpenElement(41, "div");
             link.AddAttribute(42, "class", "flex items-center gap-2");
@@ -118,20 +118,20 @@ public class MainLayout : LayoutComponentBase, IDisposable
             link.AddMarkupContent(49, "<div class=\"min-w-0\"><h1 class=\"truncate text-sm font-semibold leading-tight text-text\">Telvonex Promun</h1>\r\n                <p class=\"truncate text-xs text-text-muted\">gRPC Service</p></div>");
             link.CloseElement();
         }));
-        __builder.CloseComponent();
+        builder.CloseComponent();
     };
 
-    private RenderFragment SidebarFooter => __builder =>
+    private RenderFragment SidebarFooter => builder =>
     {
-        __builder.OpenElement(50, "div");
-        __builder.AddAttribute(51, "class", "space-y-3");
-        __builder.OpenElement(52, "div");
-        __builder.AddAttribute(53, "class", "flex items-center justify-between gap-2 rounded-md border border-border-muted bg-surface-sunken/50 px-2 py-2");
-        __builder.AddMarkupContent(54, "<div class=\"min-w-0\"><p class=\"truncate text-xs font-medium text-text\">Appearance</p>\r\n                <p class=\"truncate text-xs text-text-muted\">Light, dark, or system</p></div>\r\n            ");
-        __builder.OpenComponent<ThemeToggle>(55);
-        __builder.CloseComponent();
-        __builder.CloseElement();
-        __builder.CloseElement();
+        builder.OpenElement(50, "div");
+        builder.AddAttribute(51, "class", "space-y-3");
+        builder.OpenElement(52, "div");
+        builder.AddAttribute(53, "class", "flex items-center justify-between gap-2 rounded-md border border-border-muted bg-surface-sunken/50 px-2 py-2");
+        builder.AddMarkupContent(54, "<div class=\"min-w-0\"><p class=\"truncate text-xs font-medium text-text\">Appearance</p>\r\n                <p class=\"truncate text-xs text-text-muted\">Light, dark, or system</p></div>\r\n            ");
+        builder.OpenComponent<ThemeToggle>(55);
+        builder.CloseComponent();
+        builder.CloseElement();
+        builder.CloseElement();
     };
 
     /// <summary>

@@ -154,7 +154,7 @@ public class ConfigDoctor : ComponentBase
             builder.AddComponentParameter(62, "Title", "Missing required settings");
             builder.AddComponentParameter(63, "Icon", "warning");
             builder.AddComponentParameter(64, "Variant", "danger");
-            builder.AddComponentParameter(65, "Issues", (IReadOnlyList<DoctorIssue>)report.Missing);
+            builder.AddComponentParameter(65, "Issues", report.Missing);
             builder.CloseComponent();
         }
 
@@ -164,7 +164,7 @@ public class ConfigDoctor : ComponentBase
             builder.AddComponentParameter(67, "Title", "Invalid settings");
             builder.AddComponentParameter(68, "Icon", "x-circle");
             builder.AddComponentParameter(69, "Variant", "danger");
-            builder.AddComponentParameter(70, "Issues", (IReadOnlyList<DoctorIssue>)report.Invalid);
+            builder.AddComponentParameter(70, "Issues", report.Invalid);
             builder.CloseComponent();
         }
 
@@ -174,7 +174,7 @@ public class ConfigDoctor : ComponentBase
             builder.AddComponentParameter(72, "Title", "Unknown or stale settings");
             builder.AddComponentParameter(73, "Icon", "question");
             builder.AddComponentParameter(74, "Variant", "warning");
-            builder.AddComponentParameter(75, "Issues", (IReadOnlyList<DoctorIssue>)report.Unknown);
+            builder.AddComponentParameter(75, "Issues", report.Unknown);
             builder.CloseComponent();
         }
 

@@ -28,31 +28,31 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
         /// must stay unique and stable, and repeating them inside the loop is expected because each
         /// iteration renders the same positions. Changing them breaks Blazor's diffing.
         /// </summary>
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenComponent<PageTitle>(0);
-            __builder.AddAttribute(1, "ChildContent", (RenderFragment)(title =>
+            builder.OpenComponent<PageTitle>(0);
+            builder.AddAttribute(1, "ChildContent", (RenderFragment)(title =>
             {
                 title.AddContent(2, "Database Connections - Telvonex Promun Admin");
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
 
-            __builder.OpenComponent<PageHeader>(4);
-            __builder.AddComponentParameter(5, "Title", "Database Connections");
-            __builder.AddComponentParameter(6, "Description", "Manage ODBC connection strings for OpenEdge databases");
-            __builder.AddComponentParameter(7, "Icon", "plugs");
-            __builder.AddComponentParameter(8, "Class", "mb-6");
-            __builder.CloseComponent();
+            builder.OpenComponent<PageHeader>(4);
+            builder.AddComponentParameter(5, "Title", "Database Connections");
+            builder.AddComponentParameter(6, "Description", "Manage ODBC connection strings for OpenEdge databases");
+            builder.AddComponentParameter(7, "Icon", "plugs");
+            builder.AddComponentParameter(8, "Class", "mb-6");
+            builder.CloseComponent();
 
-            __builder.OpenElement(10, "div");
-            __builder.AddAttribute(11, "class", "space-y-4");
+            builder.OpenElement(10, "div");
+            builder.AddAttribute(11, "class", "space-y-4");
             // Every card's lambdas capture db, so edits, tests and saves act on that entry's
             // object, and its state survives re-renders.
             foreach (var db in _databases)
             {
-                __builder.OpenComponent<Card>(12);
-                __builder.AddComponentParameter(13, "Class", db.IsRequired ? "" : "opacity-90");
-                __builder.AddAttribute(14, "Header", (RenderFragment)(header =>
+                builder.OpenComponent<Card>(12);
+                builder.AddComponentParameter(13, "Class", db.IsRequired ? "" : "opacity-90");
+                builder.AddAttribute(14, "Header", (RenderFragment)(header =>
                 {
                     header.OpenElement(15, "div");
                     header.AddAttribute(16, "class", "flex items-center justify-between gap-3");
@@ -77,7 +77,7 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     header.CloseElement();
                     header.CloseElement();
                 }));
-                __builder.AddAttribute(32, "Body", (RenderFragment)(body =>
+                builder.AddAttribute(32, "Body", (RenderFragment)(body =>
                 {
                     body.OpenElement(33, "div");
                     body.AddAttribute(34, "class", "grid gap-3 grid-cols-1 md:grid-cols-3");
@@ -171,16 +171,16 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
 
                     body.CloseElement();
                 }));
-                __builder.CloseComponent();
+                builder.CloseComponent();
             }
-            __builder.CloseElement();
+            builder.CloseElement();
 
             if (_showRestartPrompt)
             {
-                __builder.OpenComponent<Alert>(87);
-                __builder.AddComponentParameter(88, "Variant", Alert.AlertVariant.Success);
-                __builder.AddComponentParameter(89, "Class", "mt-4");
-                __builder.AddAttribute(90, "ChildContent", (RenderFragment)(prompt =>
+                builder.OpenComponent<Alert>(87);
+                builder.AddComponentParameter(88, "Variant", Alert.AlertVariant.Success);
+                builder.AddComponentParameter(89, "Class", "mt-4");
+                builder.AddAttribute(90, "ChildContent", (RenderFragment)(prompt =>
                 {
                     prompt.OpenElement(91, "div");
                     prompt.AddAttribute(92, "class", "flex items-center justify-between gap-3 flex-wrap");
@@ -198,7 +198,7 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
                     prompt.CloseComponent();
                     prompt.CloseElement();
                 }));
-                __builder.CloseComponent();
+                builder.CloseComponent();
             }
         }
 
@@ -246,51 +246,51 @@ namespace Telvonex.Dalrofen.GrpcService.Components.Pages
         /// The order sets priority: a test result overrides the DSN-based states, and an entry with
         /// a DSN but no test shows "Not tested".
         /// </summary>
-        private RenderFragment RenderConnectionStatus(DatabaseEntry db) => __builder =>
+        private RenderFragment RenderConnectionStatus(DatabaseEntry db) => builder =>
         {
             if (db.TestResult == TestState.Success)
             {
-                __builder.OpenElement(102, "span");
-                __builder.AddAttribute(103, "class", "inline-flex items-center gap-1 text-success");
-                __builder.OpenComponent<Icon>(104);
-                __builder.AddComponentParameter(105, "Name", "check-circle");
-                __builder.AddComponentParameter(106, "Size", 14);
-                __builder.CloseComponent();
-                __builder.AddContent(107, " Connected");
-                __builder.CloseElement();
+                builder.OpenElement(102, "span");
+                builder.AddAttribute(103, "class", "inline-flex items-center gap-1 text-success");
+                builder.OpenComponent<Icon>(104);
+                builder.AddComponentParameter(105, "Name", "check-circle");
+                builder.AddComponentParameter(106, "Size", 14);
+                builder.CloseComponent();
+                builder.AddContent(107, " Connected");
+                builder.CloseElement();
             }
             else if (db.TestResult == TestState.Failed)
             {
-                __builder.OpenElement(108, "span");
-                __builder.AddAttribute(109, "class", "inline-flex items-center gap-1 text-danger");
-                __builder.OpenComponent<Icon>(110);
-                __builder.AddComponentParameter(111, "Name", "x-circle");
-                __builder.AddComponentParameter(112, "Size", 14);
-                __builder.CloseComponent();
-                __builder.AddContent(113, " Failed");
-                __builder.CloseElement();
+                builder.OpenElement(108, "span");
+                builder.AddAttribute(109, "class", "inline-flex items-center gap-1 text-danger");
+                builder.OpenComponent<Icon>(110);
+                builder.AddComponentParameter(111, "Name", "x-circle");
+                builder.AddComponentParameter(112, "Size", 14);
+                builder.CloseComponent();
+                builder.AddContent(113, " Failed");
+                builder.CloseElement();
             }
             else if (!string.IsNullOrEmpty(db.DsnName))
             {
-                __builder.OpenElement(114, "span");
-                __builder.AddAttribute(115, "class", "inline-flex items-center gap-1 text-text-muted");
-                __builder.OpenComponent<Icon>(116);
-                __builder.AddComponentParameter(117, "Name", "circle");
-                __builder.AddComponentParameter(118, "Size", 14);
-                __builder.CloseComponent();
-                __builder.AddContent(119, " Not tested");
-                __builder.CloseElement();
+                builder.OpenElement(114, "span");
+                builder.AddAttribute(115, "class", "inline-flex items-center gap-1 text-text-muted");
+                builder.OpenComponent<Icon>(116);
+                builder.AddComponentParameter(117, "Name", "circle");
+                builder.AddComponentParameter(118, "Size", 14);
+                builder.CloseComponent();
+                builder.AddContent(119, " Not tested");
+                builder.CloseElement();
             }
             else
             {
-                __builder.OpenElement(120, "span");
-                __builder.AddAttribute(121, "class", "inline-flex items-center gap-1 text-text-faint");
-                __builder.OpenComponent<Icon>(122);
-                __builder.AddComponentParameter(123, "Name", "circle-dashed");
-                __builder.AddComponentParameter(124, "Size", 14);
-                __builder.CloseComponent();
-                __builder.AddContent(125, " Not configured");
-                __builder.CloseElement();
+                builder.OpenElement(120, "span");
+                builder.AddAttribute(121, "class", "inline-flex items-center gap-1 text-text-faint");
+                builder.OpenComponent<Icon>(122);
+                builder.AddComponentParameter(123, "Name", "circle-dashed");
+                builder.AddComponentParameter(124, "Size", 14);
+                builder.CloseComponent();
+                builder.AddContent(125, " Not configured");
+                builder.CloseElement();
             }
         };
 

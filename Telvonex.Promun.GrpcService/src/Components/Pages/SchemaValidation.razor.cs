@@ -47,31 +47,31 @@ public class SchemaValidation : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<PageTitle>(0);
-        builder.AddAttribute(1, "ChildContent", (RenderFragment)((__builder2) => {
-            __builder2.AddContent(2, "Schema Validation - Telvonex Promun Admin");
+        builder.AddAttribute(1, "ChildContent", (RenderFragment)((title) => {
+            title.AddContent(2, "Schema Validation - Telvonex Promun Admin");
         }
         ));
         builder.CloseComponent();
         builder.AddMarkupContent(3, "\r\n\r\n");
         builder.OpenComponent<PageHeader>(4);
-        builder.AddComponentParameter(5, "Title", (object)"Database Schema Validation");
-        builder.AddComponentParameter(6, "Description", (object)"Verify that all required tables and columns exist in the connected OpenEdge databases");
-        builder.AddComponentParameter(7, "Icon", (object)"database");
-        builder.AddComponentParameter(8, "Class", (object)"mb-6");
+        builder.AddComponentParameter(5, "Title", "Database Schema Validation");
+        builder.AddComponentParameter(6, "Description", "Verify that all required tables and columns exist in the connected OpenEdge databases");
+        builder.AddComponentParameter(7, "Icon", "database");
+        builder.AddComponentParameter(8, "Class", "mb-6");
         builder.CloseComponent();
         builder.AddMarkupContent(9, "\r\n\r\n");
         builder.OpenElement(10, "div");
         builder.AddAttribute(11, "class", "mb-4 flex items-center gap-3");
         builder.OpenComponent<Button>(12);
-        builder.AddComponentParameter(13, "Variant", (object)RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonVariant>(Button.ButtonVariant.Primary));
-        builder.AddComponentParameter(14, "Size", (object)RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonSize>(Button.ButtonSize.Md));
-        builder.AddComponentParameter(15, "Disabled", (object)RuntimeHelpers.TypeCheck<bool>(_isValidating));
-        builder.AddComponentParameter(16, "Loading", (object)RuntimeHelpers.TypeCheck<bool>(_isValidating));
-        builder.AddComponentParameter(17, "OnClick", (object)RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(RunValidationAsync))));
-        builder.AddAttribute(18, "ChildContent", (RenderFragment)((__builder2) => {
+        builder.AddComponentParameter(13, "Variant", RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonVariant>(Button.ButtonVariant.Primary));
+        builder.AddComponentParameter(14, "Size", RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonSize>(Button.ButtonSize.Md));
+        builder.AddComponentParameter(15, "Disabled", RuntimeHelpers.TypeCheck<bool>(_isValidating));
+        builder.AddComponentParameter(16, "Loading", RuntimeHelpers.TypeCheck<bool>(_isValidating));
+        builder.AddComponentParameter(17, "OnClick", RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(RunValidationAsync))));
+        builder.AddAttribute(18, "ChildContent", (RenderFragment)((content) => {
             // Label follows state. "Validating..." is shown while running, "Re-run Validation"
             // once a report exists, and "Run Validation" otherwise.
-            __builder2.AddContent(19, _isValidating ? "Validating..." 
+            content.AddContent(19, _isValidating ? "Validating..." 
                     : _report != null ? "Re-run Validation" 
                     : "Run Validation");
         }
@@ -90,12 +90,12 @@ public class SchemaValidation : ComponentBase
         if (_report != null)
         {
             builder.OpenComponent<Card>(24);
-            builder.AddComponentParameter(25, "Class", (object)"mb-6");
-            builder.AddAttribute(26, "Header", (RenderFragment)((__builder2) => {
-                __builder2.AddMarkupContent(27, "<strong class=\"text-sm text-text\">Summary</strong>");
+            builder.AddComponentParameter(25, "Class", "mb-6");
+            builder.AddAttribute(26, "Header", (RenderFragment)((header) => {
+                header.AddMarkupContent(27, "<strong class=\"text-sm text-text\">Summary</strong>");
             }
             ));
-            builder.AddAttribute(28, "Body", (RenderFragment)((__builder2) => {
+            builder.AddAttribute(28, "Body", (RenderFragment)((body) => {
                 // Tables are counted across all databases. A table is OK only if it exists and
                 // lacks no columns. For example, with 10 tables, 2 missing and 1 with gaps, the
                 // summary reads "7/10 tables OK".
@@ -108,50 +108,50 @@ public class SchemaValidation : ComponentBase
                 // results add nothing to either count.
                 if (missingTables == 0 && tablesWithIssues == 0)
                 {
-                    __builder2.OpenElement(29, "span");
-                    __builder2.AddAttribute(30, "class", "inline-flex items-center gap-1 text-success");
-                    __builder2.OpenComponent<Icon>(31);
-                    __builder2.AddComponentParameter(32, "Name", (object)"check-circle");
-                    __builder2.AddComponentParameter(33, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                    __builder2.CloseComponent();
-                    __builder2.AddContent(34, " All ");
-                    __builder2.AddContent(35, totalTables);
-                    __builder2.AddMarkupContent(36, " tables validated successfully\r\n                ");
-            __builder2.CloseElement();
+                    body.OpenElement(29, "span");
+                    body.AddAttribute(30, "class", "inline-flex items-center gap-1 text-success");
+                    body.OpenComponent<Icon>(31);
+                    body.AddComponentParameter(32, "Name", "check-circle");
+                    body.AddComponentParameter(33, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                    body.CloseComponent();
+                    body.AddContent(34, " All ");
+                    body.AddContent(35, totalTables);
+                    body.AddMarkupContent(36, " tables validated successfully\r\n                ");
+            body.CloseElement();
         }
         else
         {
-                    __builder2.OpenElement(37, "span");
-                    __builder2.AddAttribute(38, "class", "text-sm");
-                    __builder2.AddContent(39, okTables);
-                    __builder2.AddContent(40, "/");
-                    __builder2.AddContent(41, totalTables);
-                    __builder2.AddContent(42, " tables OK");
-            __builder2.CloseElement();
+                    body.OpenElement(37, "span");
+                    body.AddAttribute(38, "class", "text-sm");
+                    body.AddContent(39, okTables);
+                    body.AddContent(40, "/");
+                    body.AddContent(41, totalTables);
+                    body.AddContent(42, " tables OK");
+            body.CloseElement();
             if (missingTables > 0)
             {
-                __builder2.OpenElement(43, "span");
-                __builder2.AddAttribute(44, "class", "text-sm");
-                        __builder2.AddMarkupContent(45, " · ");
-                        __builder2.OpenElement(46, "span");
-                        __builder2.AddAttribute(47, "class", "text-danger");
-                        __builder2.AddContent(48, missingTables);
-                        __builder2.AddContent(49, " missing");
-                        __builder2.CloseElement();
-                __builder2.CloseElement();
+                body.OpenElement(43, "span");
+                body.AddAttribute(44, "class", "text-sm");
+                        body.AddMarkupContent(45, " · ");
+                        body.OpenElement(46, "span");
+                        body.AddAttribute(47, "class", "text-danger");
+                        body.AddContent(48, missingTables);
+                        body.AddContent(49, " missing");
+                        body.CloseElement();
+                body.CloseElement();
             }
 
             if (tablesWithIssues > 0)
             {
-                __builder2.OpenElement(50, "span");
-                __builder2.AddAttribute(51, "class", "text-sm");
-                        __builder2.AddMarkupContent(52, " · ");
-                        __builder2.OpenElement(53, "span");
-                        __builder2.AddAttribute(54, "class", "text-warning");
-                        __builder2.AddContent(55, tablesWithIssues);
-                        __builder2.AddContent(56, " with missing columns");
-                        __builder2.CloseElement();
-                __builder2.CloseElement();
+                body.OpenElement(50, "span");
+                body.AddAttribute(51, "class", "text-sm");
+                        body.AddMarkupContent(52, " · ");
+                        body.OpenElement(53, "span");
+                        body.AddAttribute(54, "class", "text-warning");
+                        body.AddContent(55, tablesWithIssues);
+                        body.AddContent(56, " with missing columns");
+                        body.CloseElement();
+                body.CloseElement();
             }
         }
             }
@@ -161,85 +161,85 @@ public class SchemaValidation : ComponentBase
             foreach (var db in _report.Databases)
             {
                 builder.OpenComponent<Card>(57);
-                builder.AddComponentParameter(58, "Class", (object)"mb-6");
-                builder.AddAttribute(59, "Header", (RenderFragment)((__builder2) => {
-                    __builder2.OpenElement(60, "div");
-                    __builder2.AddAttribute(61, "class", "flex items-center justify-between gap-3");
-                    __builder2.OpenElement(62, "div");
-                    __builder2.AddAttribute(63, "class", "flex items-center gap-2");
-                    __builder2.OpenElement(64, "strong");
-                    __builder2.AddAttribute(65, "class", "text-sm text-text");
-                    __builder2.AddContent(66, db.DatabaseName);
-                    __builder2.CloseElement();
+                builder.AddComponentParameter(58, "Class", "mb-6");
+                builder.AddAttribute(59, "Header", (RenderFragment)((header) => {
+                    header.OpenElement(60, "div");
+                    header.AddAttribute(61, "class", "flex items-center justify-between gap-3");
+                    header.OpenElement(62, "div");
+                    header.AddAttribute(63, "class", "flex items-center gap-2");
+                    header.OpenElement(64, "strong");
+                    header.AddAttribute(65, "class", "text-sm text-text");
+                    header.AddContent(66, db.DatabaseName);
+                    header.CloseElement();
                     if (!db.IsConnected)
                     {
-                        __builder2.OpenComponent<Badge>(67);
-                        __builder2.AddComponentParameter(68, "Variant", (object)RuntimeHelpers.TypeCheck<Badge.BadgeVariant>(Badge.BadgeVariant.Danger));
-                        __builder2.AddComponentParameter(69, "Size", (object)RuntimeHelpers.TypeCheck<Badge.BadgeSize>(Badge.BadgeSize.Sm));
-                        __builder2.AddAttribute(70, "ChildContent", (RenderFragment)((__builder3) => {
-                            __builder3.AddContent(71, "disconnected");
+                        header.OpenComponent<Badge>(67);
+                        header.AddComponentParameter(68, "Variant", RuntimeHelpers.TypeCheck<Badge.BadgeVariant>(Badge.BadgeVariant.Danger));
+                        header.AddComponentParameter(69, "Size", RuntimeHelpers.TypeCheck<Badge.BadgeSize>(Badge.BadgeSize.Sm));
+                        header.AddAttribute(70, "ChildContent", (RenderFragment)((badge) => {
+                            badge.AddContent(71, "disconnected");
                         }
                         ));
-                        __builder2.CloseComponent();
+                        header.CloseComponent();
                     }
 
-                    __builder2.CloseElement();
-                    __builder2.AddMarkupContent(72, "\r\n                    ");
-                    __builder2.OpenElement(73, "div");
-                    __builder2.AddAttribute(74, "class", "text-sm");
+                    header.CloseElement();
+                    header.AddMarkupContent(72, "\r\n                    ");
+                    header.OpenElement(73, "div");
+                    header.AddAttribute(74, "class", "text-sm");
                     // Shows the connection error for a disconnected database. The per-table counts
                     // are not shown in that case.
                     if (!db.IsConnected)
                     {
-                        __builder2.OpenElement(75, "span");
-                        __builder2.AddAttribute(76, "class", "inline-flex items-center gap-1 text-danger");
-                        __builder2.OpenComponent<Icon>(77);
-                        __builder2.AddComponentParameter(78, "Name", (object)"x-circle");
-                        __builder2.AddComponentParameter(79, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                        __builder2.CloseComponent();
-                        __builder2.AddContent(80, " ");
-                        __builder2.AddContent(81, db.ConnectionError);
-                        __builder2.CloseElement();
+                        header.OpenElement(75, "span");
+                        header.AddAttribute(76, "class", "inline-flex items-center gap-1 text-danger");
+                        header.OpenComponent<Icon>(77);
+                        header.AddComponentParameter(78, "Name", "x-circle");
+                        header.AddComponentParameter(79, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                        header.CloseComponent();
+                        header.AddContent(80, " ");
+                        header.AddContent(81, db.ConnectionError);
+                        header.CloseElement();
                     }
                     else if (db.MissingTableCount == 0 && db.TablesWithMissingColumnsCount == 0)
                     {
-                        __builder2.OpenElement(82, "span");
-                        __builder2.AddAttribute(83, "class", "inline-flex items-center gap-1 text-success");
-                        __builder2.OpenComponent<Icon>(84);
-                        __builder2.AddComponentParameter(85, "Name", (object)"check-circle");
-                        __builder2.AddComponentParameter(86, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                        __builder2.CloseComponent();
-                        __builder2.AddContent(87, " ");
-                        __builder2.AddContent(88, db.Tables.Count);
-                        __builder2.AddContent(89, " tables OK");
-                        __builder2.CloseElement();
+                        header.OpenElement(82, "span");
+                        header.AddAttribute(83, "class", "inline-flex items-center gap-1 text-success");
+                        header.OpenComponent<Icon>(84);
+                        header.AddComponentParameter(85, "Name", "check-circle");
+                        header.AddComponentParameter(86, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                        header.CloseComponent();
+                        header.AddContent(87, " ");
+                        header.AddContent(88, db.Tables.Count);
+                        header.AddContent(89, " tables OK");
+                        header.CloseElement();
                     }
                     else
                     {
-                        __builder2.OpenElement(90, "span");
-                        __builder2.AddAttribute(91, "class", "text-danger");
-                        __builder2.AddContent(92, db.MissingTableCount);
-                        __builder2.AddMarkupContent(93, " missing · ");
-                        __builder2.AddContent(94, db.TablesWithMissingColumnsCount);
-                        __builder2.AddContent(95, " with missing columns");
-                        __builder2.CloseElement();
+                        header.OpenElement(90, "span");
+                        header.AddAttribute(91, "class", "text-danger");
+                        header.AddContent(92, db.MissingTableCount);
+                        header.AddMarkupContent(93, " missing · ");
+                        header.AddContent(94, db.TablesWithMissingColumnsCount);
+                        header.AddContent(95, " with missing columns");
+                        header.CloseElement();
                     }
 
-                    __builder2.CloseElement();
-                    __builder2.CloseElement();
+                    header.CloseElement();
+                    header.CloseElement();
                 }
                 ));
-                builder.AddAttribute(96, "Body", (RenderFragment)((__builder2) => {
+                builder.AddAttribute(96, "Body", (RenderFragment)((body) => {
                     // Disconnected databases and databases with no expected tables get an empty
                     // body. Their status comes only from the header.
                     if (db.IsConnected && db.Tables.Count > 0)
                     {
-                        __builder2.OpenElement(97, "div");
-                        __builder2.AddAttribute(98, "class", "overflow-x-auto -mx-5 -my-5");
-                        __builder2.OpenElement(99, "table");
-                        __builder2.AddAttribute(100, "class", "w-full text-sm");
-                        __builder2.AddMarkupContent(101, "<thead><tr class=\"border-b border-border bg-surface-sunken/50\"><th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Table</th>\r\n                                    <th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Module</th>\r\n                                    <th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Status</th>\r\n                                    <th class=\"px-4 py-2.5 text-right text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Columns</th></tr></thead>\r\n                            ");
-                        __builder2.OpenElement(102, "tbody");
+                        body.OpenElement(97, "div");
+                        body.AddAttribute(98, "class", "overflow-x-auto -mx-5 -my-5");
+                        body.OpenElement(99, "table");
+                        body.AddAttribute(100, "class", "w-full text-sm");
+                        body.AddMarkupContent(101, "<thead><tr class=\"border-b border-border bg-surface-sunken/50\"><th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Table</th>\r\n                                    <th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Module</th>\r\n                                    <th class=\"px-4 py-2.5 text-left text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Status</th>\r\n                                    <th class=\"px-4 py-2.5 text-right text-[0.6875rem] font-semibold uppercase tracking-wide text-text-muted\">Columns</th></tr></thead>\r\n                            ");
+                        body.OpenElement(102, "tbody");
                         // Fully missing tables sort first, then tables with the most missing
                         // columns. Untouched tables sort last, so problems stay at the top of each
                         // database.
@@ -250,133 +250,133 @@ public class SchemaValidation : ComponentBase
                             var key = db.DatabaseName + "." + table.TableName;
                             var expanded = _expandedTables.Contains(key);
                             var hasIssues = table.IsMissing || table.MissingColumns.Count > 0;
-                            __builder2.OpenElement(103, "tr");
-                            __builder2.AddAttribute(104, "class", "border-b border-border-muted " + (hasIssues ? "cursor-pointer hover:bg-surface-sunken/30" : ""));
+                            body.OpenElement(103, "tr");
+                            body.AddAttribute(104, "class", "border-b border-border-muted " + (hasIssues ? "cursor-pointer hover:bg-surface-sunken/30" : ""));
                             // Every row gets the click handler, including rows with no issues. For
                             // those rows the key is stored but nothing extra shows, because the
                             // detail row and the arrow both require hasIssues.
-                            __builder2.AddAttribute(105, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => {
+                            body.AddAttribute(105, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => {
                                 ToggleTable(db.DatabaseName, table.TableName);
                             }
                             ));
-                            __builder2.OpenElement(106, "td");
-                            __builder2.AddAttribute(107, "class", "px-4 py-2");
+                            body.OpenElement(106, "td");
+                            body.AddAttribute(107, "class", "px-4 py-2");
                             if (hasIssues)
                             {
-                                __builder2.OpenElement(108, "span");
-                                __builder2.AddAttribute(109, "class", "mr-1 inline-block w-3 text-text-muted");
-                                __builder2.AddContent(110, expanded ? "▼" : "▶");
-                                __builder2.CloseElement();
+                                body.OpenElement(108, "span");
+                                body.AddAttribute(109, "class", "mr-1 inline-block w-3 text-text-muted");
+                                body.AddContent(110, expanded ? "▼" : "▶");
+                                body.CloseElement();
                             }
 
-                            __builder2.OpenElement(111, "span");
-                            __builder2.AddAttribute(112, "class", "font-mono");
-                            __builder2.AddContent(113, table.FullTableName);
-                            __builder2.CloseElement();
-                            __builder2.CloseElement();
-                            __builder2.AddMarkupContent(114, "\r\n                                        ");
-                            __builder2.OpenElement(115, "td");
-                            __builder2.AddAttribute(116, "class", "px-4 py-2 text-text-muted");
-                            __builder2.AddContent(117, table.ModuleName);
-                            __builder2.CloseElement();
-                            __builder2.AddMarkupContent(118, "\r\n                                        ");
-                            __builder2.OpenElement(119, "td");
-                            __builder2.AddAttribute(120, "class", "px-4 py-2");
+                            body.OpenElement(111, "span");
+                            body.AddAttribute(112, "class", "font-mono");
+                            body.AddContent(113, table.FullTableName);
+                            body.CloseElement();
+                            body.CloseElement();
+                            body.AddMarkupContent(114, "\r\n                                        ");
+                            body.OpenElement(115, "td");
+                            body.AddAttribute(116, "class", "px-4 py-2 text-text-muted");
+                            body.AddContent(117, table.ModuleName);
+                            body.CloseElement();
+                            body.AddMarkupContent(118, "\r\n                                        ");
+                            body.OpenElement(119, "td");
+                            body.AddAttribute(120, "class", "px-4 py-2");
                             if (table.IsMissing)
                             {
-                                __builder2.OpenElement(121, "span");
-                                __builder2.AddAttribute(122, "class", "inline-flex items-center gap-1 text-danger");
-                                __builder2.OpenComponent<Icon>(123);
-                                __builder2.AddComponentParameter(124, "Name", (object)"x-circle");
-                                __builder2.AddComponentParameter(125, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                                __builder2.CloseComponent();
-                                __builder2.AddContent(126, " Missing");
-                                __builder2.CloseElement();
+                                body.OpenElement(121, "span");
+                                body.AddAttribute(122, "class", "inline-flex items-center gap-1 text-danger");
+                                body.OpenComponent<Icon>(123);
+                                body.AddComponentParameter(124, "Name", "x-circle");
+                                body.AddComponentParameter(125, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                                body.CloseComponent();
+                                body.AddContent(126, " Missing");
+                                body.CloseElement();
                             }
                             else if (table.MissingColumns.Count > 0)
                             {
-                                __builder2.OpenElement(127, "span");
-                                __builder2.AddAttribute(128, "class", "inline-flex items-center gap-1 text-warning");
-                                __builder2.OpenComponent<Icon>(129);
-                                __builder2.AddComponentParameter(130, "Name", (object)"warning");
-                                __builder2.AddComponentParameter(131, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                                __builder2.CloseComponent();
-                                __builder2.AddContent(132, " ");
-                                __builder2.AddContent(133, table.MissingColumns.Count);
-                                __builder2.AddContent(134, " missing column(s)");
-                                __builder2.CloseElement();
+                                body.OpenElement(127, "span");
+                                body.AddAttribute(128, "class", "inline-flex items-center gap-1 text-warning");
+                                body.OpenComponent<Icon>(129);
+                                body.AddComponentParameter(130, "Name", "warning");
+                                body.AddComponentParameter(131, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                                body.CloseComponent();
+                                body.AddContent(132, " ");
+                                body.AddContent(133, table.MissingColumns.Count);
+                                body.AddContent(134, " missing column(s)");
+                                body.CloseElement();
                             }
                             else
                             {
-                                __builder2.OpenElement(135, "span");
-                                __builder2.AddAttribute(136, "class", "inline-flex items-center gap-1 text-success");
-                                __builder2.OpenComponent<Icon>(137);
-                                __builder2.AddComponentParameter(138, "Name", (object)"check-circle");
-                                __builder2.AddComponentParameter(139, "Size", (object)RuntimeHelpers.TypeCheck<int>(14));
-                                __builder2.CloseComponent();
-                                __builder2.AddContent(140, " OK");
-                                __builder2.CloseElement();
+                                body.OpenElement(135, "span");
+                                body.AddAttribute(136, "class", "inline-flex items-center gap-1 text-success");
+                                body.OpenComponent<Icon>(137);
+                                body.AddComponentParameter(138, "Name", "check-circle");
+                                body.AddComponentParameter(139, "Size", RuntimeHelpers.TypeCheck<int>(14));
+                                body.CloseComponent();
+                                body.AddContent(140, " OK");
+                                body.CloseElement();
                             }
 
-                            __builder2.CloseElement();
-                            __builder2.AddMarkupContent(141, "\r\n                                        ");
-                            __builder2.OpenElement(142, "td");
-                            __builder2.AddAttribute(143, "class", "px-4 py-2 text-right font-mono");
+                            body.CloseElement();
+                            body.AddMarkupContent(141, "\r\n                                        ");
+                            body.OpenElement(142, "td");
+                            body.AddAttribute(143, "class", "px-4 py-2 text-right font-mono");
                             // Shows present columns against expected columns. For example, "8 /
                             // 10" together with two listed missing columns.
-                            __builder2.AddContent(144, table.PresentColumns.Count);
-                            __builder2.AddContent(145, " / ");
-                            __builder2.AddContent(146, table.ExpectedColumnCount);
-                            __builder2.CloseElement();
-                            __builder2.CloseElement();
+                            body.AddContent(144, table.PresentColumns.Count);
+                            body.AddContent(145, " / ");
+                            body.AddContent(146, table.ExpectedColumnCount);
+                            body.CloseElement();
+                            body.CloseElement();
                             // Both flags are checked, so a key left in the set for a clean row
                             // never opens an empty detail row.
                             if (expanded && hasIssues)
                             {
-                                __builder2.OpenElement(147, "tr");
-                                __builder2.OpenElement(148, "td");
-                                __builder2.AddAttribute(149, "colspan", "4");
-                                __builder2.AddAttribute(150, "class", "bg-surface-sunken px-10 py-3");
-                                __builder2.OpenElement(151, "div");
-                                __builder2.AddAttribute(152, "class", "mb-2 text-xs text-text-muted");
+                                body.OpenElement(147, "tr");
+                                body.OpenElement(148, "td");
+                                body.AddAttribute(149, "colspan", "4");
+                                body.AddAttribute(150, "class", "bg-surface-sunken px-10 py-3");
+                                body.OpenElement(151, "div");
+                                body.AddAttribute(152, "class", "mb-2 text-xs text-text-muted");
                                 // For a missing table the list shows every expected column, so
                                 // MissingColumns is read here as holding the full column set in
                                 // that case. Otherwise it holds only the absent ones.
-                                __builder2.AddContent(153, table.IsMissing ? "All expected columns:" : "Missing columns:");
-                                __builder2.CloseElement();
-                                __builder2.AddMarkupContent(154, "\r\n                                                ");
-                                __builder2.OpenElement(155, "table");
-                                __builder2.AddAttribute(156, "class", "w-full text-xs");
-                                __builder2.AddMarkupContent(157, "<thead><tr><th class=\"px-2 py-1 text-left font-semibold text-text-muted\">Column</th>\r\n                                                            <th class=\"px-2 py-1 text-left font-semibold text-text-muted\">C# Type</th>\r\n                                                            <th class=\"px-2 py-1 text-left font-semibold text-text-muted\">OpenEdge Type</th></tr></thead>\r\n                                                    ");
-                                __builder2.OpenElement(158, "tbody");
+                                body.AddContent(153, table.IsMissing ? "All expected columns:" : "Missing columns:");
+                                body.CloseElement();
+                                body.AddMarkupContent(154, "\r\n                                                ");
+                                body.OpenElement(155, "table");
+                                body.AddAttribute(156, "class", "w-full text-xs");
+                                body.AddMarkupContent(157, "<thead><tr><th class=\"px-2 py-1 text-left font-semibold text-text-muted\">Column</th>\r\n                                                            <th class=\"px-2 py-1 text-left font-semibold text-text-muted\">C# Type</th>\r\n                                                            <th class=\"px-2 py-1 text-left font-semibold text-text-muted\">OpenEdge Type</th></tr></thead>\r\n                                                    ");
+                                body.OpenElement(158, "tbody");
                                 foreach (var col in table.MissingColumns)
                                 {
-                                    __builder2.OpenElement(159, "tr");
-                                    __builder2.OpenElement(160, "td");
-                                    __builder2.AddAttribute(161, "class", "px-2 py-1 font-mono");
-                                    __builder2.AddContent(162, col.Name);
-                                    __builder2.CloseElement();
-                                    __builder2.AddMarkupContent(163, "\r\n                                                                ");
-                            __builder2.OpenElement(164, "td");
-                            __builder2.AddAttribute(165, "class", "px-2 py-1");
-                            __builder2.AddContent(166, col.ClrType);
-                            __builder2.CloseElement();
-                            __builder2.AddMarkupContent(167, "\r\n                                                                ");
-                            __builder2.OpenElement(168, "td");
-                            __builder2.AddAttribute(169, "class", "px-2 py-1");
-                            __builder2.AddContent(170, col.SuggestedOpenEdgeType);
-                                    __builder2.CloseElement();
-                                            __builder2.CloseElement();
+                                    body.OpenElement(159, "tr");
+                                    body.OpenElement(160, "td");
+                                    body.AddAttribute(161, "class", "px-2 py-1 font-mono");
+                                    body.AddContent(162, col.Name);
+                                    body.CloseElement();
+                                    body.AddMarkupContent(163, "\r\n                                                                ");
+                            body.OpenElement(164, "td");
+                            body.AddAttribute(165, "class", "px-2 py-1");
+                            body.AddContent(166, col.ClrType);
+                            body.CloseElement();
+                            body.AddMarkupContent(167, "\r\n                                                                ");
+                            body.OpenElement(168, "td");
+                            body.AddAttribute(169, "class", "px-2 py-1");
+                            body.AddContent(170, col.SuggestedOpenEdgeType);
+                                    body.CloseElement();
+                                            body.CloseElement();
                                         }
-                                __builder2.CloseElement();
-                                            __builder2.CloseElement();
-                                        __builder2.CloseElement();
-                                    __builder2.CloseElement();
+                                body.CloseElement();
+                                            body.CloseElement();
+                                        body.CloseElement();
+                                    body.CloseElement();
                             }
                         }
-                        __builder2.CloseElement();
-                        __builder2.CloseElement();
-                    __builder2.CloseElement();
+                        body.CloseElement();
+                        body.CloseElement();
+                    body.CloseElement();
                 }
                 }
                 ));
@@ -389,27 +389,27 @@ public class SchemaValidation : ComponentBase
             if (_report.Databases.Any(d => d.MissingTableCount > 0 || d.TablesWithMissingColumnsCount > 0))
             {
                 builder.OpenComponent<Card>(171);
-                builder.AddComponentParameter(172, "Class", (object)"mb-4");
-                builder.AddAttribute(173, "Body", (RenderFragment)((__builder2) => {
-                    __builder2.AddMarkupContent(174, "<p class=\"mb-2 text-sm text-text-muted\">\r\n                    Missing fields must be added to the OpenEdge database.\r\n                    Use OpenEdge Data Administration to load a .df file or add fields manually.\r\n                </p>\r\n                ");
-                    __builder2.OpenElement(175, "div");
-                    __builder2.AddAttribute(176, "class", "flex flex-wrap gap-2");
+                builder.AddComponentParameter(172, "Class", "mb-4");
+                builder.AddAttribute(173, "Body", (RenderFragment)((body) => {
+                    body.AddMarkupContent(174, "<p class=\"mb-2 text-sm text-text-muted\">\r\n                    Missing fields must be added to the OpenEdge database.\r\n                    Use OpenEdge Data Administration to load a .df file or add fields manually.\r\n                </p>\r\n                ");
+                    body.OpenElement(175, "div");
+                    body.AddAttribute(176, "class", "flex flex-wrap gap-2");
                     foreach (var db in _report.Databases.Where(d => d.MissingTableCount > 0 || d.TablesWithMissingColumnsCount > 0))
                     {
-                        __builder2.OpenComponent<Button>(177);
-                        __builder2.AddComponentParameter(178, "Variant", (object)RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonVariant>(Button.ButtonVariant.Outline));
-                        __builder2.AddComponentParameter(179, "Size", (object)RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonSize>(Button.ButtonSize.Sm));
+                        body.OpenComponent<Button>(177);
+                        body.AddComponentParameter(178, "Variant", RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonVariant>(Button.ButtonVariant.Outline));
+                        body.AddComponentParameter(179, "Size", RuntimeHelpers.TypeCheck<Telvonex.Axiom.Components.Primitives.Button.ButtonSize>(Button.ButtonSize.Sm));
                         // The lambda captures the loop variable db. Each foreach iteration has its
                         // own variable, so each button targets its own database.
-                        __builder2.AddComponentParameter(180, "OnClick", (object)RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => DownloadDf(db))));
-                        __builder2.AddAttribute(181, "ChildContent", (RenderFragment)((__builder3) => {
-                            __builder3.AddMarkupContent(182, "\r\n                            Download .df — ");
-                            __builder3.AddContent(183, db.DatabaseName);
+                        body.AddComponentParameter(180, "OnClick", RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => DownloadDf(db))));
+                        body.AddAttribute(181, "ChildContent", (RenderFragment)((content) => {
+                            content.AddMarkupContent(182, "\r\n                            Download .df — ");
+                            content.AddContent(183, db.DatabaseName);
                     }
                 ));
-                        __builder2.CloseComponent();
+                        body.CloseComponent();
                     }
-                    __builder2.CloseElement();
+                    body.CloseElement();
                 }
                 ));
                 builder.CloseComponent();
@@ -418,8 +418,8 @@ public class SchemaValidation : ComponentBase
         else if (!_isValidating)
         {
             builder.OpenComponent<Card>(184);
-            builder.AddAttribute(185, "Body", (RenderFragment)((__builder2) => {
-                __builder2.AddMarkupContent(186, "<p class=\"text-sm text-text-muted\">\r\n                Click <strong>Run Validation</strong> to check database schema against expected entity definitions.\r\n            </p>");
+            builder.AddAttribute(185, "Body", (RenderFragment)((body) => {
+                body.AddMarkupContent(186, "<p class=\"text-sm text-text-muted\">\r\n                Click <strong>Run Validation</strong> to check database schema against expected entity definitions.\r\n            </p>");
             }
             ));
             builder.CloseComponent();
@@ -505,8 +505,7 @@ public class SchemaValidation : ComponentBase
     /// </summary>
     private void DownloadDf(DatabaseValidationResult db)
     {
-        var df = DfFileGenerator.Generate(db);
-        _dfContent = df;
+        _dfContent = DfFileGenerator.Generate(db);
         _dfDatabaseName = db.DatabaseName;
         // Called explicitly so the page re-renders after the fields change.
         StateHasChanged();

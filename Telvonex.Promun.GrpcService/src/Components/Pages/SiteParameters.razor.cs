@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.JSInterop;
+using Incparm = Telvonex.Dalrofen.Shared.Entities.Inc.Incparm;
 
 namespace Telvonex.Dalrofen.GrpcService.Components.Pages;
 
@@ -406,7 +407,7 @@ public class SiteParameters : ComponentBase
             body.OpenElement(153, "input");
             body.AddAttribute(154, "type", "text");
             body.AddAttribute(155, "class", SiteValueInputClass);
-            body.AddAttribute(156, "maxlength", 1024);
+            body.AddAttribute(156, "maxlength", Incparm.MaxWidths.incvalue);
             body.AddAttribute(157, "aria-label", "Site value for " + line.Parameter.Label);
             // A seedable parameter shows its default as a hint. Anything else shows "(off)",
             // because a parameter without a value is simply absent.
