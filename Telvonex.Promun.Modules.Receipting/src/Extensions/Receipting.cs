@@ -68,8 +68,7 @@ public static class Receipting
     )
     {
         var repository = serviceProvider.GetRequiredService<global::Telvonex.Dalrofen.Modules.Receipting.Persistence.IReceiptingRepository>();
-        var receipt = await repository.GetByCompositeKeyAsync(machineNumber, receiptNumber, receiptDate, accountNumber ?? 0m);
-        return receipt;
+        return await repository.GetByCompositeKeyAsync(machineNumber, receiptNumber, receiptDate, accountNumber ?? 0m);
     }
 
     public static async Task<Receipt?> GetReceiptByRrnAsync(
@@ -82,8 +81,7 @@ public static class Receipting
             return null;
 
         var repository = serviceProvider.GetRequiredService<global::Telvonex.Dalrofen.Modules.Receipting.Persistence.IReceiptingRepository>();
-        var receipt = await repository.GetByRrnAsync(rrn);
-        return receipt;
+        return await repository.GetByRrnAsync(rrn);
     }
 
     public static async Task<Receipt?> GetReceiptByPaymentReferenceAsync(
@@ -96,8 +94,7 @@ public static class Receipting
             return null;
 
         var repository = serviceProvider.GetRequiredService<global::Telvonex.Dalrofen.Modules.Receipting.Persistence.IReceiptingRepository>();
-        var receipt = await repository.GetByPaymentProviderReferenceAsync(paymentProviderReference);
-        return receipt;
+        return await repository.GetByPaymentProviderReferenceAsync(paymentProviderReference);
     }
 
     public static async Task<Receipt?> GetReceiptByReferenceAsync(

@@ -388,7 +388,7 @@ internal static class ReceiptingConfigurationEvaluator
                 "allocation.order",
                 ConfigurationSeverity.Warning,
                 "Update order names balance types that do not exist",
-                "inccof.mun-bmf-ord lists " + Join((IEnumerable<int>)unknown) + ", which have no muntyp row.",
+                "inccof.mun-bmf-ord lists " + Join(unknown) + ", which have no muntyp row.",
                 "Those positions allocate nothing; a payment falls through them to the types that follow.",
                 "Correct the order in Promun (MUN931), or add the missing balance types (MUN904).");
         }
@@ -403,7 +403,7 @@ internal static class ReceiptingConfigurationEvaluator
             "allocation.order",
             ConfigurationSeverity.Info,
             "Balance-type update order is set",
-            $"inccof.mun-bmf-ord allocates in the order {Join((IEnumerable<int>)facts.PriorityOrder)}; " +
+            $"inccof.mun-bmf-ord allocates in the order {Join(facts.PriorityOrder)}; " +
             residual + ".",
             null,
             null);
@@ -676,7 +676,7 @@ internal static class ReceiptingConfigurationEvaluator
                 "banks\").",
                 "Add the missing income code / currency / bank rows in Promun (mun910, Income Codes). The pairs " +
                 "are listed on admin › Receipting."),
-            unmapped.Take(100).ToList(),
+            unmapped.Take(ReceiptingConfigurationReport.MaxListedUnmappedBankCurrencies).ToList(),
             unmapped.Count);
     }
 

@@ -196,9 +196,7 @@ public class GeneralLedgerRepository : IGeneralLedgerRepository
             var sql = $"SELECT \"std-vat-pcnt\"\r\nFROM {TableMetadataExtensions.GetTableName<Procof>()}";
             // This reads the first row in whatever order the driver returns. An empty table gives
             // default(decimal), so 0 is returned with no error.
-            var vatPercentage = await connection.QueryFirstOrDefaultAsync<decimal>(sql);
-
-            return vatPercentage;
+            return await connection.QueryFirstOrDefaultAsync<decimal>(sql);
         }
         finally
         {
