@@ -44,7 +44,7 @@ internal class ConsumerRepository : IConsumerRepository
 
         // SUBSTRING caps each text column at the given length, for example name at 60 characters
         // and email at 140.
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     SUBSTRING(""addr1"", 1, 60) AS addr1,
@@ -70,7 +70,7 @@ WHERE ""company"" = ?
         // company must come before the account number. QuerySingleOrDefault throws if more than
         // one row matches company and acc.
         var dbRow = await connection.QuerySingleOrDefaultAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new { companyNumber = _configuration.Company, accountNumber });
 
         // Map database entity to domain entity
@@ -88,7 +88,7 @@ WHERE ""company"" = ?
         // Promun's muncmf table lives in the "inc" database
         using var connection = await _connectionManager.GetConnectionAsync(Muncmf.GetDatabaseName());
 
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     SUBSTRING(""addr1"", 1, 60) AS addr1,
@@ -116,7 +116,7 @@ ORDER BY ""acc""";
         // startAccount and endAccount are inclusive on both ends and bind in that order after
         // company. If start is greater than end, the list comes back empty.
         var dbResults = await connection.QueryAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new {
                 companyNumber = _configuration.Company,
                 startAccount,
@@ -136,7 +136,7 @@ ORDER BY ""acc""";
     {
         using var connection = await _connectionManager.GetConnectionAsync(Munbmf.GetDatabaseName());
 
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""acc"" AS acc,
     ""type"" AS type,
     ""bal"" AS bal,
@@ -150,7 +150,7 @@ WHERE ""company"" = ?
         _logger.LogDebug("Getting balances for account: {AccountNumber}", accountNumber);
 
         var dbResults = await connection.QueryAsync<Munbmf>(
-            cformattedSql,
+            sql,
             new { companyNumber = _configuration.Company, accountNumber });
 
         // This single-account query doesn't select the attorney columns, so AttorneyBalance here
@@ -174,7 +174,7 @@ WHERE ""company"" = ?
     {
         using var connection = await _connectionManager.GetConnectionAsync(Muntyp.GetDatabaseName());
 
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""bmf-type"" AS bmf_type,
     SUBSTRING(""des-eng"", 1, 60) AS des_eng,
     ""age-limit"" AS age_limit,
@@ -184,7 +184,7 @@ FROM {Muntyp.GetTableName()}";
         _logger.LogDebug("Getting balance types");
 
         // No company filter is applied, so every balance type row in the table is returned.
-        var dbResults = await connection.QueryAsync<Muntyp>(cformattedSql);
+        var dbResults = await connection.QueryAsync<Muntyp>(sql);
 
         return dbResults.Select(e => new BalanceType
         {
@@ -204,7 +204,7 @@ FROM {Muntyp.GetTableName()}";
     {
         using var connection = await _connectionManager.GetConnectionAsync(Muncmf.GetDatabaseName());
 
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     SUBSTRING(""addr1"", 1, 60) AS addr1,
@@ -241,7 +241,7 @@ WHERE ""company"" = ?
         _logger.LogDebug("Getting consumer enquiry: {AccountNumber}", accountNumber);
 
         var dbRow = await connection.QuerySingleOrDefaultAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new { companyNumber = _configuration.Company, accountNumber });
 
         // A missing account yields null rather than an empty enquiry.
@@ -277,7 +277,7 @@ WHERE ""company"" = ?
 
         // "other-acc" field points to linked account(s)
         // Query for both the other-acc account and any accounts that share the same other-acc
-        var cformattedSql = $@"SELECT
+        var sql = $@"SELECT
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     SUBSTRING(""st-no"", 1, 10) AS st_no,
@@ -297,7 +297,7 @@ ORDER BY ""acc""";
         // that order. The result covers the account other-acc points to, plus every account
         // sharing that other-acc, minus the queried account itself.
         var dbResults = await connection.QueryAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new {
                 companyNumber = _configuration.Company,
                 otherAccNo = mainAccount.other_acc,
@@ -359,9 +359,9 @@ ORDER BY ""acc""";
         foreach (var chunk in accountList.Chunk(chunkSize))
         {
             // Build IN clause for this chunk
-            var cplaceholders = string.Join(", ", chunk.Select((_, i) => "?"));
+            var placeholders = string.Join(", ", chunk.Select((_, i) => "?"));
 
-            var cformattedSql = $@"SELECT
+            var sql = $@"SELECT
     ""acc"" AS acc,
     ""type"" AS type,
     ""bal"" AS bal,
@@ -373,25 +373,25 @@ ORDER BY ""acc""";
     ""bf-bal"" AS bf_bal
 FROM {Munbmf.GetTableName()}
 WHERE ""company"" = ?
-  AND ""acc"" IN ({cplaceholders})
+  AND ""acc"" IN ({placeholders})
 ORDER BY ""acc"", ""type""";
 
             // Parameters bind in insertion order to the "?" markers, so company goes first and
             // then p0..pN in chunk order. Reordering these adds would shift every value onto the
             // wrong marker.
-            var cparameters = new DynamicParameters();
-            cparameters.Add("company", _configuration.Company);
+            var parameters = new DynamicParameters();
+            parameters.Add("company", _configuration.Company);
             for (int i = 0; i < chunk.Length; i++)
             {
-                cparameters.Add($"p{i}", chunk[i]);
+                parameters.Add($"p{i}", chunk[i]);
             }
 
-            var dbResults = await connection.QueryAsync<Munbmf>(cformattedSql, cparameters);
+            var dbResults = await connection.QueryAsync<Munbmf>(sql, parameters);
 
             foreach (var dbBalance in dbResults)
             {
                 // Calculate AttorneyBalance as sum of att_bal + att_int + att_coll
-                var cbalanceRecord = new BalanceRecord
+                var balanceRecord = new BalanceRecord
                 {
                     AccountNumber = dbBalance.acc,
                     Type = dbBalance.type,
@@ -411,7 +411,7 @@ ORDER BY ""acc"", ""type""";
                     result[dbBalance.acc] = balanceList;
                 }
 
-                balanceList.Add(cbalanceRecord);
+                balanceList.Add(balanceRecord);
             }
         }
 
@@ -445,11 +445,11 @@ ORDER BY ""acc"", ""type""";
 
         // The print filter is a fixed literal, so toggling requirePrintFlag adds no parameter and
         // the positional order stays the same.
-        var cprintFilter = requirePrintFlag ? "AND \"print-acc\" = 1" : "";
+        var printFilter = requirePrintFlag ? "AND \"print-acc\" = 1" : "";
         // The limit is inlined into the SQL text rather than bound as a parameter. The anonymous
         // parameter object is matched by position, so afterAccount, startAccount and endAccount
         // must stay in the same order as the three acc comparisons.
-        var cformattedSql = $@"SELECT TOP {limit}
+        var sql = $@"SELECT TOP {limit}
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     SUBSTRING(""addr1"", 1, 60) AS addr1,
@@ -471,14 +471,14 @@ WHERE ""company"" = ?
   AND ""acc"" >= ?
   AND ""acc"" <= ?
   AND ""acc"" < 999999999999
-  {cprintFilter}
+  {printFilter}
 ORDER BY ""acc""";
 
         // The caller pages by passing the last AccountNumber of the previous page as afterAccount.
         // For the first page, passing a value below startAccount lets the ">= ?" bound govern. A
         // page shorter than the limit is the last one.
         var dbResults = await connection.QueryAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new {
                 companyNumber = _configuration.Company,
                 afterAccount,
@@ -505,25 +505,25 @@ ORDER BY ""acc""";
         // Both queries read one company's data, so they target a single database and share one
         // connection. muncmf.inc and munbmf.inc co-locate in the inc database; guard that
         // assumption rather than silently reading balances from the wrong database.
-        var cdatabase = Muncmf.GetDatabaseName();
+        var database = Muncmf.GetDatabaseName();
         // Both queries run on one connection opened against a single database. If the two tables
         // ever report different databases, this throws before anything is read.
-        if (!string.Equals(cdatabase, Munbmf.GetDatabaseName(), StringComparison.OrdinalIgnoreCase))
+        if (!string.Equals(database, Munbmf.GetDatabaseName(), StringComparison.OrdinalIgnoreCase))
         {
             throw new InvalidOperationException("muncmf and munbmf are expected in the same database; the balance page reads both on one connection.");
         }
 
-        using var connection = await _connectionManager.GetConnectionAsync(cdatabase);
+        using var connection = await _connectionManager.GetConnectionAsync(database);
 
-        var caccounts = await QueryDebtorAccountsPageAsync(connection, startAccount, endAccount, afterAccount, limit);
+        var accounts = await QueryDebtorAccountsPageAsync(connection, startAccount, endAccount, afterAccount, limit);
 
         // An empty account page skips the balance query entirely, so the page then has an empty
         // balance map.
-        var cbalances = caccounts.Count == 0
+        var balances = accounts.Count == 0
             ? new Dictionary<decimal, List<BalanceRecord>>()
-            : await QueryBalancesAsync(connection, caccounts.Select(a => a.AccountNumber).ToList());
+            : await QueryBalancesAsync(connection, accounts.Select(a => a.AccountNumber).ToList());
 
-        return new DebtorBalancePage(caccounts, cbalances);
+        return new DebtorBalancePage(accounts, balances);
     }
 
     /// <summary>
@@ -541,7 +541,7 @@ ORDER BY ""acc""";
         // The WHERE clause has the same cursor and range bounds as the statement page query: acc
         // must be above afterAccount, within start..end and below 999999999999. Parameter order
         // must follow the markers in the same way.
-        var cformattedSql = $@"SELECT TOP {limit}
+        var sql = $@"SELECT TOP {limit}
     ""acc"" AS acc,
     SUBSTRING(""name"", 1, 60) AS name,
     ""active"" AS active
@@ -558,7 +558,7 @@ ORDER BY ""acc""";
             startAccount, endAccount, afterAccount, limit);
 
         var dbResults = await connection.QueryAsync<Muncmf>(
-            cformattedSql,
+            sql,
             new {
                 companyNumber = _configuration.Company,
                 afterAccount,

@@ -47,7 +47,7 @@ internal class TransactionRepository : ITransactionRepository
         {
             using var connection = await _connectionManager.GetConnectionAsync(Muntdf.GetDatabaseName());
 
-            var mundtfTableName = Muntdf.GetTableName();
+            var muntdfTableName = Muntdf.GetTableName();
                 var muntdescTableName = Muntdesc.GetTableName();
 
                 // The "?" markers are positional, so the values are bound in the order the
@@ -64,7 +64,7 @@ internal class TransactionRepository : ITransactionRepository
                         SUBSTRING(t.""trans-desc"", 1, 400) AS trans_desc,
                         SUBSTRING(d.""desc-eng"", 1, 60) AS desc_eng,
                         SUBSTRING(d.""desc-afr"", 1, 60) AS desc_afr
-                    FROM {mundtfTableName} t
+                    FROM {muntdfTableName} t
                     LEFT JOIN {muntdescTableName} d
                         ON t.""dt"" = d.""dt""
                     WHERE t.""company"" = ?
@@ -97,7 +97,7 @@ internal class TransactionRepository : ITransactionRepository
         {
             using var connection = await _connectionManager.GetConnectionAsync(Muntdf.GetDatabaseName());
 
-            var muntdtfTableName = Muntdf.GetTableName();
+            var muntdfTableName = Muntdf.GetTableName();
                 var muntdescTableName = Muntdesc.GetTableName();
 
                 var sql = $@"SELECT
@@ -110,7 +110,7 @@ internal class TransactionRepository : ITransactionRepository
                         SUBSTRING(t.""trans-desc"", 1, 400) AS trans_desc,
                         SUBSTRING(d.""desc-eng"", 1, 60) AS desc_eng,
                         SUBSTRING(d.""desc-afr"", 1, 60) AS desc_afr
-                    FROM {muntdtfTableName} t
+                    FROM {muntdfTableName} t
                     LEFT JOIN {muntdescTableName} d
                         ON t.""dt"" = d.""dt""
                     WHERE t.""company"" = ?
@@ -293,7 +293,7 @@ internal class TransactionRepository : ITransactionRepository
             {
                 using var connection = await _connectionManager.GetConnectionAsync(Muntdf.GetDatabaseName());
 
-                var mundtfTableName = Muntdf.GetTableName();
+                var muntdfTableName = Muntdf.GetTableName();
                 var muntdescTableName = Muntdesc.GetTableName();
 
                 // Exactly one "?" per account in the chunk. The DynamicParameters below must be
@@ -311,7 +311,7 @@ internal class TransactionRepository : ITransactionRepository
                         SUBSTRING(t.""trans-desc"", 1, 400) AS trans_desc,
                         SUBSTRING(d.""desc-eng"", 1, 60) AS desc_eng,
                         SUBSTRING(d.""desc-afr"", 1, 60) AS desc_afr
-                    FROM {mundtfTableName} t
+                    FROM {muntdfTableName} t
                     LEFT JOIN {muntdescTableName} d
                         ON t.""dt"" = d.""dt""
                     WHERE t.""company"" = ?
@@ -641,7 +641,7 @@ internal class TransactionRepository : ITransactionRepository
         var isAfrikaans = language.Equals("A", StringComparison.OrdinalIgnoreCase);
         var description = isAfrikaans ? result.desc_afr : result.desc_eng;
 
-        var transaction = new TransactionLine
+        return new TransactionLine
         {
             Date = result.tr_date,
             Reference = result.Ref,
@@ -652,8 +652,6 @@ internal class TransactionRepository : ITransactionRepository
             VatAmount = result.vat_amt,
             MeterReading = null
         };
-
-        return transaction;
     }
 
     /// <summary>

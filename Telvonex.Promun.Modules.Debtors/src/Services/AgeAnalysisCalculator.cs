@@ -59,28 +59,28 @@ internal class AgeAnalysisCalculator : IAgeAnalysisCalculator
             var endIndex = Math.Min(slotOffset + ageLimit, balance.Balances.Count);
             // Starting at 0 makes the first slot land in bucket 1 at least, so bucket - 1 is never
             // negative. Yearly with ArrearOccurrence 3: slots 1..5 go to buckets 1, 2, 3, 4, 4.
-            var currentBalance = 0;
+            var currentBucket = 0;
 
             for (var i = slotOffset; i < endIndex; i++)
             {
                 var arrearIndex = i - slotOffset + 1;
                 if (arrearIndex < occurrenceStart)
                 {
-                    currentBalance = 1;
+                    currentBucket = 1;
                 }
                 else
                 {
                     // Slots past the fourth share the last bucket (Days90).
-                    currentBalance = Math.Min(currentBalance + 1, MaxBuckets);
+                    currentBucket = Math.Min(currentBucket + 1, MaxBuckets);
                 }
 
-                AddComponent(balance.Balances[i], currentBalance, ageBuckets, ref creditPool);
+                AddComponent(balance.Balances[i], currentBucket, ageBuckets, ref creditPool);
 
                 // Interest may be shorter than Balances; slots without interest add only the
                 // balance.
                 if (i < balance.Interest.Count)
                 {
-                    AddComponent(balance.Interest[i], currentBalance, ageBuckets, ref creditPool);
+                    AddComponent(balance.Interest[i], currentBucket, ageBuckets, ref creditPool);
                 }
             }
         }

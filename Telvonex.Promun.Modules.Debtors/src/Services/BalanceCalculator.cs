@@ -31,21 +31,21 @@ internal class BalanceCalculator : IBalanceCalculator
       foreach (var i in br.Interest) interest += i;
       foreach (var c in br.Collection) collection += c;
     }
-    decimal mon = 0;
-    decimal yr = 0;
+    decimal currentCharges = 0;
+    decimal paymentsReceived = 0;
     foreach (var transaction in transactions)
     {
-      if (transaction.Amount > 0m) mon += transaction.Amount;
-      else yr -= transaction.Amount;
+      if (transaction.Amount > 0m) currentCharges += transaction.Amount;
+      else paymentsReceived -= transaction.Amount;
     }
-    var arrears = Math.Max(0m, balances - mon);
+    var arrears = Math.Max(0m, balances - currentCharges);
     // TotalDue leaves out BroughtForward and the transactions.
     var total = balances + interest + collection;
     return new BalanceSummary
     {
       BroughtForward = brought,
-      CurrentCharges = mon,
-      PaymentsReceived = yr,
+      CurrentCharges = currentCharges,
+      PaymentsReceived = paymentsReceived,
       Arrears = arrears,
       Interest = interest,
       CollectionCharges = collection,

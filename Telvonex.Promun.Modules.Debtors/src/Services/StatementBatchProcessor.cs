@@ -43,7 +43,7 @@ internal class StatementBatchProcessor(
     /// Only sizes from 100 to 10000 are accepted. Anything else, including a missing value, falls
     /// back to 5000. For example, 50 or 20000 both become 5000.
     /// </summary>
-    private readonly int _batchSize = configuration?.StatementBatchSize is >= 100 and <= 10000 ? configuration.StatementBatchSize.Value : 5000;
+    private readonly int _batchSize = configuration?.StatementBatchSize is >= 100 and <= 10000 ? configuration.StatementBatchSize.Value : IStatementBatchProcessor.DefaultBatchSize;
     private readonly bool _enableParallelBatchFetch = configuration?.EnableParallelBatchFetch ?? true;
 
     /// <inheritdoc/>

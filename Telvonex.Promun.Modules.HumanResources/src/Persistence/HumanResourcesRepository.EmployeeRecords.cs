@@ -220,7 +220,7 @@ ORDER BY "major"
         using var connection = await _connectionManager.GetConnectionAsync(TableMetadataExtensions.GetDatabaseName<Paypmf>());
         // A null, empty or "ZZ" payroll system (in any letter case) means no payroll-system filter
         // is applied, so posts from every system are returned.
-        bool includePensioners = string.IsNullOrEmpty(payrollSystem) ||
+        bool isWildcard = string.IsNullOrEmpty(payrollSystem) ||
             payrollSystem.Equals("ZZ", StringComparison.OrdinalIgnoreCase);
 
         string sql = $"""
@@ -274,9 +274,9 @@ WHERE po."major" = ?
   AND po."po-vacant" = 0
 """;
 
-        // This condition and the parameter object below are both driven by includePensioners. If
+        // This condition and the parameter object below are both driven by isWildcard. If
         // they are split, the count of `?` markers will no longer match the count of values.
-        if (!includePensioners)
+        if (!isWildcard)
         {
             sql += "\n  AND po.\"po-sys\" = ?";
         }
@@ -295,7 +295,7 @@ WHERE po."major" = ?
         // Values are bound by position: the major code first, then the payroll system only when
         // that filter was appended.
         object param;
-        if (!includePensioners)
+        if (!isWildcard)
         {
             param = new { MajorCode = majorCode, PayrollSystem = payrollSystem };
         }

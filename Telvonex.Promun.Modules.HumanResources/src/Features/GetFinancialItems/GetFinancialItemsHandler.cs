@@ -26,10 +26,10 @@ internal class GetFinancialItemsHandler(
         _logger.LogDebug("Getting all financial items");
 
         // The count logged below assumes the repository returns a non-null list.
-        var actualFinance = await _repository.GetFinancialItemsAsync(cancellationToken);
+        var financialItems = await _repository.GetFinancialItemsAsync(cancellationToken);
 
-        _logger.LogDebug("Retrieved {Count} financial items", actualFinance.Count);
-        return new GetFinancialItemsResponse(actualFinance);
+        _logger.LogDebug("Retrieved {Count} financial items", financialItems.Count);
+        return new GetFinancialItemsResponse(financialItems);
     }
 
 }
