@@ -1,6 +1,9 @@
 using Grpc.Core;
 using Grpc.Net.Client;
+using Microsoft.Extensions.DependencyInjection;
 using Telvonex.Dalrofen.GrpcService.Common;
+using Telvonex.Dalrofen.Shared.Connection;
+using Telvonex.Promun.Tests.StandIn;
 using Xunit;
 using Crd = Telvonex.Dalrofen.GrpcService.Creditors;
 
@@ -36,5 +39,17 @@ public class CreditorsGrpcTests(HostFactory host)
         Assert.StartsWith($"Batch {created.BatchNumber} is out of balance by", refused.Status.Detail);
         var detail = refused.Trailers.Get("error-detail-bin")?.ValueBytes is { } bytes ? System.Text.Encoding.UTF8.GetString(bytes) : refused.Trailers.GetValue("error-detail");
         Assert.Equal(refused.Status.Detail, detail);
+    }
+
+    [Fact]
+    public async Task Database_failure_reaches_the_client_without_the_driver_text()
+    {
+        // exd pointed at a database without exd's tables, so the query fails in the driver.
+        using var misrouted = host.WithWebHostBuilder(_ => { });
+        misrouted.Services.CreateScope().ServiceProvider.GetRequiredService<IConnectionManager>().UpdateConnectionString("exd", StandInDb.ConnectionString("rec"));
+        var channel = GrpcChannel.ForAddress(misrouted.Server.BaseAddress, new GrpcChannelOptions { HttpHandler = misrouted.Server.CreateHandler() });
+        var failed = await Assert.ThrowsAsync<RpcException>(() => HostFactory.Call<Crd.GetBanksRequest, Crd.GetBanksResponse>(channel, Svc, "GetBanks", new()));
+        Assert.Equal(StatusCode.Unavailable, failed.StatusCode);
+        Assert.Equal("Database operation failed", failed.Trailers.GetValue("error-detail"));
     }
 }

@@ -18,7 +18,7 @@ public static class ErrorMapper {
     /// </summary>
     public static RpcException ToRpcException(Exception ex, ILogger logger) {
         // The status and the message sent to the client come from the mapped exception. The raw
-        // exception message goes only into the detail and the log.
+        // exception message goes only into the detail (except for database errors) and the log.
         var (statusCode, errorCode, message, detail) = MapExceptionToStatus(ex);
 
         logger.LogError(ex,
@@ -75,9 +75,9 @@ public static class ErrorMapper {
             // Exceptions here are matched by simple type name, not by type, so derived types with
             // other names, and types from any namespace with a matching name, are classified
             // purely by name. The first match wins, so the order of these checks decides the
-            // mapping.
+            // mapping. The driver's text (server, schema, SQL) goes only into the log.
             return (StatusCode.Unavailable, PromunErrorCode.DatabaseUnavailable,
-                "Database operation failed", ex.Message);
+                "Database operation failed", "Database operation failed");
         }
 
         // Handle database concurrency exceptions
