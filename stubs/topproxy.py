@@ -2,7 +2,8 @@
 # STAND-IN (not part of the product): a loopback proxy between psqlODBC and the PostgreSQL that
 # stands in for OpenEdge. PostgreSQL lacks OpenEdge's `SELECT [DISTINCT] TOP n ...`; the proxy
 # rewrites it to `SELECT ... LIMIT n` in the wire protocol's Query ('Q') and Parse ('P') messages
-# and passes every other byte through unchanged, so the product's SQL stays as written.
+# and passes every other byte through unchanged, so the product's SQL stays as written; only in the
+# replies, a missing table's error carries OpenEdge's (and ODBC's) SQLSTATE 42S02, not PostgreSQL's 42P01.
 # Usage: topproxy.py <listen-port> <postgres-port>   (both on 127.0.0.1)
 import asyncio, re, struct, sys
 
@@ -83,7 +84,7 @@ async def client_to_server(reader, writer):
 
 async def server_to_client(reader, writer):
     while data := await reader.read(65536):
-        writer.write(data)
+        writer.write(data.replace(b"\0C42P01\0", b"\0C42S02\0"))
         await writer.drain()
 
 

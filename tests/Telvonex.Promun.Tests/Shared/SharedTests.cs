@@ -1,3 +1,4 @@
+using Dapper;
 using System.Data;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -101,6 +102,24 @@ public class SharedTests
         manager.UpdateConnectionString("arc", StandInDb.ConnectionString("arc"));
         using var connection = await manager.GetConnectionAsync("arc");
         Assert.Equal(ConnectionState.Open, connection.State);
+    }
+
+    [Fact]
+    public async Task SdkConfigRepository_reads_a_missing_table_as_no_configs_but_fails_on_one_it_may_not_read()
+    {
+        static SdkConfigRepository At(string connectionString)
+        {
+            var config = StandInDb.Configuration();
+            config.ConnectionStrings["promun"] = connectionString;
+            return new SdkConfigRepository(new ConnectionManager(config, new DatabaseSessionLimiter(config), NullLogger<ConnectionManager>.Instance),
+                NullLogger<SdkConfigRepository>.Instance);
+        }
+        Assert.Empty(await At(StandInDb.ConnectionString("rec")).GetAllConfigsAsync());
+
+        using (var promun = StandInDb.Open("promun"))
+            promun.Execute("DO $$BEGIN CREATE ROLE promun_noread LOGIN PASSWORD 'promun_noread'; EXCEPTION WHEN duplicate_object THEN NULL; END$$");
+        var noRead = StandInDb.ConnectionString("promun").Replace("Uid=promun;Pwd=promun", "Uid=promun_noread;Pwd=promun_noread");
+        await Assert.ThrowsAsync<System.Data.Odbc.OdbcException>(() => At(noRead).GetAllConfigsAsync());
     }
 
     [Fact]

@@ -68,21 +68,19 @@ public class SdkConfigRepository : ISdkConfigRepository
     }
 
     /// <summary>
-    /// True when the <c>sdk_configs</c> table is present. Any failure of the probe query
-    /// counts as absent. The table is not created here; the operator is sent to load the
+    /// True when the <c>sdk_configs</c> table is present. Only a table-not-found error (SQLSTATE
+    /// 42S02) of the probe query counts as absent; any other failure is thrown. The table is not created here; the operator is sent to load the
     /// reference schema instead.
     /// </summary>
     private async Task<bool> TableExistsAsync(IDbConnection connection)
     {
         try
         {
-            // Any exception, including a lost connection or a permissions error, is reported as a
-            // missing table.
             await connection.ExecuteScalarAsync(
                 $"SELECT COUNT(*) FROM {TableMetadataExtensions.GetTableName<SdkConfigs>()}");
             return true;
         }
-        catch
+        catch (System.Data.Odbc.OdbcException ex) when (ex.Errors.Cast<System.Data.Odbc.OdbcError>().Any(e => e.SQLState == "42S02"))
         {
             return false;
         }
