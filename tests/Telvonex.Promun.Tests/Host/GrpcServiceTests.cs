@@ -193,4 +193,15 @@ public class ReceiptingGrpcTests(HostFactory host)
         var found = await client.GetReceiptByRrnAsync(new Telvonex.Dalrofen.GrpcService.Receipting.GetReceiptByRrnRequest { Rrn = rrn });
         Assert.Equal((created.ReceiptNumber, "10.00", "H99A"), (found.ReceiptNumber, found.TotalAmount.Amount, found.Lines.Single().IncomeCode));
     }
+
+    [Fact]
+    public void Cheque_amount_is_labelled_with_the_receipt_currency()
+    {
+        var cheque = new Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting.ChequeDetails { ChequeNumber = "990001", BankName = "Host bank", ChequeDate = DateTime.Today, Amount = 10m };
+        var response = Telvonex.Dalrofen.GrpcService.Services.Mappers.ReceiptMapper.ToProtoResponse(new Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting.Receipt
+        {
+            PaymentType = Telvonex.Dalrofen.Modules.Receipting.Domain.Receipting.PaymentType.Cheque, CurrencyCode = "USD", GrandTotal = 10m, ChequeDetails = cheque,
+        });
+        Assert.Equal("USD", response.ChequeDetails.Amount.Currency);
+    }
 }

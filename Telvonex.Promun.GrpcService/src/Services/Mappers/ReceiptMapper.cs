@@ -75,7 +75,7 @@ public static class ReceiptMapper
             // message.
             if (receipt.ChequeDetails is not null)
             {
-                response.ChequeDetails = ToChequeDetails(receipt.ChequeDetails);
+                response.ChequeDetails = ToChequeDetails(receipt.ChequeDetails, receipt.CurrencyCode);
             }
 
             foreach (var line in receipt.Lines)
@@ -131,7 +131,7 @@ public static class ReceiptMapper
 
         if (receipt.ChequeDetails is not null)
         {
-            response.ChequeDetails = ToChequeDetails(receipt.ChequeDetails);
+            response.ChequeDetails = ToChequeDetails(receipt.ChequeDetails, receipt.CurrencyCode);
         }
 
         foreach (var line in receipt.Lines)
@@ -200,7 +200,7 @@ public static class ReceiptMapper
     /// <summary>
     /// Converts domain ChequeDetails to proto.
     /// </summary>
-    public static Telvonex.Dalrofen.GrpcService.Receipting.ChequeDetails ToChequeDetails(Modules.Receipting.Domain.Receipting.ChequeDetails cheque)
+    public static Telvonex.Dalrofen.GrpcService.Receipting.ChequeDetails ToChequeDetails(Modules.Receipting.Domain.Receipting.ChequeDetails cheque, string? currency = null)
     {
         return new Telvonex.Dalrofen.GrpcService.Receipting.ChequeDetails
         {
@@ -209,7 +209,7 @@ public static class ReceiptMapper
             BranchCode = cheque.BranchCode,
             DrawerName = cheque.DrawerName,
             ChequeDate = TimestampMapper.ToProto(cheque.ChequeDate),
-            Amount = MoneyMapper.ToProtoMoney(cheque.Amount)
+            Amount = MoneyMapper.ToProtoMoney(cheque.Amount, currency)
         };
     }
 
