@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
@@ -150,6 +151,14 @@ public sealed class UpdateStagingService : IUpdateStagingService
 
         try
         {
+            // The certificate read below is not proof that the file is unchanged since signing:
+            // WinVerifyTrust checks the signature over the file's content first.
+            var trust = WinTrust.Verify(path);
+            if (trust == WinTrust.NoSignature)
+                return "Installer is not Authenticode-signed";
+            if (trust != 0)
+                return $"Installer's Authenticode signature does not verify (0x{trust:X8})";
+
             using var certificate = X509Certificate.CreateFromSignedFile(path);
             using var signer = new X509Certificate2(certificate);
             using var chain = new X509Chain();
@@ -171,6 +180,64 @@ public sealed class UpdateStagingService : IUpdateStagingService
         catch (CryptographicException)
         {
             return "Installer is not Authenticode-signed";
+        }
+    }
+
+    /// <summary>Windows' WinVerifyTrust under the Authenticode policy (no UI, no revocation check).</summary>
+    private static class WinTrust
+    {
+        public const int NoSignature = unchecked((int)0x800B0100); // TRUST_E_NOSIGNATURE
+
+        private static readonly Guid GenericVerifyV2 = new("00AAC56B-CD44-11d0-8CC2-00C04FC295EE");
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct FileInfo
+        {
+            public int cbStruct;
+            public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct Data
+        {
+            public int cbStruct;
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public int dwUIChoice;
+            public int fdwRevocationChecks;
+            public int dwUnionChoice;
+            public IntPtr pFile;
+            public int dwStateAction;
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public int dwProvFlags;
+            public int dwUIContext;
+            public IntPtr pSignatureSettings;
+        }
+
+        [DllImport("wintrust.dll", CharSet = CharSet.Unicode)]
+        private static extern int WinVerifyTrust(IntPtr hwnd, ref Guid action, ref Data data);
+
+        /// <summary>0 when the file's signature verifies; otherwise the failure's HRESULT.</summary>
+        public static int Verify(string path)
+        {
+            var file = new FileInfo { cbStruct = Marshal.SizeOf<FileInfo>(), pcwszFilePath = path };
+            var filePointer = Marshal.AllocHGlobal(file.cbStruct);
+            try
+            {
+                Marshal.StructureToPtr(file, filePointer, false);
+                // WTD_UI_NONE (2), WTD_REVOKE_NONE (0), WTD_CHOICE_FILE (1), WTD_STATEACTION_IGNORE (0).
+                var data = new Data { cbStruct = Marshal.SizeOf<Data>(), dwUIChoice = 2, dwUnionChoice = 1, pFile = filePointer };
+                var action = GenericVerifyV2;
+                return WinVerifyTrust(IntPtr.Zero, ref action, ref data);
+            }
+            finally
+            {
+                Marshal.DestroyStructure<FileInfo>(filePointer);
+                Marshal.FreeHGlobal(filePointer);
+            }
         }
     }
 
