@@ -69,8 +69,8 @@ public class SdkConfigRepository : ISdkConfigRepository
 
     /// <summary>
     /// True when the <c>sdk_configs</c> table is present. Only a table-not-found error (SQLSTATE
-    /// 42S02) of the probe query counts as absent; any other failure is thrown. The table is not created here; the operator is sent to load the
-    /// reference schema instead.
+    /// 42S02) of the probe query counts as absent; any other failure is thrown. The table is not
+    /// created here; the operator is sent to load the reference schema instead.
     /// </summary>
     private async Task<bool> TableExistsAsync(IDbConnection connection)
     {
